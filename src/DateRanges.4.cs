@@ -1,4 +1,3 @@
-using GSHelperNS;
 using System;
 using System.Data.OleDb;
 using System.Drawing.Printing;

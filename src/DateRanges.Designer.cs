@@ -1,4 +1,4 @@
-using static System.Windows.Forms.ListView; using static System.Windows.Forms.TreeView; using static System.Windows.Forms.ListViewItem; using static Belrilin.ExportPrck; using static Belrilin.ExportDisplayedConstituents; using System.ComponentModel; using System.Windows.Forms; using System.Drawing;
+using static System.Windows.Forms.ListView; using static System.Windows.Forms.TreeView; using static System.Windows.Forms.ListViewItem; using System.ComponentModel; using System.Windows.Forms; using System.Drawing;
 
 namespace Belrilin {
 	/// <summary> 

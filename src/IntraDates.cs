@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using GSSC;
 
 namespace Belrilin
 {

@@ -313,7 +313,7 @@ namespace Belrilin
 						if (cRosnerSuspectsExceedingEpaCount == 0 && cEpaSuspectsExceedingRosnerCount == 0)
 						{
 							Outliers.bNoSuspectedOutliers = true;
-							Log.log("Using EPA 1989 test to find suspect outliers, EPA test found no outliers so Dixon's/Rosner's will not be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.e_dialogAndBatchLogWithBlankLineBeforeDialog);
+							Log.log("Using EPA 1989 test to find suspect outliers, EPA test found no outliers so Dixon's/Rosner's will not be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.f_alsoBatchLogOrDialog);
 							if (Program.bBatchMode)
 							{
 								// In batch mode no prompt for suspects is possible, so the run
@@ -1180,7 +1180,7 @@ namespace Belrilin
 						}
 						else
 						{
-							Log.log("Normality test failed on raw and ln(x) data: Rosner's test cannot be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.e_dialogAndBatchLogWithBlankLineBeforeDialog);
+							Log.log("Normality test failed on raw and ln(x) data: Rosner's test cannot be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.f_alsoBatchLogOrDialog);
 							return new DataStore();
 						}
 					}
@@ -1948,7 +1948,7 @@ namespace Belrilin
 					}
 					else
 					{
-						Log.log("Normality test failed on raw and ln(x) data: Dixon's test cannot be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.e_dialogAndBatchLogWithBlankLineBeforeDialog);
+						Log.log("Normality test failed on raw and ln(x) data: Dixon's test cannot be run", Program.bBatchMode ? Log.LogPriority.d_alsoBatchLog : Log.LogPriority.f_alsoBatchLogOrDialog);
 						return new DataStore();
 					}
 				}

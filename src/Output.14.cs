@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GSUtilities;
-using GSNetWin;
-using Stats = GSStatsClass.clsStats;
 using SO = Belrilin.Output;
-using PeremResources;
 
 namespace Belrilin
 {

@@ -7,11 +7,6 @@ using GraphicsServer.GSNet.SeriesData;
 
 namespace Belrilin {
 	public partial class Output : Form {
-		private bool bIntra;
-		private bool bExceeds;
-		public GSNetWinChart gsnwcTimeSeries;
-		public bool bUseCombinedDataPage;
-		public string strTitleSecondLine;
 
 		public bool seasonalKendall() {
 			bIntra = true;

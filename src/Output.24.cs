@@ -3,12 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using Stats = Belrilin.StatsClass;
-using Util = Belrilin.UtilityClass;
-using Log = Belrilin.LoggerClass;
-using ComplianceLimits = Belrilin.ComplianceLimitsClass;
-using Normality = Belrilin.NormalityClass;
-using SpecialMath = Belrilin.SpecialMathClass;
 
 using GraphicsServer.GSNet;
 using GraphicsServer.GSNet.Charting;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using GraphicsServer.GSNet.Charting;
-using BelrilinPlus;
 
 
 namespace Belrilin {

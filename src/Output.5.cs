@@ -1,4 +1,3 @@
-using GSNetWin;
 using System;
 using System.Collections;
 using System.Drawing;

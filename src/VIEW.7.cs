@@ -470,6 +470,5 @@ namespace Belrilin
         /// <summary>
         /// This sentinel constituent name makes report headers leave out the constituent line.
         /// </summary>
-        public static string multConsts = "_Multiple Constituents";
 	}
 }

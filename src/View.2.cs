@@ -1,4 +1,3 @@
-using GSNetWin;
 using System;
 using System.Collections;
 using System.Windows.Forms;
@@ -8,7 +7,6 @@ namespace Belrilin
     public partial class View : Form
     {
         public MyTreeView treeviewGroup;
-        public static string multConsts;
 
         /// <summary>
         /// populateScrollingList

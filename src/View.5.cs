@@ -546,7 +546,7 @@ namespace Belrilin
 					Output output = new Output();
 					Program.header = "100% Non-Detects";
 					Program.menuItemNameLowerCase = "deselect100ndswithreport";
-					CoolPrintPreviewDialog currentOutputWindow = Util.getCoolPrintPreviewDialog("Belrilin Print Preview", output.printPlainTextReportEventHandler, bIncludeOptionAbort: false, bIncludeModifyButton: false, bIncludeNoResultsTrackingButton: false, bIncludeImportLegacyOptionsButton: false);
+					CoolPrintPreviewDialog currentOutputWindow = Util.getCoolPrintPreviewDialog("Belrilin Print Preview", output.printPlainTextReportEventHandler, false, false, false, false);
 					Program.setCurrentOutputWindow(currentOutputWindow);
 					currentOutputWindow.Show();
 					treeviewGroup.UseWaitCursor = false;

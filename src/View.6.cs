@@ -11,7 +11,6 @@ using GraphicsServer.GSNet.Charting;
 namespace Belrilin {
 public partial class View : Form
 {
-    public static string multConsts;
     void screeningAnalysis(string strMenuItemLowerCase) {
         if (Program.currentMDBFilePath == null) {
             mnuFile_SelectData_Click(null, null);

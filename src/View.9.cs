@@ -1,5 +1,3 @@
-using CustomControls;
-using CustomControls.SubControlClasses;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -11,7 +9,6 @@ using System.Linq.Expressions;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static CustomControls.frmVeryCustomMessageBox.clsShowMeAgain;
 
 namespace Belrilin
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
-using GoldSimNamespace;
 
 #endregion
 

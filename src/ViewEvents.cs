@@ -10,8 +10,6 @@ namespace Belrilin
 {
     public partial class View : Form
     {
-        public static string multConsts;
-        public static string tmpViewName;
 
         #region form controls event handlers
 

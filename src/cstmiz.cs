@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using GSNetWin;
 using System.Data;
 
 namespace Belrilin {

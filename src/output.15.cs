@@ -6,15 +6,8 @@ using System.Drawing;
 
 namespace Belrilin
 {
-    public class Output : Form
+    public partial class Output : Form
     {
-        int iRowNo;
-        int iPageNo = 0;
-        bool bIntra = false;
-        bool bExceeds = false;
-        public bool bUseCombinedDataPage = false;
-        string strIntraWellName = "n/a";
-        public string intraWellName { get; set; }
 
         /// <summary>
         /// Runs Levene's test for the current constituent: one-way ANOVA on absolute deviations

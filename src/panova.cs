@@ -1,5 +1,4 @@
 using System;
-using GSNetWin.lib;
 
 namespace Belrilin
 {

@@ -16,6 +16,8 @@ namespace Belrilin
 	/// </summary>
 	public partial class View : System.Windows.Forms.Form
 	{
+        [DllImport("user32.dll")] static extern bool FlashWindowEx(ref FLASHWINFO pwfi);
+        [StructLayout(LayoutKind.Sequential)] struct FLASHWINFO { public uint cbSize; public IntPtr hwnd; public uint dwFlags, uCount, dwTimeout; }
         /// <summary>
         /// Runs the report named by menuitem over every checked constituent in treeviewGroup. For
         /// each constituent, the wells checked under its node are reported in slices of
