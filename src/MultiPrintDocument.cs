@@ -98,7 +98,7 @@ namespace Belrilin
             {
                 Program.currentViewName = _documents[_docIndex].strCurrentView;
             }
-            if (_documents[_docIndex].currentSummaryTableReportType != REPORTS.SumTableTypes.NONE)
+            if (_documents[_docIndex].currentSummaryTableReportType != SummaryTable.reportType.None)
             {
                 Program.currentSummaryTable = new SummaryTable(_documents[_docIndex].currentSummaryTableReportType, false, true);
             }

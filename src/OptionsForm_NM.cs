@@ -557,6 +557,12 @@ namespace Belrilin
                 ot_cmbxNormalityAlpha.Text = "at Alpha = 0.05";
         }
 
+        private void ot_cmbxOutlierCutoffN_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Dixon's runs up to the cutoff n, Rosner's above it.
+            ot_lblRosnersAlpha.Text = "Rosner's (n > " + ot_cmbxOutlierCutoffN.Text + ")";
+        }
+
         private void ot_cbxNoOutliersIfLessThan_CheckedChanged(object sender, EventArgs e)
         {
             ot_mtbxNoOutliersLessThanThisTimesMedian.Enabled = ot_cbxNoOutliersIfLessThan.Checked;
@@ -619,6 +625,18 @@ namespace Belrilin
         private void btnPrintTab_Click(object sender, EventArgs e)
         {
             printButton_Click(sender, e);
+        }
+
+        public void btnCombinePrintJobs_Click(object sender, EventArgs e)
+        {
+            // Opens the Stored Print Jobs window; reports add their pages to it while it is visible.
+            if (Program.printPreview == null)
+            {
+                Program.printPreview = Util.getCoolPrintPreviewDialog("Stored Print Jobs", (o, ev) => ev.HasMorePages = false, false, false, false, true);
+                Program.printPreview.FormClosed += (o, ev) => Program.printPreview = null;
+            }
+            Program.printPreview.Show();
+            cbxCombineBatchPrintJobs.Enabled = btnCombinePrintJobs.Enabled = false;
         }
 
         private void CaptureScreen()

@@ -99,7 +99,7 @@ namespace Belrilin
 				}
 			}
 
-			dInitialNDPercent = background.percentNDs();
+			dInitialNDPercent = background.percentNDs(true, false);
 			// An empty cutoff box turns off the switch to the non-parametric test based on
 			// non-detect share.
 			if (Program.optionsInUse.tl_mtbxNPWhenNDsGreaterThan.Text != "" && dInitialNDPercent > Util.safeDoubleParse(Program.optionsInUse.tl_mtbxNPWhenNDsGreaterThan.Text, "ND cutoff", 90))
@@ -172,7 +172,7 @@ namespace Belrilin
 
 			// Transforms the background in place. The mean, deviation and limits below are all in
 			// transformed units.
-			if (!transformation.nonTransform && !background.transform(transformation)) return false;  //this should never happen since transformations are pre-checked
+			if (!transformation.nonTransform && !background.transform(transformation, true)) return false;  //this should never happen since transformations are pre-checked
 
 			double[] bgArray = background.toDoubleArray(false);
 			double dBackgroundMean;
@@ -404,7 +404,7 @@ namespace Belrilin
 					DataStore dataThisMP = Program.gValues.getThisMP(i);
 					dataThisMP = dataThisMP.getActiveData();
 					if (Program.optionsInUse.tl_cbxPlotTransformedValues.Checked && !background.transformation.nonTransform)
-						dataThisMP.transform(background.transformation);
+						dataThisMP.transform(background.transformation, true);
 
 					if (mp.strGradient == "d")
 					{
@@ -682,9 +682,9 @@ namespace Belrilin
 			gsnwcTimeSeries.Chart.RecalcLayout();
 
 			//draw non-comp limit
-			addLine(upLimit, strMinMax, "Limit", System.Drawing.StringAlignment.Center, System.Drawing.StringAlignment.Center);
+			addLine(upLimit, strMinMax, "Limit", System.Drawing.StringAlignment.Center, System.Drawing.StringAlignment.Center, 0, false, false);
 			if (bTwoTailed) //note, within addLine(), min limit isn't looked for to get it's value, it's just drawn using the max user value.  this is why location is passed, rather than a value.
-				addLine(loLimit, strLocMinMax, "Limit", System.Drawing.StringAlignment.Center, System.Drawing.StringAlignment.Center);
+				addLine(loLimit, strLocMinMax, "Limit", System.Drawing.StringAlignment.Center, System.Drawing.StringAlignment.Center, 0, false, false);
 
 			//display explanatory text
 			GraphicsServer.GSNet.Charting.Annotation gsAnnotation = new GraphicsServer.GSNet.Charting.Annotation("explanatory");

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GraphicsServer;
-using GraphicsServer.GSNet.ChartModel;
 using GraphicsServer.GSNet.Charting;
-using GraphicsServer.GSNet.Geometry;
 using GraphicsServer.GSNet.SeriesData;
 
 namespace Belrilin
@@ -99,7 +97,7 @@ namespace Belrilin
 				// The rounded value replaces the limit itself, so the exceedance tests and the
 				// limit line use the same number that is shown.
 				poissonLimit=(double) Stats.sig(poissonLimit);
-				decimal dPoissonLimit=Stats.sig(poissonLimit);
+				decimal dPoissonLimit=(decimal)Stats.sig(poissonLimit);
 				strPoisson=dPoissonLimit.ToString();
 			}
 			else

@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
 using GraphicsServer.GSNet.SeriesData;
-using GraphicsServer.GSNet.Multirecord;
-using GraphicsServer.GSNet.Legacy;
 
 namespace Belrilin
 {
@@ -63,7 +61,7 @@ namespace Belrilin
 
 			gvBackground = Program.gValues.backgroundData ();
 
-			background = gvBackground.toDoubleArray ();
+			background = gvBackground.toDoubleArray (false);
 
 			gvCompliance = Program.gValues.complianceData ();
 
@@ -87,7 +85,7 @@ namespace Belrilin
 
 
 			gvBackground = Program.gValues.backgroundData ();
-			background = gvBackground.toDoubleArray ();
+			background = gvBackground.toDoubleArray (false);
 
 			gvCompliance = Program.gValues.complianceData ();
 			if(gvBackground.Count < 4 || gvCompliance.Count < 4 )
@@ -156,7 +154,7 @@ namespace Belrilin
 
 		// With no variation every value ties, the tie factor becomes 0 and SDW would be 0, so Z
 		// could not be computed.
-		if(Stats.variation (Program.gValues.toDoubleArray()) == false)
+		if(Stats.variation (Program.gValues.toDoubleArray(false)) == false)
 		{
 			Log.log ("REPORT NOT PRODUCED: no variation in data", Log.LogPriority.d_alsoBatchLog);
 			return false;
@@ -353,7 +351,7 @@ namespace Belrilin
 
 			currentData = currentData.getActiveData ();
 
-			provider = new ArrayDataProvider(currentData.toDoubleArray());
+			provider = new ArrayDataProvider(currentData.toDoubleArray(false));
 			rgs[i].BindComponent(SeriesComponent.LinesBarSlicesPiesYValues, provider);
 
 			provider = new ArrayDataProvider (currentData.toDateTimeArray());
@@ -463,7 +461,7 @@ namespace Belrilin
 
 
 					rgs[i] = new Series (mp2.strName);
-					provider = new ArrayDataProvider(gvsCensored.toDoubleArray());
+					provider = new ArrayDataProvider(gvsCensored.toDoubleArray(false));
 					rgs[i].BindComponent(SeriesComponent.LinesBarSlicesPiesYValues, provider);
 
 					provider = new ArrayDataProvider (gvsCensored.toDateTimeArray());
@@ -617,7 +615,7 @@ namespace Belrilin
 
 		gsnwcTimeSeries.Chart.RecalcLayout ();
 
-		double median_background = Stats.median (gvBackground.toDoubleArray());
+		double median_background = Stats.median (gvBackground.toDoubleArray(false));
 		Log.log ("background median = "+median_background  );
 		// Fraction of the full time span at the midpoint between the last background date and the
 		// first compliance date. For example, background to day 40 and compliance from day 60 to
@@ -641,7 +639,7 @@ namespace Belrilin
 			{
 				addLine (median_background, Util.autoFormat(median_background), "background median", StringAlignment.Center, StringAlignment.Near, 0.5, false, false);
 
-				double median_compliance = Stats.median (gvCompliance.toDoubleArray());
+				double median_compliance = Stats.median (gvCompliance.toDoubleArray(false));
 				Log.log ("compliance median = "+median_compliance);
 
 				addLine (median_compliance, Util.autoFormat(median_compliance), "compliance median", StringAlignment.Center, StringAlignment.Far, 0.5, false, false);
@@ -658,7 +656,7 @@ namespace Belrilin
 				else
 					addLine (median_background, Util.autoFormat(median_background), "background median", StringAlignment.Center, StringAlignment.Near, verticalLocation, false, false);
 
-				double median_compliance = Stats.median (gvCompliance.toDoubleArray());
+				double median_compliance = Stats.median (gvCompliance.toDoubleArray(false));
 				Log.log ("compliance median = "+median_compliance);
 
 				addLine (median_compliance, Util.autoFormat(median_compliance), "compliance median", StringAlignment.Center, StringAlignment.Far, verticalLocation, false, false);

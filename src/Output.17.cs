@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using GraphicsServer.GSNet.WinControls;
 using GraphicsServer.GSNet.Charting;
 using GraphicsServer.GSNet.SeriesData;
 

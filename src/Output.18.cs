@@ -21,7 +21,7 @@ namespace Belrilin
         /// Draws a text label beside the Y axis at tick iTick of iTotalTicks, on the left edge or,
         /// with bRightAxis, on the right edge. Offsets grow with the font scale.
         /// </summary>
-        internal void overwriteYAxisLabel(string pText, int iTotalTicks, int iTick, bool bRightAxis)
+        internal void overwriteYAxisLabel(string pText, int iTotalTicks, int iTick, bool bRightAxis = false)
         {
             Annotation a = new Annotation();
             a.TextFormat.Font = new Font(ini.fontFamGraph, 10 * Program.optionsInUse.fFontScale);

@@ -4,9 +4,6 @@ using System.Drawing;
 using GraphicsServer.GSNet;
 using GraphicsServer.GSNet.Charting;
 using GraphicsServer.GSNet.SeriesData;
-using GraphicsServer.GSNet.ChartResources.Animations.Controls;
-using GraphicsServer.GSNet.ChartResources;
-using GraphicsServer.GSNet.StatisticalData;
 
 
 namespace Belrilin

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;  // for MetaFile and ImageFormat
 using GraphicsServer.GSNet.SeriesData;
 using GraphicsServer.GSNet.Charting;
 using System.Drawing.Text;
-using GraphicsServer.GSNet.Charting.Drawing;
 
 
 

@@ -6,8 +6,6 @@ using System.Data.OleDb;
 
 using GraphicsServer.GSNet;
 using GraphicsServer.GSNet.Charting;
-using GraphicsServer.GSNet.Charting.Utility;
-using GraphicsServer.GSNet.Annotation;
 using GraphicsServer.GSNet.SeriesData;
 
 using System.Xml.Serialization;

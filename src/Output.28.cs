@@ -578,7 +578,7 @@ namespace Belrilin
 				// directly.
 				if (Program.printPreview != null && Program.printPreview.Visible)
 				{
-					this.addToStoredPrintJobs(new PrintPageEventHandler(this.printDataEventHandler), false, true);
+					Output.addToStoredPrintJobs(new PrintPageEventHandler(this.printDataEventHandler), false, true);
 				}
 				else
 				{

@@ -626,7 +626,7 @@ namespace Belrilin
                     dp = (DataPoint)ds[i];
                     Log.log(dp.MP.strName + ", " + dp.date.ToShortDateString() + ", " + dp.ToString());
 
-                    total += dp.ToDouble(true);
+                    total += dp.ToDouble(true, false);
                 }
                 // This is a single sum over all wells and dates in mg/l. The count is passed
                 // alongside rather than dividing here.
@@ -645,7 +645,7 @@ namespace Belrilin
                     dp = (DataPoint)ds[i];
                     if (dp.date == dt)
                     {
-                        total += dp.ToDouble(true);
+                        total += dp.ToDouble(true, false);
                         numDataPoints++;
                     }
                     else
@@ -675,7 +675,7 @@ namespace Belrilin
                     dp = (DataPoint)ds[i];
                     if (dp.MP.strName == strLastNonComboMP)
                     {
-                        total += dp.ToDouble(true);
+                        total += dp.ToDouble(true, false);
                         numDataPoints++;
                     }
                     else

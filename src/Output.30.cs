@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
-using GraphicsServer.GSNet.Diagram.Elements;
 
 namespace Belrilin
 {
@@ -262,7 +261,7 @@ namespace Belrilin
 							if( Program.header.Contains( "Rank Von Neumann" ) )
 								oBasicChart.rankVonNeumann();
 							if( Program.header.Contains( "Mann-Whitney" ) )
-								if( !oBasicChart.mannWhitney( true ) )
+								if( !oBasicChart.mannWhitney( true, "", "", null ) )
 									Program.header = "";
 							if( Program.header.Contains( "Regression" ) )
 							{
@@ -283,7 +282,7 @@ namespace Belrilin
 								}
 								else
 								{
-									if( !oBasicChart.sensSlope() )
+									if( !oBasicChart.sensSlope( "", "" ) )
 										Program.header = "";
 								}
 							}
@@ -303,7 +302,7 @@ namespace Belrilin
 							{
 								if( Program.optionsInUse.pl_cbxAlwaysNP.Checked )
 								{
-									if( !oBasicChart.predictionLimitNP( true, "NP test selected by user." ) )
+									if( !oBasicChart.predictionLimitNP( true, "NP test selected by user.", "", false ) )
 										Program.header = "";
 								}
 								else
@@ -314,7 +313,7 @@ namespace Belrilin
 							{
 								if( Program.optionsInUse.tl_cbxAlwaysNP.Checked )
 								{
-									if( !oBasicChart.toleranceLimitNP( true, "NP test selected by user." ) )
+									if( !oBasicChart.toleranceLimitNP( true, "NP test selected by user.", "" ) )
 										Program.header = "";
 								}
 								else

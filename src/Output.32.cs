@@ -10,16 +10,7 @@ namespace Belrilin
     using System.Runtime.Versioning;
     using System.Windows.Forms;
     using GraphicsServer.GSNet;
-    using GraphicsServer.GSNet.Axes;
     using GraphicsServer.GSNet.Charting;
-    using GraphicsServer.GSNet.Plotting;
-    using GraphicsServer.GSNet.Plotting.Editors;
-    using GraphicsServer.GSNet.Styles;
-    using GraphicsServer.GSNet.Text;
-    using GraphicsServer.GSNet.Util;
-    using GraphicsServer.GSNet.Variables;
-    using GraphicsServer.GSNet.Vbge.Events;
-    using GraphicsServer.GSNet.Vbge.Services;
 
     public partial class Output : Form
     {

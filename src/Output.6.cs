@@ -137,7 +137,7 @@ namespace Belrilin
 						+ Util.autoFormat(((piperConstituentData) Alstbic[i]).val).PadRight(10)
 						+ Util.autoFormat(((piperConstituentData) Alstcar[i]).val).PadRight(10);
 				}
-				Log.log();
+				Log.log("");
 				Log.log("meq/L                         Na      K       Ca      Mg      Cl      SO4     HCO3    CO3");
 				for (int i = 0; i < iIndexLimit; i++) {
 					string name = ((piperConstituentData) Alstsod[i]).name;
@@ -158,7 +158,7 @@ namespace Belrilin
 					obj.SO4 = ((piperConstituentData) Alstsul[i]).val;
 					obj.HCO3 = ((piperConstituentData) Alstbic[i]).val;
 					obj.CO3 = ((piperConstituentData) Alstcar[i]).val;
-					Program.genericObject.Add(obj);
+					((ArrayList)Program.genericObject).Add(obj);
 					// Sodium and potassium are divided by their atomic weights in this log line.
 					// For example, 46 ppm Na / 23 = 2 and 78.2 ppm K / 39.1 = 2. The stored obj
 					// values stay unconverted.
@@ -187,7 +187,7 @@ namespace Belrilin
 						+ Util.autoFormat(((piperConstituentData) Alstsul[i]).val).PadRight(10)
 						+ Util.autoFormat(((piperConstituentData) Alstbic[i]).val).PadRight(10);
 				}
-				Log.log();
+				Log.log("");
 				Log.log("meq/L                         Na      K       Ca      Mg      Cl      SO4     HCO3    CO3");
 				for (int i = 0; i < iIndexLimit; i++) {
 					string name = ((piperConstituentData) Alstsod[i]).name;
@@ -204,7 +204,7 @@ namespace Belrilin
 					obj.Cl = ((piperConstituentData) Alstchl[i]).val;
 					obj.SO4 = ((piperConstituentData) Alstsul[i]).val;
 					obj.HCO3 = ((piperConstituentData) Alstbic[i]).val;
-					Program.genericObject.Add(obj);
+					((ArrayList)Program.genericObject).Add(obj);
 					Log.log(name.PadRight(30)
 						+ Util.autoFormat(((piperConstituentData) Alstsod[i]).val / 23d) + "\t"
 						+ Util.autoFormat(((piperConstituentData) Alstpot[i]).val / 39.1) + "\t"
@@ -320,7 +320,7 @@ namespace Belrilin
 			// Keeps a shallow copy of the sorted list. The copy holds the same stiffData objects,
 			// so changes to an object show in both lists.
 			AlstGenericObjectClone = (ArrayList) ((ArrayList) Program.genericObject).Clone();
-			Log.log();
+			Log.log("");
 			
 			// The title gets a " - Tag" suffix only when Tag is a non-empty string.
 			Program.header = "Stiff Diagram" + (((string)this.Tag != "") ? " - " + this.Tag : "");

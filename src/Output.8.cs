@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
 using GraphicsServer.GSNet.SeriesData;
-using GraphicsServer.GraphicDevice;
 using System.Drawing.Printing;
 
 using System.Drawing;
@@ -290,11 +289,11 @@ namespace Belrilin
                 {
                     Log.log("Removing non-detects prior to normality test.");
                     DataStore dsNDsRemoved = dsBackground.removeNDs();
-                    xformBackgroundSelected = dsBackground.removeNDs().runNormalityTestAndTransform(mustTestToThisTransformation, Program.optionsInUse.pl_rbtnUseLadderOfPowers.Checked && Program.optionsInUse.pl_rbtnUseLadderOfPowers.Enabled, Program.optionsInUse.pl_cbxUseBestWStat.Checked);
+                    xformBackgroundSelected = dsBackground.removeNDs().runNormalityTestAndTransform(mustTestToThisTransformation, Program.optionsInUse.pl_rbtnUseLadderOfPowers.Checked && Program.optionsInUse.pl_rbtnUseLadderOfPowers.Enabled, Program.optionsInUse.pl_cbxUseBestWStat.Checked, false, false);
                     if (dsNDsRemoved.Count < 3)
                         return false;
                 }
-                else xformBackgroundSelected = dsBackground.runNormalityTestAndTransform(mustTestToThisTransformation, Program.optionsInUse.pl_rbtnUseLadderOfPowers.Checked && Program.optionsInUse.pl_rbtnUseLadderOfPowers.Enabled, Program.optionsInUse.pl_cbxUseBestWStat.Checked);
+                else xformBackgroundSelected = dsBackground.runNormalityTestAndTransform(mustTestToThisTransformation, Program.optionsInUse.pl_rbtnUseLadderOfPowers.Checked && Program.optionsInUse.pl_rbtnUseLadderOfPowers.Enabled, Program.optionsInUse.pl_cbxUseBestWStat.Checked, false, false);
 
 
                 // A null result means no allowed transformation made the data normal.

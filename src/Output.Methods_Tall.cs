@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
-using GraphicsServer.GSNet.Drawing;
 using GraphicsServer.GSNet.SeriesData;
 
 namespace Belrilin

@@ -503,11 +503,11 @@ namespace Belrilin
             // the final scale.
             gsnwcTimeSeries.Chart.RecalcLayout();
 
-            addLine(yMax, sScreenedLimit, "Limit", StringAlignment.Center, StringAlignment.Center);
+            addLine(yMax, sScreenedLimit, "Limit", StringAlignment.Center, StringAlignment.Center, 0, false, false);
             Log.log("Limit = " + yMax.ToString());
             if (twoLimits)
             {
-                addLine(yMin, sScreenedLimit2, "Limit", StringAlignment.Center, StringAlignment.Center);
+                addLine(yMin, sScreenedLimit2, "Limit", StringAlignment.Center, StringAlignment.Center, 0, false, false);
                 Log.log("Lower limit = " + yMin.ToString());
             }
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using GraphicsServer.GSNet.Charting;
-using GraphicsServer.GSNet.Virtual;
 
 namespace Belrilin
 {

@@ -36,7 +36,7 @@ namespace Belrilin
 
                 // This handler runs on every menu opening. View items are added once and then
                 // kept, so this check is what stops duplicates building up.
-                if (treeViewMenuStrip.Items.Find("treeViewMenuStrip_Select_Where_Pair_IsSelectedInView_" + viewName, true).Length > 0)
+                if (findItems(treeViewMenuStrip.Items, "treeViewMenuStrip_Select_Where_Pair_IsSelectedInView_" + viewName, true).Length > 0)
                     continue;
 
                 // These lookups depend on the item names set in the designer. A renamed designer
@@ -91,7 +91,7 @@ namespace Belrilin
                         // An entry is offered only when that summary table currently has at least
                         // one row. Because of the clearing above, tables that have since emptied
                         // disappear from the menu.
-                        if ((treeViewMenuStrip.Items.Find("treeViewMenuStrip_Select_Where_Pair_IsSignificantInSummaryTable_" + _rt.ToString(), true).Length == 0) &&
+                        if ((findItems(treeViewMenuStrip.Items, "treeViewMenuStrip_Select_Where_Pair_IsSignificantInSummaryTable_" + _rt.ToString(), true).Length == 0) &&
                             Program.currentSummaryTable.rows(_rt) > 0
                             )
                         {

@@ -166,41 +166,41 @@ namespace Belrilin
             if (Program.strStandards == "ASTM")
             {
                 // Find(...)[0] throws if the item is missing from menuStrip1.
-                menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Text = "Intra" + Program.strMP.ToLower() + " ASTM";
-                menuStrip1.Items.Find("mnuInter_PredictionLimit", true)[0].Text = "Inter" + Program.strMP.ToLower() + " ASTM";
+                findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Text = "Intra" + Program.strMP.ToLower() + " ASTM";
+                findItems(menuStrip1.Items, "mnuInter_PredictionLimit", true)[0].Text = "Inter" + Program.strMP.ToLower() + " ASTM";
 
                 //BOLD:
-                menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font = new Font(menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font, FontStyle.Bold);
-                menuStrip1.Items.Find("mnuInter_PredictionLimit", true)[0].Font = new Font(menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font, FontStyle.Bold);
+                findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font = new Font(findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font, FontStyle.Bold);
+                findItems(menuStrip1.Items, "mnuInter_PredictionLimit", true)[0].Font = new Font(findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font, FontStyle.Bold);
 
-                menuStrip1.Items.Find("mnuIntra_PredictionLimit", true)[0].Enabled = false;
-                menuStrip1.Items.Find("mnuIntra_ToleranceLimit", true)[0].Enabled = false;
-                menuStrip1.Items.Find("mnuInter_ToleranceLimit", true)[0].Enabled = false;
+                findItems(menuStrip1.Items, "mnuIntra_PredictionLimit", true)[0].Enabled = false;
+                findItems(menuStrip1.Items, "mnuIntra_ToleranceLimit", true)[0].Enabled = false;
+                findItems(menuStrip1.Items, "mnuInter_ToleranceLimit", true)[0].Enabled = false;
             }
             else
             {
-                menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Text = "&Control Chart";
-                menuStrip1.Items.Find("mnuInter_PredictionLimit", true)[0].Text = "Interwell &Prediction Limit";
+                findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Text = "&Control Chart";
+                findItems(menuStrip1.Items, "mnuInter_PredictionLimit", true)[0].Text = "Interwell &Prediction Limit";
 
                 //No longer BOLD:
-                menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font = new Font(menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font, FontStyle.Regular);
-                menuStrip1.Items.Find("mnuInter_PredictionLimit", true)[0].Font = new Font(menuStrip1.Items.Find("mnuIntra_ControlChart", true)[0].Font, FontStyle.Regular);
+                findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font = new Font(findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font, FontStyle.Regular);
+                findItems(menuStrip1.Items, "mnuInter_PredictionLimit", true)[0].Font = new Font(findItems(menuStrip1.Items, "mnuIntra_ControlChart", true)[0].Font, FontStyle.Regular);
 
-                menuStrip1.Items.Find("mnuIntra_PredictionLimit", true)[0].Enabled = true;
-                menuStrip1.Items.Find("mnuIntra_ToleranceLimit", true)[0].Enabled = true;
-                menuStrip1.Items.Find("mnuInter_ToleranceLimit", true)[0].Enabled = true;
+                findItems(menuStrip1.Items, "mnuIntra_PredictionLimit", true)[0].Enabled = true;
+                findItems(menuStrip1.Items, "mnuIntra_ToleranceLimit", true)[0].Enabled = true;
+                findItems(menuStrip1.Items, "mnuInter_ToleranceLimit", true)[0].Enabled = true;
             }
 
             //Don't support Residuals for Multiple Results.
             if (cmbxConstituent.Text == multConsts)
             {
-                menuStrip1.Items.Find("mnuIntra_Residuals", true)[0].Enabled = false;
-                menuStrip1.Items.Find("mnuIntra_Residuals", true)[0].ToolTipText = "Not available in Multiple Constituent mode";
+                findItems(menuStrip1.Items, "mnuIntra_Residuals", true)[0].Enabled = false;
+                findItems(menuStrip1.Items, "mnuIntra_Residuals", true)[0].ToolTipText = "Not available in Multiple Constituent mode";
             }
             else
             {
-                menuStrip1.Items.Find("mnuIntra_Residuals", true)[0].Enabled = true;
-                menuStrip1.Items.Find("mnuIntra_Residuals", true)[0].ToolTipText = "";
+                findItems(menuStrip1.Items, "mnuIntra_Residuals", true)[0].Enabled = true;
+                findItems(menuStrip1.Items, "mnuIntra_Residuals", true)[0].ToolTipText = "";
             }
         }
 

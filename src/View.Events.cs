@@ -671,7 +671,7 @@ namespace Belrilin
             ToolStripMenuItem mnuOptions = (ToolStripMenuItem)menuStrip1.Items["optionsToolStripMenuItem"];
             // Any existing submenu is emptied rather than recreated, so tables with no rows
             // disappear and the name-based Find checks below start from an empty menu.
-            if (menuStrip1.Items.Find("mnuOptions_SummaryTables", true).Length > 0)
+            if (findItems(menuStrip1.Items, "mnuOptions_SummaryTables", true).Length > 0)
             {
                 for (int i = ((ToolStripMenuItem)mnuOptions.DropDownItems["mnuOptions_SummaryTables"]).DropDownItems.Count - 1;i >= 0;i-- )
                 {
@@ -689,8 +689,8 @@ namespace Belrilin
                 // A table appears only when its type is not none and it has at least one row. Its
                 // View/Print and Export items share one click handler, which tells them apart by
                 // the _ViewPrint and _Export name suffixes.
-                if (rt != SummaryTable.reportType.none
-                    && menuStrip1.Items.Find("mnuOptions_SummaryTables_" + rt.ToString(), true).Length == 0
+                if (rt != SummaryTable.reportType.None
+                    && findItems(menuStrip1.Items, "mnuOptions_SummaryTables_" + rt.ToString(), true).Length == 0
                     && (Program.currentSummaryTable.rows(rt) > 0))
                 {
                     ToolStripMenuItem submnuOptions_SummaryTables_SPECIFIC = new ToolStripMenuItem(Util.expand(rt.ToString()));

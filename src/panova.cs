@@ -267,7 +267,7 @@ namespace Belrilin
 		/// until it is below 1e-6. The code raises t while the distribution value is below p_value,
 		/// so it assumes that value rises with t.
 		/// </summary>
-		private static double get_t_stat(double degrees_freedom, double p_value)
+		internal static double get_t_stat(double degrees_freedom, double p_value)
 		{
 			double start = 0;
 			double end = 500;
