@@ -33,3 +33,4 @@ using System.Runtime.InteropServices;
 // by using the '*' as shown below:
 [assembly: AssemblyVersion("10.0.2.0")]
 [assembly: AssemblyFileVersion("10.0.2.0")]
+[assembly: InternalsVisibleTo("Belrilin.Tests")]

@@ -237,9 +237,15 @@ namespace Belrilin
 					QueryPageSettingsEventArgs qe = new QueryPageSettingsEventArgs((PageSettings)doc.DefaultPageSettings.Clone());
 					call(doc, "OnQueryPageSettings", qe);
 					PageSettings ps = qe.PageSettings;
-					int w = ps.PaperSize.Width, h = ps.PaperSize.Height;
-					if (ps.Landscape) { int t = w; w = h; h = t; }
-					Margins m = ps.Margins;
+					// Without a printer PageSettings can't answer: Letter, portrait, 1 inch margins then.
+					int w = 850, h = 1100;
+					Margins m = new Margins(100, 100, 100, 100);
+					try { w = ps.PaperSize.Width; h = ps.PaperSize.Height; } catch (InvalidPrinterException) { ps.PaperSize = new PaperSize("Letter", w, h); }
+					try { m = ps.Margins; } catch (InvalidPrinterException) { ps.Margins = m; }
+					bool bLandscape;
+					try { bLandscape = ps.Landscape; }
+					catch (InvalidPrinterException) { bLandscape = (typeof(PageSettings).GetField("landscape", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(ps) as bool?) ?? false; }
+					if (bLandscape) { int t = w; w = h; h = t; }
 					Bitmap bmp = new Bitmap((int)(w * fScale), (int)(h * fScale));
 					bmp.SetResolution(100 * fScale, 100 * fScale);
 					using (Graphics g = Graphics.FromImage(bmp))

@@ -483,16 +483,16 @@ namespace Belrilin
 			this.cbxPageBreakBetweenConstituents = new System.Windows.Forms.CheckBox();
 			this.cbxBlackLegendText = new System.Windows.Forms.CheckBox();
 			this.tabControl1.SuspendLayout();
-			this.PredictionLimit.SuspendLayout();
-			this.ToleranceLimit.SuspendLayout();
-			this.ControlChart.SuspendLayout();
-			this.Welchs.SuspendLayout();
-			this.ANOVA.SuspendLayout();
-			this.ConfTolInt.SuspendLayout();
-			this.OtherTests.SuspendLayout();
-			this.Trend.SuspendLayout();
 			this.Output.SuspendLayout();
 			this.Data.SuspendLayout();
+			this.ControlChart.SuspendLayout();
+			this.PredictionLimit.SuspendLayout();
+			this.ToleranceLimit.SuspendLayout();
+			this.ConfTolInt.SuspendLayout();
+			this.ANOVA.SuspendLayout();
+			this.Welchs.SuspendLayout();
+			this.Trend.SuspendLayout();
+			this.OtherTests.SuspendLayout();
 			this.pl_gbxUserSetK.SuspendLayout();
 			this.pl_gbxSamplingPlan.SuspendLayout();
 			this.pl_gbxDeseasonlize.SuspendLayout();
@@ -578,117 +578,117 @@ namespace Belrilin
 			// label21
 			// 
 			this.label21.Name = "label21";
-			this.label21.Text = "label 21";
+			this.label21.Text = "label21";
 			// 
 			// label22
 			// 
 			this.label22.Name = "label22";
-			this.label22.Text = "label 22";
+			this.label22.Text = "label22";
 			// 
 			// label23
 			// 
 			this.label23.Name = "label23";
-			this.label23.Text = "label 23";
+			this.label23.Text = "label23";
 			// 
 			// groupBox6
 			// 
 			this.groupBox6.Name = "groupBox6";
-			this.groupBox6.Text = "group Box 6";
+			this.groupBox6.Text = "groupBox6";
 			// 
 			// label24
 			// 
 			this.label24.Name = "label24";
-			this.label24.Text = "label 24";
+			this.label24.Text = "label24";
 			// 
 			// label25
 			// 
 			this.label25.Name = "label25";
-			this.label25.Text = "label 25";
+			this.label25.Text = "label25";
 			// 
 			// label26
 			// 
 			this.label26.Name = "label26";
-			this.label26.Text = "label 26";
+			this.label26.Text = "label26";
 			// 
 			// label27
 			// 
 			this.label27.Name = "label27";
-			this.label27.Text = "label 27";
+			this.label27.Text = "label27";
 			// 
 			// label28
 			// 
 			this.label28.Name = "label28";
-			this.label28.Text = "label 28";
+			this.label28.Text = "label28";
 			// 
 			// label29
 			// 
 			this.label29.Name = "label29";
-			this.label29.Text = "label 29";
+			this.label29.Text = "label29";
 			// 
 			// label30
 			// 
 			this.label30.Name = "label30";
-			this.label30.Text = "label 30";
+			this.label30.Text = "label30";
 			// 
 			// label31
 			// 
 			this.label31.Name = "label31";
-			this.label31.Text = "label 31";
+			this.label31.Text = "label31";
 			// 
 			// label32
 			// 
 			this.label32.Name = "label32";
-			this.label32.Text = "label 32";
+			this.label32.Text = "label32";
 			// 
 			// label33
 			// 
 			this.label33.Name = "label33";
-			this.label33.Text = "label 33";
+			this.label33.Text = "label33";
 			// 
 			// label34
 			// 
 			this.label34.Name = "label34";
-			this.label34.Text = "label 34";
+			this.label34.Text = "label34";
 			// 
 			// label35
 			// 
 			this.label35.Name = "label35";
-			this.label35.Text = "label 35";
+			this.label35.Text = "label35";
 			// 
 			// groupBox7
 			// 
 			this.groupBox7.Name = "groupBox7";
-			this.groupBox7.Text = "group Box 7";
+			this.groupBox7.Text = "groupBox7";
 			// 
 			// label36
 			// 
 			this.label36.Name = "label36";
-			this.label36.Text = "label 36";
+			this.label36.Text = "label36";
 			// 
 			// label37
 			// 
 			this.label37.Name = "label37";
-			this.label37.Text = "label 37";
+			this.label37.Text = "label37";
 			// 
 			// label38
 			// 
 			this.label38.Name = "label38";
-			this.label38.Text = "label 38";
+			this.label38.Text = "label38";
 			// 
 			// label39
 			// 
 			this.label39.Name = "label39";
-			this.label39.Text = "label 39";
+			this.label39.Text = "label39";
 			// 
 			// label40
 			// 
 			this.label40.Name = "label40";
-			this.label40.Text = "label 40";
+			this.label40.Text = "label40";
 			// 
 			// groupBox8
 			// 
 			this.groupBox8.Name = "groupBox8";
-			this.groupBox8.Text = "group Box 8";
+			this.groupBox8.Text = "groupBox8";
 			// 
 			// contextMenuStripRetests
 			// 
@@ -735,82 +735,82 @@ namespace Belrilin
 			// label42
 			// 
 			this.label42.Name = "label42";
-			this.label42.Text = "label 42";
+			this.label42.Text = "label42";
 			// 
 			// label46
 			// 
 			this.label46.Name = "label46";
-			this.label46.Text = "label 46";
+			this.label46.Text = "label46";
 			// 
 			// label47
 			// 
 			this.label47.Name = "label47";
-			this.label47.Text = "label 47";
+			this.label47.Text = "label47";
 			// 
 			// label48
 			// 
 			this.label48.Name = "label48";
-			this.label48.Text = "label 48";
+			this.label48.Text = "label48";
 			// 
 			// label49
 			// 
 			this.label49.Name = "label49";
-			this.label49.Text = "label 49";
+			this.label49.Text = "label49";
 			// 
 			// label52
 			// 
 			this.label52.Name = "label52";
-			this.label52.Text = "label 52";
+			this.label52.Text = "label52";
 			// 
 			// label53
 			// 
 			this.label53.Name = "label53";
-			this.label53.Text = "label 53";
+			this.label53.Text = "label53";
 			// 
 			// label54
 			// 
 			this.label54.Name = "label54";
-			this.label54.Text = "label 54";
+			this.label54.Text = "label54";
 			// 
 			// label55
 			// 
 			this.label55.Name = "label55";
-			this.label55.Text = "label 55";
+			this.label55.Text = "label55";
 			// 
 			// label57
 			// 
 			this.label57.Name = "label57";
-			this.label57.Text = "label 57";
+			this.label57.Text = "label57";
 			// 
 			// label58
 			// 
 			this.label58.Name = "label58";
-			this.label58.Text = "label 58";
+			this.label58.Text = "label58";
 			// 
 			// label59
 			// 
 			this.label59.Name = "label59";
-			this.label59.Text = "label 59";
+			this.label59.Text = "label59";
 			// 
 			// label60
 			// 
 			this.label60.Name = "label60";
-			this.label60.Text = "label 60";
+			this.label60.Text = "label60";
 			// 
 			// label61
 			// 
 			this.label61.Name = "label61";
-			this.label61.Text = "label 61";
+			this.label61.Text = "label61";
 			// 
 			// label62
 			// 
 			this.label62.Name = "label62";
-			this.label62.Text = "label 62";
+			this.label62.Text = "label62";
 			// 
 			// label63
 			// 
 			this.label63.Name = "label63";
-			this.label63.Text = "label 63";
+			this.label63.Text = "label63";
 			// 
 			// groupBox13
 			// 
@@ -831,22 +831,22 @@ namespace Belrilin
 			// label64
 			// 
 			this.label64.Name = "label64";
-			this.label64.Text = "label 64";
+			this.label64.Text = "label64";
 			// 
 			// label65
 			// 
 			this.label65.Name = "label65";
-			this.label65.Text = "label 65";
+			this.label65.Text = "label65";
 			// 
 			// label66
 			// 
 			this.label66.Name = "label66";
-			this.label66.Text = "label 66";
+			this.label66.Text = "label66";
 			// 
 			// label67
 			// 
 			this.label67.Name = "label67";
-			this.label67.Text = "label 67";
+			this.label67.Text = "label67";
 			// 
 			// groupBox14
 			// 
@@ -886,12 +886,12 @@ namespace Belrilin
 			// label68
 			// 
 			this.label68.Name = "label68";
-			this.label68.Text = "label 68";
+			this.label68.Text = "label68";
 			// 
 			// label69
 			// 
 			this.label69.Name = "label69";
-			this.label69.Text = "label 69";
+			this.label69.Text = "label69";
 			// 
 			// groupBox16
 			// 
@@ -916,17 +916,17 @@ namespace Belrilin
 			// label70
 			// 
 			this.label70.Name = "label70";
-			this.label70.Text = "label 70";
+			this.label70.Text = "label70";
 			// 
 			// label71
 			// 
 			this.label71.Name = "label71";
-			this.label71.Text = "label 71";
+			this.label71.Text = "label71";
 			// 
 			// label72
 			// 
 			this.label72.Name = "label72";
-			this.label72.Text = "label 72";
+			this.label72.Text = "label72";
 			// 
 			// groupBox17
 			// 
@@ -951,37 +951,37 @@ namespace Belrilin
 			// label73
 			// 
 			this.label73.Name = "label73";
-			this.label73.Text = "label 73";
+			this.label73.Text = "label73";
 			// 
 			// label74
 			// 
 			this.label74.Name = "label74";
-			this.label74.Text = "label 74";
+			this.label74.Text = "label74";
 			// 
 			// label75
 			// 
 			this.label75.Name = "label75";
-			this.label75.Text = "label 75";
+			this.label75.Text = "label75";
 			// 
 			// label76
 			// 
 			this.label76.Name = "label76";
-			this.label76.Text = "label 76";
+			this.label76.Text = "label76";
 			// 
 			// label77
 			// 
 			this.label77.Name = "label77";
-			this.label77.Text = "label 77";
+			this.label77.Text = "label77";
 			// 
 			// label78
 			// 
 			this.label78.Name = "label78";
-			this.label78.Text = "label 78";
+			this.label78.Text = "label78";
 			// 
 			// label79
 			// 
 			this.label79.Name = "label79";
-			this.label79.Text = "label 79";
+			this.label79.Text = "label79";
 			// 
 			// comboBox19
 			// 
@@ -1002,12 +1002,12 @@ namespace Belrilin
 			// label80
 			// 
 			this.label80.Name = "label80";
-			this.label80.Text = "label 80";
+			this.label80.Text = "label80";
 			// 
 			// label81
 			// 
 			this.label81.Name = "label81";
-			this.label81.Text = "label 81";
+			this.label81.Text = "label81";
 			// 
 			// btnPrintTab
 			// 
@@ -2549,7 +2549,7 @@ namespace Belrilin
 			this.pl_rbtn1of1.Name = "pl_rbtn1of1";
 			this.pl_rbtn1of1.Size = new System.Drawing.Size(296, 21);
 			this.pl_rbtn1of1.TabStop = true;
-			this.pl_rbtn1of1.Text = "1of 1";
+			this.pl_rbtn1of1.Text = "1 of 1";
 			this.pl_rbtn1of1.UseVisualStyleBackColor = true;
 			this.pl_rbtn1of1.Enabled = false;
 			// 
@@ -2580,7 +2580,7 @@ namespace Belrilin
 			this.pl_rbtn2of4.Name = "pl_rbtn2of4";
 			this.pl_rbtn2of4.Size = new System.Drawing.Size(296, 21);
 			this.pl_rbtn2of4.TabStop = true;
-			this.pl_rbtn2of4.Text = "2of 4";
+			this.pl_rbtn2of4.Text = "2 of 4";
 			this.pl_rbtn2of4.UseVisualStyleBackColor = true;
 			// 
 			// pl_rbtn1of4
@@ -2589,7 +2589,7 @@ namespace Belrilin
 			this.pl_rbtn1of4.Name = "pl_rbtn1of4";
 			this.pl_rbtn1of4.Size = new System.Drawing.Size(296, 21);
 			this.pl_rbtn1of4.TabStop = true;
-			this.pl_rbtn1of4.Text = "1of 4";
+			this.pl_rbtn1of4.Text = "1 of 4";
 			this.pl_rbtn1of4.UseVisualStyleBackColor = true;
 			// 
 			// pl_rbtn1of3
@@ -2598,7 +2598,7 @@ namespace Belrilin
 			this.pl_rbtn1of3.Name = "pl_rbtn1of3";
 			this.pl_rbtn1of3.Size = new System.Drawing.Size(296, 21);
 			this.pl_rbtn1of3.TabStop = true;
-			this.pl_rbtn1of3.Text = "1of 3";
+			this.pl_rbtn1of3.Text = "1 of 3";
 			this.pl_rbtn1of3.UseVisualStyleBackColor = true;
 			// 
 			// pl_rbtn1of2
@@ -2608,7 +2608,7 @@ namespace Belrilin
 			this.pl_rbtn1of2.Size = new System.Drawing.Size(296, 21);
 			this.pl_rbtn1of2.Checked = true;
 			this.pl_rbtn1of2.TabStop = true;
-			this.pl_rbtn1of2.Text = "1of 2";
+			this.pl_rbtn1of2.Text = "1 of 2";
 			this.pl_rbtn1of2.UseVisualStyleBackColor = true;
 			// 
 			// pl_gbxDeseasonlize
@@ -2897,6 +2897,7 @@ namespace Belrilin
 			this.pl_cbxAlphaBasedOnViews.Size = new System.Drawing.Size(308, 21);
 			this.pl_cbxAlphaBasedOnViews.Text = "Alpha Based On Views";
 			this.pl_cbxAlphaBasedOnViews.UseVisualStyleBackColor = true;
+			this.pl_cbxAlphaBasedOnViews.Enabled = false;
 			this.pl_cbxAlphaBasedOnViews.CheckedChanged += new System.EventHandler(this.pl_cbxAlphaBasedOnViews_CheckedChanged);
 			// 
 			// pl_mtbxNComplianceWells
@@ -4253,16 +4254,16 @@ namespace Belrilin
 			// 
 			// tabControl1
 			// 
-			this.tabControl1.Controls.Add(this.PredictionLimit);
-			this.tabControl1.Controls.Add(this.ToleranceLimit);
-			this.tabControl1.Controls.Add(this.ControlChart);
-			this.tabControl1.Controls.Add(this.Welchs);
-			this.tabControl1.Controls.Add(this.ANOVA);
-			this.tabControl1.Controls.Add(this.ConfTolInt);
-			this.tabControl1.Controls.Add(this.OtherTests);
-			this.tabControl1.Controls.Add(this.Trend);
 			this.tabControl1.Controls.Add(this.Output);
 			this.tabControl1.Controls.Add(this.Data);
+			this.tabControl1.Controls.Add(this.ControlChart);
+			this.tabControl1.Controls.Add(this.PredictionLimit);
+			this.tabControl1.Controls.Add(this.ToleranceLimit);
+			this.tabControl1.Controls.Add(this.ConfTolInt);
+			this.tabControl1.Controls.Add(this.ANOVA);
+			this.tabControl1.Controls.Add(this.Welchs);
+			this.tabControl1.Controls.Add(this.Trend);
+			this.tabControl1.Controls.Add(this.OtherTests);
 			this.tabControl1.Location = new System.Drawing.Point(4, 4);
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.SelectedIndex = 0;
@@ -4631,34 +4632,34 @@ namespace Belrilin
 			// 
 			this.radioButton1.Name = "radioButton1";
 			this.radioButton1.TabStop = true;
-			this.radioButton1.Text = "radio Button 1";
+			this.radioButton1.Text = "radioButton1";
 			this.radioButton1.UseVisualStyleBackColor = true;
 			// 
 			// checkBox3
 			// 
 			this.checkBox3.Name = "checkBox3";
-			this.checkBox3.Text = "check Box 3";
+			this.checkBox3.Text = "checkBox3";
 			this.checkBox3.UseVisualStyleBackColor = true;
 			// 
 			// radioButton2
 			// 
 			this.radioButton2.Name = "radioButton2";
 			this.radioButton2.TabStop = true;
-			this.radioButton2.Text = "radio Button 2";
+			this.radioButton2.Text = "radioButton2";
 			this.radioButton2.UseVisualStyleBackColor = true;
 			// 
 			// radioButton3
 			// 
 			this.radioButton3.Name = "radioButton3";
 			this.radioButton3.TabStop = true;
-			this.radioButton3.Text = "radio Button 3";
+			this.radioButton3.Text = "radioButton3";
 			this.radioButton3.UseVisualStyleBackColor = true;
 			// 
 			// radioButton4
 			// 
 			this.radioButton4.Name = "radioButton4";
 			this.radioButton4.TabStop = true;
-			this.radioButton4.Text = "radio Button 4";
+			this.radioButton4.Text = "radioButton4";
 			this.radioButton4.UseVisualStyleBackColor = true;
 			// 
 			// we_cmbxAlphaInter
@@ -4977,16 +4978,16 @@ namespace Belrilin
 			this.pl_gbxDeseasonlize.ResumeLayout(false);
 			this.pl_gbxSamplingPlan.ResumeLayout(false);
 			this.pl_gbxUserSetK.ResumeLayout(false);
-			this.Data.ResumeLayout(false);
-			this.Output.ResumeLayout(false);
-			this.Trend.ResumeLayout(false);
 			this.OtherTests.ResumeLayout(false);
-			this.ConfTolInt.ResumeLayout(false);
-			this.ANOVA.ResumeLayout(false);
+			this.Trend.ResumeLayout(false);
 			this.Welchs.ResumeLayout(false);
-			this.ControlChart.ResumeLayout(false);
+			this.ANOVA.ResumeLayout(false);
+			this.ConfTolInt.ResumeLayout(false);
 			this.ToleranceLimit.ResumeLayout(false);
 			this.PredictionLimit.ResumeLayout(false);
+			this.ControlChart.ResumeLayout(false);
+			this.Data.ResumeLayout(false);
+			this.Output.ResumeLayout(false);
 			this.tabControl1.ResumeLayout(false);
 			this.contextMenuStripRetests.ResumeLayout(false);
 			this.ResumeLayout(false);

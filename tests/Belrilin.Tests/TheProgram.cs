@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Belrilin;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Belrilin.Tests
+{
+    /// <summary>
+    /// Starts the program through its own Program.Main, on the program folder that it lays out where
+    /// Application.StartupPath points, answers the dialogs it shows as a user would (a Forms timer
+    /// that finds the open dialog and presses its button), and runs a test's steps in the main
+    /// window once it is shown.
+    /// </summary>
+    public static class TheProgram
+    {
+        public static string Folder => Application.StartupPath;
+        public static readonly List<string> Dialogs = new List<string>();
+        static readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+
+        /// <summary>Lays out the program's folder from the build's output (util\, empty.mdb, belrilin.ico).</summary>
+        public static void LayOut()
+        {
+            string from = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string rel = f.Substring(from.Length).TrimStart('/');
+                if (!rel.StartsWith("util/") && rel != "empty.mdb" && rel != "belrilin.ico") continue;
+                string to = Path.Combine(Folder, rel);
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to, true);
+            }
+            File.WriteAllText(Path.Combine(Folder, "util", "ssscr.bin"), "");
+        }
+
+        /// <summary>The next dialog that <paramref name="handles"/> accepts is answered by it.</summary>
+        public static void Answer(Func<Form, bool> handles) { lock (answers) answers.Add(handles); }
+
+        /// <summary>Answers the next dialog of type T with <paramref name="act"/>.</summary>
+        public static void Answer<T>(Action<T> act) where T : Form => Answer(f => { if (!(f is T t)) return false; act(t); return true; });
+
+        /// <summary>Answers the next dialog whose text contains <paramref name="text"/> by pressing <paramref name="button"/>.</summary>
+        public static void Answer(string text, string button) => Answer(f => { if (!TextOf(f).Contains(text)) return false; Press(f, button); return true; });
+
+        public static void Press(Control c, string caption)
+        {
+            Button b = All(c).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == caption);
+            if (b == null) throw new InvalidOperationException("no button " + caption + " in " + TextOf(c));
+            b.PerformClick();
+        }
+
+        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        public static string TextOf(Control c) => c.Text + " " + string.Join(" ", All(c).Where(x => !(x is Button)).Select(x => x.Text));
+
+        /// <summary>
+        /// Runs Program.Main with <paramref name="args"/>; once the main window is shown, runs
+        /// <paramref name="steps"/> in it, then closes it. Dialogs that no answer handles get their
+        /// OK, Yes or first button pressed; their texts are kept in Dialogs.
+        /// </summary>
+        public static void Run(Action<View> steps, params string[] args)
+        {
+            LayOut();
+            Exception failure = null;
+            bool ran = false;
+            var t = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 150 };
+                bool busy = false;
+                timer.Tick += (s, e) =>
+                {
+                    if (busy) return;
+                    busy = true;
+                    try
+                    {
+                        View view = Program.vwCurrentView;
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                        if (top != null) { AnswerDialog(top); return; }
+                        if (!ran && view != null && view.Visible)
+                        {
+                            ran = true;
+                            try { steps(view); } catch (Exception ex) { failure = ex; }
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != view).ToList()) f.Close();
+                            view.Close();
+                        }
+                    }
+                    finally { busy = false; }
+                };
+                timer.Start();
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+                timer.Stop();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            if (!t.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("the program did not finish; dialogs: " + string.Join(" | ", Dialogs));
+            if (failure != null) throw new Exception("steps failed; dialogs: " + string.Join(" | ", Dialogs), failure);
+            Assert.True(ran, "the main window was never shown; dialogs: " + string.Join(" | ", Dialogs));
+        }
+
+        static void AnswerDialog(Form f)
+        {
+            Dialogs.Add(TextOf(f).Trim());
+            Func<Form, bool> a;
+            lock (answers) a = answers.FirstOrDefault(x => x(f));
+            if (a != null) { lock (answers) answers.Remove(a); return; }
+            Button b = All(f).OfType<Button>().FirstOrDefault(x => new[] { "OK", "Yes", "Continue" }.Contains(x.Text.Replace("&", ""))) ?? All(f).OfType<Button>().FirstOrDefault();
+            if (b != null) b.PerformClick(); else f.Close();
+        }
+    }
+}
