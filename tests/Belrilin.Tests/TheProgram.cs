@@ -24,10 +24,13 @@ namespace Belrilin.Tests
         public static readonly List<string> Dialogs = new List<string>();
         static readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
 
-        /// <summary>Lays out the program's folder from the build's output (util\, empty.mdb, belrilin.ico).</summary>
+        /// <summary>Lays out a fresh program folder from the build's output (util\, empty.mdb, belrilin.ico).</summary>
         public static void LayOut()
         {
             string from = AppDomain.CurrentDomain.BaseDirectory;
+            if (Directory.Exists(Path.Combine(Folder, "util"))) Directory.Delete(Path.Combine(Folder, "util"), true);
+            Dialogs.Clear();
+            lock (answers) answers.Clear();
             foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
             {
                 string rel = f.Substring(from.Length).TrimStart('/');
@@ -54,6 +57,17 @@ namespace Belrilin.Tests
             if (b == null) throw new InvalidOperationException("no button " + caption + " in " + TextOf(c));
             b.PerformClick();
         }
+
+        /// <summary>The menu item of the main window (its menu bar or one of its context menus) named <paramref name="name"/>.</summary>
+        public static ToolStripItem Item(View view, string name)
+        {
+            var strips = typeof(View).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(f => typeof(ToolStrip).IsAssignableFrom(f.FieldType)).Select(f => (ToolStrip)f.GetValue(view)).Where(s => s != null);
+            return strips.SelectMany(s => Items(s.Items)).First(i => i.Name == name);
+        }
+
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items) =>
+            items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? Items(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
         public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
