@@ -205,6 +205,8 @@ namespace Belrilin
 
 		public void addPage(Image img, StoredDataForPrinting sdr)
 		{
+			if (Documents.Count == 0)
+				PageImages.Clear(); // the Stored Print Jobs window's own empty document
 			PageImages.Add(img);
 			pageJobs.Add(sdr);
 			if (!Documents.Contains(sdr))

@@ -621,8 +621,8 @@ namespace Belrilin
                 dateString += " AND constituent.name = ?";
                 // The combo text is "name (units)". The name is everything before the first '('
                 // and the units are what lies between it and ')'. For example, "Arsenic (mg/L)"
-                // yields "Arsenic " and "mg/L".
-                queryParameters.Add(cmbxConstituent.Text.Split('(')[0]);
+                // yields "Arsenic" and "mg/L".
+                queryParameters.Add(cmbxConstituent.Text.Split('(')[0].Trim());
                 dateString += " AND constituent.units = ?";
                 queryParameters.Add(cmbxConstituent.Text.Split('(')[1].Replace(")", "").Trim());
             }

@@ -198,8 +198,8 @@ namespace Belrilin
             bool bDateRangesSet = (iBackground > 0 || iOverall > 0);
 
             ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_RemoveTrends"]).Enabled = bDateRangesSet;
-            ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_BackgroundEQOverall"]).Enabled = (iOverall > 0);
-            ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_OverallEQBackground"]).Enabled = (iBackground > 0);
+            ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_BackgroundEqOverall"]).Enabled = (iOverall > 0);
+            ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_OverallEqBackground"]).Enabled = (iBackground > 0);
 
             ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_Replace"]).Enabled = bDateRangesSet;
             ((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_RemoveDateRanges"]).Enabled = bDateRangesSet;
@@ -442,17 +442,17 @@ namespace Belrilin
             string[] strViews = Directory.GetFiles(Application.StartupPath + "\\util\\" + Program.currentDataFile, "*.vi1");
             for (int l = 0; l < strViews.Length; l++)
             {
-                strViews[l] = strViews[l].Remove(strViews[l].LastIndexOf('.')).Substring(strViews[l].LastIndexOf('\\') + 1);
+                strViews[l] = Path.GetFileNameWithoutExtension(strViews[l]);
                 if (strViews[l] == View.tmpViewName) continue;
                 string strReplaceWith = strViews[l].Replace(' ', '?');
-                if (otherMenuStrip.Items.Find("otherMenuStrip_Check_Where_Pair_IsSelectedInView_" + strReplaceWith, true).Length > 0) continue; //don't re-add
+                if (View.findItems(otherMenuStrip.Items, "otherMenuStrip_Check_Where_Pair_IsSelectedInView_" + strReplaceWith, true).Length > 0) continue; //don't re-add
 
                 ToolStripMenuItem check_Where_Pair_IsSelectedInViewToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_Check"]).DropDownItems["otherMenuStrip_Check_Where"];
                 ToolStripMenuItem twoview_ConstituentsInBothToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)check_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_Check_Where_Pair"]).DropDownItems["otherMenuStrip_Check_Where_Pair_IsSelectedInView"];
                 ToolStripMenuItem twoview_ConstituentsInEitherButNotBothToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)check_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_Check_Where_Pair"]).DropDownItems["otherMenuStrip_Check_Where_Pair_IsNotSelectedInView"];
-                ToolStripMenuItem uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_UnCheck"]).DropDownItems["otherMenuStrip_UnCheck_Where"];
-                ToolStripMenuItem twoview_ConstituentsInBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_UnCheck_Where_Pair"]).DropDownItems["otherMenuStrip_UnCheck_Where_Pair_IsSelectedInView"];
-                ToolStripMenuItem twoview_ConstituentsInEitherButNotBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_UnCheck_Where_Pair"]).DropDownItems["otherMenuStrip_UnCheck_Where_Pair_IsNotSelectedInView"];
+                ToolStripMenuItem uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_Uncheck"]).DropDownItems["otherMenuStrip_Uncheck_Where"];
+                ToolStripMenuItem twoview_ConstituentsInBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_Uncheck_Where_Pair"]).DropDownItems["otherMenuStrip_Uncheck_Where_Pair_IsSelectedInView"];
+                ToolStripMenuItem twoview_ConstituentsInEitherButNotBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_Pair_IsSelectedInViewToolStripMenuItem.DropDownItems["otherMenuStrip_Uncheck_Where_Pair"]).DropDownItems["otherMenuStrip_Uncheck_Where_Pair_IsNotSelectedInView"];
 
                 #region adding to check where is selected where is selected on fly
                 
@@ -492,15 +492,15 @@ namespace Belrilin
                     case (SummaryTable.reportType.BoxPlot): //not supported
                         break;
                     default:
-                        if (otherMenuStrip.Items.Find("otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable_" + r.ToString(), true).Length > 0) continue; //don't re-add
+                        if (View.findItems(otherMenuStrip.Items, "otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable_" + r.ToString(), true).Length > 0) continue; //don't re-add
                         if (Program.currentSummaryTable.rows(r) <= 0) continue;
 
                         ToolStripMenuItem check_Where_IsSignificantInStatisticsToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_Check"]).DropDownItems["otherMenuStrip_Check_Where"];
                         ToolStripMenuItem twosumm_ConstituentsInBothToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)check_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_Check_Where_Pair"]).DropDownItems["otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable"];
                         ToolStripMenuItem twosumm_ConstituentsInEitherButNotBothToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)check_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_Check_Where_Pair"]).DropDownItems["otherMenuStrip_Check_Where_Pair_IsNotSignificantInSummaryTable"];
-                        ToolStripMenuItem uncheck_Where_IsSignificantInStatisticsToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_UnCheck"]).DropDownItems["otherMenuStrip_UnCheck_Where"];
-                        ToolStripMenuItem twosumm_ConstituentsInBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_UnCheck_Where_Pair"]).DropDownItems["otherMenuStrip_UnCheck_Where_Pair_IsSignificantInSummaryTable"];
-                        ToolStripMenuItem twosumm_ConstituentsInEitherButNotBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_UnCheck_Where_Pair"]).DropDownItems["otherMenuStrip_UnCheck_Where_Pair_IsNotSignificantInSummaryTable"];
+                        ToolStripMenuItem uncheck_Where_IsSignificantInStatisticsToolStripMenuItem = (ToolStripMenuItem)((ToolStripMenuItem)otherMenuStrip.Items["otherMenuStrip_Uncheck"]).DropDownItems["otherMenuStrip_Uncheck_Where"];
+                        ToolStripMenuItem twosumm_ConstituentsInBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_Uncheck_Where_Pair"]).DropDownItems["otherMenuStrip_Uncheck_Where_Pair_IsSignificantInSummaryTable"];
+                        ToolStripMenuItem twosumm_ConstituentsInEitherButNotBothToolStripMenuItem2 = (ToolStripMenuItem)((ToolStripMenuItem)uncheck_Where_IsSignificantInStatisticsToolStripMenuItem.DropDownItems["otherMenuStrip_Uncheck_Where_Pair"]).DropDownItems["otherMenuStrip_Uncheck_Where_Pair_IsNotSignificantInSummaryTable"];
 
                         // adding to check where is selected
                         m = new ToolStripMenuItem();

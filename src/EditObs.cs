@@ -75,8 +75,8 @@ namespace Belrilin {
     private bool writeRecord(DataPoint dp, DateTime dt, int iMP, string strFlags) {
       double dObs = dp.observed, dMDL = -999, dPQL = -999;
       byte bySys = (byte)sysFlag.ND;
-      if (dp is Trace) { dMDL = ((Trace)dp).MDL; dPQL = ((Trace)dp).PQL; bySys = (byte)sysFlag.LT_MDL_PQL; }
-      else if (dp is NonDetect) { dMDL = ((NonDetect)dp).MDL; dObs = -999; bySys = (byte)sysFlag.LT_MDL; }
+      if (dp is Trace) { dMDL = (double)(decimal)((Trace)dp).MDL; dPQL = (double)(decimal)((Trace)dp).PQL; bySys = (byte)sysFlag.LT_MDL_PQL; }
+      else if (dp is NonDetect) { dMDL = (double)(decimal)((NonDetect)dp).MDL; dObs = -999; bySys = (byte)sysFlag.LT_MDL; }
       try {
         using (OleDbConnection con = new OleDbConnection(Program.dbConnectString)) {
           con.Open();

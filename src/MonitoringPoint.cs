@@ -75,7 +75,7 @@ namespace Belrilin
                 // Array types arrive as e.g. "...MonitoringPoint[]", so the brackets are trimmed
                 // before comparing.
                 string baseName = typeName.TrimEnd('[', ']');
-                if (baseName == typeof(MonitoringPoint).FullName || baseName == typeof(Color).FullName || baseName == typeof(SymbolShape).FullName)
+                if (baseName == typeof(MonitoringPoint).FullName || baseName == typeof(Color).FullName || baseName == typeof(SymbolShape).FullName || baseName == typeof(bool).FullName)
                     return null;
                 throw new SerializationException("Unexpected type in settings file: " + typeName);
             }

@@ -83,7 +83,9 @@ namespace Belrilin
 
       private void btnEditIni_Click(object sender, EventArgs e)
          {
-         Process.Start('"' + Application.StartupPath + @"\util\" + Program.currentDataFile + @"\Belrilin.ini" + '"');
+         string strIni = '"' + Application.StartupPath + @"\util\" + Program.currentDataFile + @"\Belrilin.ini" + '"';
+         try { Process.Start(strIni); }
+         catch (Exception exc1) { Util.error("Unable to launch " + strIni + "\n" + exc1.Message); }
          }
 
 

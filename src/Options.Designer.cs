@@ -4133,6 +4133,7 @@ namespace Belrilin
 			this.btnNDTraceHandling.Size = new System.Drawing.Size(308, 21);
 			this.btnNDTraceHandling.Text = "ND / Trace Handling...";
 			this.btnNDTraceHandling.UseVisualStyleBackColor = true;
+			this.btnNDTraceHandling.Click += new System.EventHandler(this.btnNDTraceHandling_Click);
 			// 
 			// dat_tbxRetest
 			// 

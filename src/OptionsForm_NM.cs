@@ -622,6 +622,11 @@ namespace Belrilin
             pl_gbxFacility.ForeColor = SystemColors.ControlText; // reset
         }
 
+        private void btnNDTraceHandling_Click(object sender, EventArgs e)
+        {
+            ARLWindow.ShowDialog();
+        }
+
         private void btnPrintTab_Click(object sender, EventArgs e)
         {
             printButton_Click(sender, e);

@@ -77,8 +77,13 @@ namespace Belrilin {
                         System.Windows.Forms.Application.StartupPath + @"\util\temp.wmf", 
                         System.Drawing.Imaging.ImageFormat.Wmf);
                     //  Image--which should be a Metafile--retrieved from file for clipboarding:
-                    Metafile mf = new Metafile(System.Windows.Forms.Application.StartupPath + @"\util\temp.wmf");
-                    PutEnhMetafileOnClipboard(this.Handle, mf);
+                    // Where GDI+ can't read metafiles back (libgdiplus gets a bitmap from the chart), a bitmap is copied.
+                    try {
+                        Metafile mf = new Metafile(System.Windows.Forms.Application.StartupPath + @"\util\temp.wmf");
+                        PutEnhMetafileOnClipboard(this.Handle, mf);
+                    } catch(System.Runtime.InteropServices.ExternalException) {
+                        Clipboard.SetImage(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(System.Windows.Forms.Application.StartupPath + @"\util\temp.wmf"))));
+                    }
                     Util.request("Image written to clipboard.");
                     return;
                 }

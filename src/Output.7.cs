@@ -486,8 +486,7 @@ namespace Belrilin
 				Log.log("The following are minimum background sample sizes for the NP Prediction Limit with different retest strategies: no retests-100; 1 of 2-13; 1 of 3-8; 2 of 3-18 (ASTM)");
 				if((Program.astmCurrentASTM.rbtn1of1.Checked && iBgn >= 100)
 					|| (Program.astmCurrentASTM.rbtn1of2.Checked && iBgn >= 13)
-					|| (Program.astmCurrentASTM.rbtn1of3.Checked && iBgn >= 8)
-					|| (Program.astmCurrentASTM.rbtn1of1.Checked && iBgn >= 18))
+					|| (Program.astmCurrentASTM.rbtn1of3.Checked && iBgn >= 8))
 					return predictionLimitNP(intra,explanation,shortExplanation,true);
 				else
 					return poisson(intra,explanation,shortExplanation);

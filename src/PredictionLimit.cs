@@ -24,7 +24,8 @@ namespace Belrilin
             return k;
         }
         /// <summary>Parametric limit mean +/- t(1 - individualAlpha, df) sd sqrt(1 + 1/n), individualAlpha spreading the report alpha
-        /// over the k future values (Sidak); a user kappa replaces the multiplier. Intrawell overrides of df and sd apply.</summary>
+        /// over the k future values (Sidak); under UG the multiplier is the UG kappa of the retest plan; a user kappa replaces the
+        /// multiplier. Intrawell overrides of df and sd apply.</summary>
         public static void predictionLimit(bool bIntra, int k, int n, int nLocations, double mean, double sd)
         {
             int df = bIntra && Stats.isPositiveInteger(o.pl_mtbxOverrideDF.Text.Trim(), false) ? int.Parse(o.pl_mtbxOverrideDF.Text.Trim()) : n - 1;
@@ -38,12 +39,52 @@ namespace Belrilin
             else if (df < 1 || n < 1) { upperLimit = lowerLimit = double.NaN; return; }
             else
             {
-                mult = Stats.tInv(1 - individualAlpha, df) * Math.Sqrt(1 + 1.0 / n);
-                if (Program.strStandards == "UG") kappa = mult;
+                mult = Program.strStandards == "UG" ? kappa = ugKappa(bIntra, df + 1) : Stats.tInv(1 - individualAlpha, df) * Math.Sqrt(1 + 1.0 / n);
             }
             upperLimit = mean + mult * sd;
             lowerLimit = mean - mult * sd;
             Log.log("Prediction limit: n = " + n + ", df = " + df + ", k = " + k + ", individual alpha = " + Util.autoFormat(individualAlpha) + ", multiplier = " + Util.autoFormat(mult) + ", limits " + lowerLimit + " to " + upperLimit);
+        }
+        /// <summary>Unified Guidance kappa for the retest plan: the annual site-wide false-positive rate (ini, 0.10) is spread over the
+        /// evaluations per year and constituents (and, intrawell, wells); kappa makes the chance that the plan fails on background
+        /// (a well fails 1-of-m when all m values or means exceed mean + kappa sd; 2-of-4 when the first and 2 of 3 retests do;
+        /// interwell, any of w wells sharing the background) equal that alpha. Integrated over the sampling distribution of the
+        /// background mean and sd; n is capped at 150 as in the UG tables.</summary>
+        static double ugKappa(bool bIntra, int n)
+        {
+            string plan = o.RetestPlan.ToLower();
+            int m = plan.StartsWith("1 of ") ? plan[5] - '0' : plan.StartsWith("2 of 4") ? 4 : 1, order = plan.Contains("order 3") ? 3 : plan.Contains("order 2") ? 2 : 1;
+            int nE = Math.Max(1, Util.safeIntParse(o.pl_mtbxEvaluationsPerYear.Text, "evals per year", 1)), c = Math.Max(1, Util.safeIntParse(o.pl_mtbxNConstituents.Text, "n constituents", 1)), w = Math.Max(1, Util.safeIntParse(o.pl_mtbxNComplianceWells.Text, "n MPs", 1));
+            double fpr = ini.STATS__ANNUAL_FPR > 0 ? ini.STATS__ANNUAL_FPR : 0.1;
+            eventAlpha = 1 - Math.Pow(1 - fpr, 1.0 / nE);
+            individualAlpha = 1 - Math.Pow(1 - eventAlpha, 1.0 / (c * (bIntra ? w : 1)));
+            n = Math.Min(n, 150);
+            int ns = 400, nz = 321, v = n - 1;
+            double[] sv = new double[ns], sw = new double[ns], zv = new double[nz], zw = new double[nz];
+            double hs = (1 + 12 / Math.Sqrt(2.0 * v)) / (ns - 1), hz = 16.0 / (nz - 1), tot = 0;
+            for (int i = 1; i < ns; i++) { sv[i] = i * hs; sw[i] = (i == ns - 1 ? 1 : i % 2 == 1 ? 4 : 2) * Math.Exp((v - 1) * Math.Log(sv[i]) - v * sv[i] * sv[i] / 2); tot += sw[i]; }
+            for (int i = 1; i < ns; i++) sw[i] /= tot;
+            for (int i = 0; i < nz; i++) { zv[i] = -8 + i * hz; zw[i] = (i == 0 || i == nz - 1 ? 1 : i % 2 == 1 ? 4 : 2) * hz / 3 * Math.Exp(-zv[i] * zv[i] / 2) / Math.Sqrt(2 * Math.PI); }
+            Func<double, double> fail = k =>
+            {
+                double sum = 0;
+                for (int i = 1; i < ns; i++)
+                    for (int j = 0; j < nz; j++)
+                    {
+                        double x = (zv[j] / Math.Sqrt(n) + k * sv[i]) * Math.Sqrt(order), p = 0.5 * erfc(x / Math.Sqrt(2)), f = m == 4 && plan.StartsWith("2") ? p * p * p * (3 - 2 * p) : Math.Pow(p, m);
+                        sum += sw[i] * zw[j] * (bIntra ? f : 1 - Math.Pow(1 - f, w));
+                    }
+                return sum;
+            };
+            double lo = 0, hi = 20;
+            for (int it = 0; it < 50; it++) { double mid = (lo + hi) / 2; if (fail(mid) > individualAlpha) lo = mid; else hi = mid; }
+            return (lo + hi) / 2;
+        }
+        static double erfc(double x)
+        {
+            double z = Math.Abs(x), t = 1 / (1 + 0.5 * z);
+            double r = t * Math.Exp(-z * z - 1.26551223 + t * (1.00002368 + t * (0.37409196 + t * (0.09678418 + t * (-0.18628806 + t * (0.27886807 + t * (-1.13520398 + t * (1.48851587 + t * (-0.82215223 + t * 0.17087277)))))))));
+            return x >= 0 ? r : 2 - r;
         }
         /// <summary>Non-parametric limits: the highest and lowest background values.</summary>
         public static void predictionLimitNP(DataStore background)

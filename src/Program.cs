@@ -3266,7 +3266,9 @@ namespace Belrilin
         public static void ShowHelp(string fn)
         {
             Cursor.Current = Cursors.WaitCursor;
-            Process.Start("\"http:\\\\www.vendor.example\\help\\san10\\" + fn + "\"");
+            string strURL = "\"http:\\\\www.vendor.example\\help\\san10\\" + fn + "\"";
+            try { Process.Start(strURL); }
+            catch (Exception exc1) { Util.error("Unable to launch " + strURL + "\n" + exc1.Message); }
         }
 
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)

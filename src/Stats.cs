@@ -11,6 +11,7 @@ namespace Belrilin
         public enum DeseasOutputType { CreateNewReturnValue, ModifyParameterAltValues }
 
         /// <summary>A power (Tukey ladder) or log transformation of the data.</summary>
+        [Serializable]
         public class Transformation
         {
             public enum WhatTransformation { None, Ln, SquareRoot, CubeRoot, Square, Cube, X4, X5, X6 }
@@ -327,12 +328,16 @@ namespace Belrilin
             }
             return r;
         }
-        /// <summary>Lower critical values of the rank von Neumann ratio at alpha 0.005, 0.01, 0.025, 0.05, 0.10, from Bartels' beta
-        /// approximation (R/4 ~ Beta(b, b)); NaN for n &lt; 10.</summary>
+        /// <summary>Lower critical values of the rank von Neumann ratio at alpha 0.005, 0.01, 0.025, 0.05, 0.10: for n = 4..10 the exact
+        /// ones (Bartels 1982: largest sum of squared rank differences whose tail is at most alpha, over n(n*n-1)/12, rounded up so that
+        /// R below the value is R at or below it; NaN where no value qualifies); beyond, Bartels' beta approximation (R/4 ~ Beta(b, b)).</summary>
         public static float[] rank_v_table(int n)
         {
             double[] al = { 0.005, 0.01, 0.025, 0.05, 0.10 };
-            if (n < 10) return al.Select(a => float.NaN).ToArray();
+            int[][] exact = { new[] { 0, 0, 0, 0, 3 }, new[] { 0, 0, 4, 7, 7 }, new[] { 5, 8, 11, 14, 17 }, new[] { 14, 15, 18, 24, 31 },
+                new[] { 23, 26, 32, 39, 48 }, new[] { 34, 40, 49, 59, 71 }, new[] { 51, 59, 72, 85, 101 } };
+            if (n < 4) return al.Select(a => float.NaN).ToArray();
+            if (n <= 10) return exact[n - 4].Select(nm => nm == 0 ? float.NaN : (float)(Math.Ceiling(nm * 12000.0 / (n * (n * n - 1)) - 1e-9) / 1000)).ToArray();
             double b = 5.0 * n * (n + 1) * (n - 1) * (n - 1) / (2.0 * (n - 2) * (5.0 * n * n - 2 * n - 9)) - 0.5;
             return al.Select(a => (float)Math.Round(4 * betaInv(a, b, b), 3)).ToArray();
         }
@@ -353,22 +358,26 @@ namespace Belrilin
             var s = byDate(ds).GroupBy(p => p.season).SelectMany(g => pairSlopes(g.ToList())).ToArray();
             return s.Length == 0 ? double.NaN : median(s);
         }
-        /// <summary>Copy of the data grouped by season (MPIndex = season), or null if any season has fewer than minPerSeason values.</summary>
+        /// <summary>Copy of the data grouped by season (MPIndex = season, ampMPs then one point per season), or null if any season has fewer than minPerSeason values.</summary>
         public static DataStore getSeasonalData(DataStore ds, int minPerSeason)
         {
             if (nSeasons < 2) return null;
             DataStore rv = ds.clone();
             foreach (DataPoint dp in rv) dp.MPIndex = dp.season;
             for (int i = 0; i < nSeasons; i++) if (rv.Cast<DataPoint>().Count(p => p.MPIndex == i) < minPerSeason) return null;
+            MonitoringPoint.ampMPs = new MonitoringPoint[nSeasons];
+            foreach (DataPoint dp in rv) MonitoringPoint.ampMPs[dp.MPIndex] = MonitoringPoint.ampMPs[dp.MPIndex] ?? new MonitoringPoint(dp.strSeason, "D");
             return rv;
         }
         /// <summary>Kruskal-Wallis test for seasonality at the 5% level; bInsufficientData when a season has fewer than 3 values.</summary>
         public static bool seasonality(DataStore ds, out bool bInsufficientData)
         {
+            MonitoringPoint[] mps = MonitoringPoint.ampMPs;
             DataStore s = getSeasonalData(ds, 3);
             bInsufficientData = s == null;
             if (s == null) { Log.log("Insufficient data to test for seasonality (3 values per season required)"); return false; }
             bool b = npanova.run(s, 0.05f) && npanova.significant();
+            MonitoringPoint.ampMPs = mps;
             Log.log("Seasonality " + (b ? "" : "not ") + "detected (Kruskal-Wallis H' = " + Util.autoFormat(npanova.hPrime) + ", chi-squared = " + npanova.chi_square + ")");
             return b;
         }

@@ -22,7 +22,7 @@ namespace Belrilin {
       }
       if (!Program.bBatchMode) {
         timer1.Stop();
-        Close();
+        DialogResult = DialogResult.Cancel;
       }
     }
 

@@ -111,15 +111,15 @@ namespace Belrilin
 			if(fn == null)
 				return "";
 
-			if(!fn.Contains(".") || !fn.Contains(@"\"))
+			if(!fn.Contains(".") || fn.IndexOfAny(new[] { '\\', '/' }) < 0)
 				return fn;
 
-			return fn.Remove(fn.LastIndexOf('.')).Substring(fn.LastIndexOf('\\')+1);
+			return fn.Remove(fn.LastIndexOf('.')).Substring(fn.LastIndexOfAny(new[] { '\\', '/' })+1);
 		}
 
 		public static string fnWithExtNoPath(string fn)
 		{
-			return fn.Substring(fn.LastIndexOf('\\')+1);
+			return fn.Substring(fn.LastIndexOfAny(new[] { '\\', '/' })+1);
 		}
 	
 		public static CoolPrintPreviewDialog getCoolPrintPreviewDialog(string strName, System.Drawing.Printing.PrintPageEventHandler handler, bool bIncludeDataButton, 
@@ -222,11 +222,11 @@ namespace Belrilin
 				{					
 					// Existing targets are overwritten. A failure is logged and counted, and the
 					// remaining files are still copied.
-					File.Copy(astrFileList[i], strTo + astrFileList[i].Substring(astrFileList[i].LastIndexOf('\\')+1), true);
+					File.Copy(astrFileList[i], strTo + Path.GetFileName(astrFileList[i]), true);
 				}
 				catch(Exception e)
 				{
-					Log.log("Unable to copy " + astrFileList[i] + " to " + strTo + astrFileList[i].Substring(astrFileList[i].LastIndexOf('\\')+1) + ": " + e.Message);
+					Log.log("Unable to copy " + astrFileList[i] + " to " + strTo + Path.GetFileName(astrFileList[i]) + ": " + e.Message);
 					iExceptionCount++;
 				}
 			}
@@ -353,7 +353,7 @@ namespace Belrilin
 
 		public static string folderFromFileName(string pathname)
 		{
-			return pathname.Remove(pathname.LastIndexOf("\\"));
+			return pathname.Remove(pathname.LastIndexOfAny(new[] { '\\', '/' }));
 		}
 		#endregion
 

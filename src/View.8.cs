@@ -21,7 +21,7 @@ namespace Belrilin
             // files is the list of views.
             string[] views = Directory.GetFiles(Application.StartupPath + @"\util\" + Program.currentDataFile, "*.vi1");
             for (int i = 0; i < views.Length; i++)
-                views[i] = views[i].Remove(views[i].LastIndexOf('.')).Substring(views[i].LastIndexOf('\\') + 1);
+                views[i] = Path.GetFileNameWithoutExtension(views[i]);
 
             ToolStripMenuItem t0, t0b, t1a, t1b, t1c, t2, t3, t3a, t3b, t3d, t3e;
 

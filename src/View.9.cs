@@ -465,6 +465,7 @@ namespace Belrilin
             // The lowercase extension is added back, so "Data.MDB" opens as "Data.mdb".
             strNewDataFile = strNewDataFile + ".mdb";
 
+            Program.closeThisFile();
             // An empty return means no empty database was copied in, so nothing is opened.
             if (copyInEmptyMDB() == "")
             {
@@ -609,6 +610,8 @@ namespace Belrilin
             // View_MouseMove never reads its MouseEventArgs, so null is accepted. This shows the
             // constituent hint on first display.
             View_MouseMove(sender, null);
+            // As Windows does on the next mouse move, an idle period puts the default cursor back.
+            Application.Idle += (s, a) => { if (Cursor.Current != Cursors.Default) Cursor.Current = Cursors.Default; };
         }
 
         /// <summary>

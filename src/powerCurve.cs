@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace Belrilin {
   /// <summary>
   /// Options > power curves: simulates the power of a parametric prediction limit (background of
-  /// n normal values, limit = mean + kappa * sd, retest plan "r of m") at shifts of 0 to 5 standard
+  /// n normal values, limit = mean + kappa * sd, retest plan "r of m": passes when the first value,
+  /// or r of the m - 1 retests, is in bounds) at shifts of 0 to 5 standard
   /// deviations, and draws it in an Output window through Output.powerCurve. Each curve drawn is
   /// kept as "previous" (newest first) so later curves can be compared with it.
   /// </summary>
@@ -58,9 +59,10 @@ namespace Belrilin {
         + " tests per year = " + Util.autoFormat(1.0 - Math.Pow(1.0 - dFP, nTests)) + ".";
       Log.log("Power curve " + strTest + ", " + nIter + " iterations");
 
+      Program.header = "Power Curve";
       Output op = new Output();
       op.powerCurve(yArray, nIter, this, strTest, strExtra);
-      Program.setCurrentOutputWindow(op);
+      Program.oCurrentOutputWindow = op;
       op.Show();
 
       for (int i = 3; i > 0; i--) { aafStored[i] = aafStored[i - 1]; astrStored[i] = astrStored[i - 1]; }
@@ -82,7 +84,7 @@ namespace Belrilin {
           double dLimit = dMean + k * dSD;
           int nBelow = 0;
           for (int i = 0; i < nSamples && nBelow < nNeeded; i++)
-            if (dShift + gauss(rnd) <= dLimit) nBelow++;
+            if (dShift + gauss(rnd) <= dLimit) nBelow += i == 0 ? nNeeded : 1;
           if (nBelow < nNeeded) nFlagged++;
         }
         y[j] = (float)(100.0 * nFlagged / nIter);

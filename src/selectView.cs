@@ -36,9 +36,9 @@ namespace Belrilin
             int viewCounter = 0;
             for (int i = 0; i < astrFiles.Length; i++)
             {
-                if (!astrFiles[i].Contains(View.tmpViewName + ".vi1"))
+                if (Path.GetFileNameWithoutExtension(astrFiles[i]) != View.tmpViewName)
                 {
-                    astrViews[viewCounter++] = astrFiles[i].Remove(astrFiles[i].LastIndexOf('.')).Substring(astrFiles[i].LastIndexOf('\\') + 1);
+                    astrViews[viewCounter++] = Path.GetFileNameWithoutExtension(astrFiles[i]);
                     if (astrViews[viewCounter - 1] == Program.currentViewName) iLastSelectedViewIndex = viewCounter - 1;
                 }
             }

@@ -139,7 +139,7 @@ namespace Belrilin
         }
         private void statusStart() { Program.status = new Status(); Program.status.ShowDialog(); }
         // Mono's ToolStripItemCollection.Find ignores searchAllChildren, so nested menu items are searched here.
-        static ToolStripItem[] findItems(ToolStripItemCollection items, string key, bool searchAllChildren) { var found = new System.Collections.Generic.List<ToolStripItem>(); foreach (ToolStripItem i in items) { if (string.Equals(i.Name, key, StringComparison.OrdinalIgnoreCase)) found.Add(i); if (searchAllChildren && i is ToolStripDropDownItem) found.AddRange(findItems(((ToolStripDropDownItem)i).DropDownItems, key, true)); } return found.ToArray(); }
+        internal static ToolStripItem[] findItems(ToolStripItemCollection items, string key, bool searchAllChildren) { var found = new System.Collections.Generic.List<ToolStripItem>(); foreach (ToolStripItem i in items) { if (string.Equals(i.Name, key, StringComparison.OrdinalIgnoreCase)) found.Add(i); if (searchAllChildren && i is ToolStripDropDownItem) found.AddRange(findItems(((ToolStripDropDownItem)i).DropDownItems, key, true)); } return found.ToArray(); }
         private void mnuOptionsConfigureBelrilin_Click(object sender, EventArgs e)
         {
             Log.log("menu Options->Configure", Log.LogPriority.b_blankLineBefore);

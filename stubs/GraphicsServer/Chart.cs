@@ -22,7 +22,7 @@ namespace GraphicsServer.GSNet.Charting
         internal Control Owner;
         internal object Selected;
         readonly Annotation leftTitle = new Annotation { Vertical = true, Location = new Point(2, 41), Size = new Size(20, 186) };
-        readonly Annotation rightTitle = new Annotation { Vertical = true, Location = new Point(512, 41), Size = new Size(20, 186), Anchor = GSAnchorStyles.Top | GSAnchorStyles.Right };
+        readonly Annotation rightTitle = new Annotation { Vertical = true, Location = new Point(412, 41), Size = new Size(20, 186), Anchor = GSAnchorStyles.Top | GSAnchorStyles.Right };
         readonly Annotation bottomTitle = new Annotation { Location = new Point(54, 230), Size = new Size(355, 20) };
         Size size = new Size(537, 187);
         Grid grid;
@@ -453,6 +453,14 @@ namespace GraphicsServer.GSNet.Charting
                     g.TranslateTransform(t.Location.X + t.Size.Width / 2f, t.Location.Y + t.Size.Height / 2f);
                     g.RotateTransform(-90);
                     g.DrawString(t.Text, tf.Font, b, new RectangleF(-t.Size.Height / 2f, -t.Size.Width / 2f, t.Size.Height, t.Size.Width), sf);
+                    g.Restore(st);
+                }
+                else if (tf.RotateAngle != 0) // turned clockwise about the box's centre, as diagonal axis labels
+                {
+                    GraphicsState st = g.Save();
+                    g.TranslateTransform(t.Location.X + t.Size.Width / 2f, t.Location.Y + t.Size.Height / 2f);
+                    g.RotateTransform(tf.RotateAngle);
+                    using (var c = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center }) g.DrawString(t.Text, tf.Font, b, 0, 0, c);
                     g.Restore(st);
                 }
                 else g.DrawString(t.Text, tf.Font, b, t.Bounds, sf);

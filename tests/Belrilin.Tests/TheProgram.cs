@@ -51,6 +51,15 @@ namespace Belrilin.Tests
         /// <summary>Answers the next dialog whose text contains <paramref name="text"/> by pressing <paramref name="button"/>.</summary>
         public static void Answer(string text, string button) => Answer(f => { if (!TextOf(f).Contains(text)) return false; Press(f, button); return true; });
 
+        /// <summary>Answers the next file dialog (Mono's Open/Save form) as a user does: types <paramref name="path"/> in its file name box and presses Open or Save.</summary>
+        public static void AnswerFile(string path) => Answer(f =>
+        {
+            if (!(f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) is FileDialog d)) return false;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text = path;
+            Press(f, d is SaveFileDialog ? "Save" : "Open");
+            return true;
+        });
+
         public static void Press(Control c, string caption)
         {
             Button b = All(c).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == caption);
@@ -76,45 +85,75 @@ namespace Belrilin.Tests
         /// <summary>
         /// Runs Program.Main with <paramref name="args"/>; once the main window is shown, runs
         /// <paramref name="steps"/> in it, then closes it. Dialogs that no answer handles get their
-        /// OK, Yes or first button pressed; their texts are kept in Dialogs.
+        /// OK, Yes, Continue, Close or first button pressed; their texts are kept in Dialogs.
         /// </summary>
         public static void Run(Action<View> steps, params string[] args)
         {
             LayOut();
+            Again(steps, args);
+        }
+
+        /// <summary>Runs the program again on its folder as the last run left it (util\startup.txt, the data files).</summary>
+        public static void Again(Action<View> steps, params string[] args)
+        {
             Exception failure = null;
             bool ran = false;
             var t = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 150 };
                 bool busy = false;
+                // Mono's Forms timer doesn't tick while its own Tick handler runs, so steps and answers
+                // are posted to run after the tick: the dialogs they show are then answered by later ticks.
                 timer.Tick += (s, e) =>
                 {
                     if (busy) return;
-                    busy = true;
-                    try
+                    View view = Program.vwCurrentView;
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !f.InvokeRequired);
+                    if (top != null) { busy = true; top.BeginInvoke((Action)(() => { busy = false; AnswerDialog(top); })); return; }
+                    if (!ran && view != null && view.Visible)
                     {
-                        View view = Program.vwCurrentView;
-                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                        if (top != null) { AnswerDialog(top); return; }
-                        if (!ran && view != null && view.Visible)
+                        ran = true;
+                        view.BeginInvoke((Action)(() =>
                         {
-                            ran = true;
                             try { steps(view); } catch (Exception ex) { failure = ex; }
                             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != view).ToList()) f.Close();
                             view.Close();
-                        }
+                        }));
                     }
-                    finally { busy = false; }
                 };
                 timer.Start();
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
-                timer.Stop();
+                FreshStatics();
+                try { typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args }); }
+                finally { timer.Dispose(); }
             });
             t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            if (!t.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("the program did not finish; dialogs: " + string.Join(" | ", Dialogs));
+            Stop(last);
+            (last = t).Start();
+            if (!t.Join(TimeSpan.FromMinutes(3))) { Stop(t); throw new TimeoutException("the program did not finish; dialogs: " + string.Join(" | ", Dialogs)); }
             if (failure != null) throw new Exception("steps failed; dialogs: " + string.Join(" | ", Dialogs), failure);
             Assert.True(ran, "the main window was never shown; dialogs: " + string.Join(" | ", Dialogs));
+        }
+
+        static Thread last;
+
+        /// <summary>Ends a run that hangs (closes its windows, else aborts it), so that the next run starts clean.</summary>
+        static void Stop(Thread t)
+        {
+            if (t == null || !t.IsAlive) return;
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                try { f.BeginInvoke((Action)f.Close); } catch { }
+            if (!t.Join(TimeSpan.FromSeconds(10))) { t.Abort(); t.Join(TimeSpan.FromSeconds(10)); }
+        }
+
+        /// <summary>The program's static fields as a new process has them (a run leaves its data file, options... in them).</summary>
+        static void FreshStatics()
+        {
+            foreach (Type t in typeof(Program).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+                    try { f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null); } catch { }
+                try { t.TypeInitializer?.Invoke(null, null); } catch { }
+            }
         }
 
         static void AnswerDialog(Form f)
@@ -123,7 +162,7 @@ namespace Belrilin.Tests
             Func<Form, bool> a;
             lock (answers) a = answers.FirstOrDefault(x => x(f));
             if (a != null) { lock (answers) answers.Remove(a); return; }
-            Button b = All(f).OfType<Button>().FirstOrDefault(x => new[] { "OK", "Yes", "Continue" }.Contains(x.Text.Replace("&", ""))) ?? All(f).OfType<Button>().FirstOrDefault();
+            Button b = All(f).OfType<Button>().FirstOrDefault(x => new[] { "OK", "Yes", "Continue", "Close" }.Contains(x.Text.Replace("&", ""))) ?? All(f).OfType<Button>().FirstOrDefault();
             if (b != null) b.PerformClick(); else f.Close();
         }
     }
