@@ -6,7 +6,7 @@ namespace Belrilin {
   /// Progress window of a long run, shown modally on its own thread. It follows
   /// Program.iBatchPercentage, pauses the run through Program.bBatchModePaused, and closes itself
   /// when the run ends (Program.bBatchMode false). Closing it early ends its thread, which the
-  /// run reads as a cancel.
+  /// run reads as a cancel. Once closed it clears Program.status, which the next run waits on.
   /// </summary>
   public partial class Status : Form {
     public Status() {
@@ -38,6 +38,7 @@ namespace Belrilin {
     private void Status_FormClosed(object sender, FormClosedEventArgs e) {
       timer1.Stop();
       Program.bBatchModePaused = false;
+      Program.status = null;
     }
   }
 }
