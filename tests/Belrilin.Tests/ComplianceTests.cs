@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static Belrilin.Tests.TheProgram;
 
 namespace Belrilin.Tests
 {
@@ -33,17 +34,8 @@ namespace Belrilin.Tests
             Lines("Benzene", "ug/l", 91, ("MW-1", 'u', Values("<1", "<1", "<1", "<1")), ("MW-2", 'd', Values("<1", 2, 3, "<1")), ("MW-3", 'd', Values("<1", "<1", "<1", "<1"))),
             Lines("Toluene", "ug/l", 91, ("MW-1", 'u', Values("<1", 4, "<1", "<1")), ("MW-2", 'd', Values("<1", "<1", 5, "<1")), ("MW-3", 'd', Values("0.5 J", "<1", "<1", "<1"))));
 
-        static void Pick(View view, string name)
-        {
-            view.cmbxConstituent.DroppedDown = true;
-            Cursor.Current = Cursors.Default;
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().StartsWith(name));
-            view.cmbxConstituent.DroppedDown = false;
-        }
-
         static void Click(View view, string item) => TheProgram.Item(view, item).PerformClick();
 
-        static void Type(string text) => TheProgram.Answer<GetUserString>(f => { TheProgram.All(f).OfType<TextBox>().First().Text = text; TheProgram.Press(f, "OK"); });
 
         /// <summary>Runs a summary-table report and returns its rows as "well: column=value ..." for the named columns.</summary>
         static string[] Report(View view, string item, params string[] columns)

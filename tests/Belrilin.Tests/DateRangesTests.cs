@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Belrilin.Tests.TheProgram;
 
 namespace Belrilin.Tests
 {
@@ -24,7 +25,6 @@ namespace Belrilin.Tests
             TheProgram.Press(f, "Set " + which + " Where Checked");
         }
 
-        static void Type(string text) => TheProgram.Answer<GetUserString>(g => { TheProgram.All(g).OfType<TextBox>().First().Text = text; TheProgram.Press(g, "OK"); });
 
         /// <summary>Imports <paramref name="data"/>, opens Options &gt; Date Ranges and runs <paramref name="steps"/> in the window, then closes it.</summary>
         static void InDateRanges(Action<DateRanges> steps, string data = DataFile.Sample)

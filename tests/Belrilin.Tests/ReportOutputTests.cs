@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
 using Xunit;
+using static Belrilin.Tests.TheProgram;
 
 namespace Belrilin.Tests
 {
@@ -23,15 +24,6 @@ namespace Belrilin.Tests
             return (Output)Program.oCurrentOutputWindow;
         }
 
-        static void Pick(View view, string name)
-        {
-            view.cmbxConstituent.DroppedDown = true;
-            Cursor.Current = Cursors.Default;
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(i => i.ToString().StartsWith(name));
-            view.cmbxConstituent.DroppedDown = false;
-        }
-
-        static void Type(string text) => TheProgram.Answer<GetUserString>(g => { TheProgram.All(g).OfType<TextBox>().First().Text = text; TheProgram.Press(g, "OK"); });
 
         /// <summary>A left click on the chart of <paramref name="output"/> at the middle of <paramref name="area"/>.</summary>
         static void ClickChart(Output output, Rectangle area)

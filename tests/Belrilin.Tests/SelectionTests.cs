@@ -2,21 +2,13 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static Belrilin.Tests.TheProgram;
 
 namespace Belrilin.Tests
 {
     public class SelectionTests
     {
         /// <summary>Opens the constituent list and picks the entry starting with <paramref name="name"/>.</summary>
-        static void Pick(View view, string name)
-        {
-            view.cmbxConstituent.DroppedDown = true;
-            Cursor.Current = Cursors.Default; // the pointer moving to the list puts the default cursor back
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().StartsWith(name));
-            view.cmbxConstituent.DroppedDown = false;
-        }
-
-        static void Type(string text, string button = "OK") => TheProgram.Answer<GetUserString>(f => { TheProgram.All(f).OfType<TextBox>().First().Text = text; TheProgram.Press(f, button); });
 
         static void Click(View view, string item) => TheProgram.Item(view, item).PerformClick();
 

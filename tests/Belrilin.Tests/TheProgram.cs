@@ -60,6 +60,18 @@ namespace Belrilin.Tests
             return true;
         });
 
+        /// <summary>Picks the constituent whose name starts with <paramref name="name"/> from the main window's drop-down, as a user does.</summary>
+        public static void Pick(View view, string name)
+        {
+            view.cmbxConstituent.DroppedDown = true;
+            Cursor.Current = Cursors.Default; // the pointer moving to the list puts the default cursor back
+            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().StartsWith(name));
+            view.cmbxConstituent.DroppedDown = false;
+        }
+
+        /// <summary>Answers the next text-input dialog with <paramref name="text"/>, pressing <paramref name="button"/>.</summary>
+        public static void Type(string text, string button = "OK") => Answer<GetUserString>(f => { All(f).OfType<TextBox>().First().Text = text; Press(f, button); });
+
         public static void Press(Control c, string caption)
         {
             Button b = All(c).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == caption);
