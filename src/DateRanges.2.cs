@@ -613,7 +613,7 @@ namespace Belrilin
 
                                 OleDbCommand cmd = conn.CreateCommand();
                                 cmd.Parameters.AddWithValue("@constituent", nodeConstituent.Text.Split('(')[0].Trim());
-                                cmd.Parameters.AddWithValue("@well", nodeWell.Text);
+                                cmd.Parameters.AddWithValue("@well", nodeWell.Text.Split(' ')[0]);
 
                                 cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID " +
                                                   "AND constituent.constituentid = data.constituentid " +
@@ -778,7 +778,7 @@ namespace Belrilin
                                     // across pairs.
                                     cmd.Parameters.Clear();
                                     cmd.Parameters.AddWithValue("@constituent", nodeConstituent.Text.Split('(')[0].Trim());
-                                    cmd.Parameters.AddWithValue("@well", nodeWell.Text);
+                                    cmd.Parameters.AddWithValue("@well", nodeWell.Text.Split(' ')[0]);
 
                                     if (Program.optionsInUse.tbxExcludeFlags.Text != "")
                                     {

@@ -211,7 +211,7 @@ namespace Belrilin.Tests
             Assert.Equal(before, after);
         }
 
-        [Fact(Skip = "Hangs now and then under Mono when the export's progress window (a modal dialog on its own thread) and the main thread's message box open together; passes when run alone")]
+        [Fact]
         public void ExportedTextMatrixImportsBackToTheSameRows()
         {
             string[] before = null, after = null;

@@ -82,6 +82,30 @@ namespace Belrilin.Tests
                 "Chloride MW-1", "Chloride MW-2", "Chloride MW-3" }, pairs);
         }
 
+        static string[] Checked(DateRanges f) => f.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => n.Text.Split(' ')[0] + " " + w.Text.Split(' ')[0])).ToArray();
+
+        [Fact]
+        public void CheckAndUncheckWhereRulesPickConstituentsAndPairsByTheirData()
+        {
+            string[] byBackground = null, byPair = null, notVoc = null;
+            InDateRanges(f =>
+            {
+                Set(f, "Background", "03/15/2019", "[Most Recent]");
+                Click(f, "otherMenuStrip_Uncheck_Everything");
+                Type("80");
+                Click(f, "otherMenuStrip_Check_Where_Constituent_IsDetect_InBackgroundWells_GreaterThan");  // Arsenic 2 of 3 detects at MW-1 (u), Chloride 3 of 3
+                byBackground = Checked(f);
+                Type("30");
+                Click(f, "otherMenuStrip_Check_Where_Pair_IsNonDetect_GreaterThan");                         // one non-detect in three at Arsenic MW-1 and MW-2
+                byPair = Checked(f);
+                Click(f, "otherMenuStrip_Uncheck_Where_Constituent_IsNotVOC");
+                notVoc = Checked(f);
+            });
+            Assert.Equal(new[] { "Chloride MW-1", "Chloride MW-2", "Chloride MW-3" }, byBackground);
+            Assert.Equal(new[] { "Arsenic MW-1", "Arsenic MW-2", "Chloride MW-1", "Chloride MW-2", "Chloride MW-3" }, byPair);
+            Assert.Empty(notVoc);
+        }
+
         [Fact]
         public void RangesSavedAsAnSsdFileLoadedBackAndPrinted()
         {

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -160,8 +162,7 @@ namespace Belrilin.Tests
                     TheProgram.Press(f, "OK");
                 });
                 Configure(view, f => { TheProgram.Press(f, "Setup Symbols and Colors..."); TheProgram.Press(f, "OK"); });
-                MonitoringPoint.setupMPArray(false);
-                used = MonitoringPoint.ampMPs[0].color;
+                used = Chart(view, "Chloride").gsnwcTimeSeries.Chart.GetSeriesDrawing(0).MarkerLine.Color;   // MW-1's series
             });
             Assert.Equal(Color.Red.ToArgb(), used.ToArgb());
         }
@@ -232,6 +233,26 @@ namespace Belrilin.Tests
             Assert.Equal(File.ReadAllText(Log.batchLogFilePath), batch);
             Assert.Contains("SIZE OF OPTIONS WINDOW", stats);
             Assert.DoesNotContain("SIZE OF OPTIONS WINDOW", batch);
+        }
+
+        [Fact]
+        public void PrintSendsEachTabToThePrinterAsAPage()
+        {
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), printed = null;
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            int tabs = 0;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Configure(view, f => { tabs = TheProgram.All(f).OfType<TabControl>().First().TabPages.Count; TheProgram.Press(f, "Print"); TheProgram.Press(f, "Cancel"); });
+            });
+            Assert.Contains(TheProgram.Dialogs, d => d.StartsWith("Print Printer"));
+            // cups-pdf writes the job to ~/PDF a moment after the program hands it over
+            for (int i = 0; i < 60 && printed == null; i++, Thread.Sleep(500))
+                printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start && File.ReadAllText(f).Contains("%%EOF")) : null;
+            Assert.NotNull(printed);
+            Assert.Equal(tabs, Regex.Matches(File.ReadAllText(printed), @"/Type\s*/Page\b").Count);
+            File.Delete(printed);
         }
 
         [Fact]

@@ -8,8 +8,6 @@ namespace Belrilin.Tests
 {
     public class SelectionTests
     {
-        /// <summary>Opens the constituent list and picks the entry starting with <paramref name="name"/>.</summary>
-
         static void Click(View view, string item) => TheProgram.Item(view, item).PerformClick();
 
         static string[] Checked(TreeView tree) => tree.Nodes.Cast<TreeNode>().Where(n => n.Checked).Select(n => n.Text).ToArray();
@@ -137,6 +135,34 @@ namespace Belrilin.Tests
             });
             Assert.True(saved);
             Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)" }, wells);
+        }
+
+        [Fact]
+        public void ResetButtonShownByTheIniSavesTheViewAndReadsItBack()
+        {
+            bool hidden = true, shown = false; string vi3 = null, constituent = null; string[] wells = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                hidden = view.btnReset.Visible;
+                System.IO.File.AppendAllText(System.IO.Path.Combine(TheProgram.Folder, "util", "Site", "Belrilin.ini"), "\r\n[GENERAL]\r\nSHOW_RESET_BUTTON_IN_VIEW=true\r\n");
+            });
+            TheProgram.Again(view =>
+            {
+                shown = view.btnReset.Visible;
+                Pick(view, "Arsenic");
+                view.clbWells.SelectedIndex = 1;
+                Click(view, "mnuWell_Deselect_Below");     // drops MW-3
+                view.btnReset.PerformClick();
+                vi3 = System.IO.File.ReadAllText(System.IO.Path.Combine(TheProgram.Folder, "util", "Site", Program.currentViewName + ".vi3"));
+                wells = view.clbWells.CheckedItems.Cast<string>().ToArray();
+                constituent = view.cmbxConstituent.Text + " " + view.clbObs.Items.Count;
+            });
+            Assert.False(hidden);
+            Assert.True(shown);
+            Assert.Equal("\uFFFFMW-3 (d)\uFFFF", vi3);
+            Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)" }, wells);
+            Assert.Equal("Arsenic (mg/l) 6", constituent);
         }
 
         static double[] AltValues(View view, string item, int take = 3)

@@ -134,6 +134,9 @@ namespace Belrilin.Tests
                     }
                 };
                 timer.Start();
+                // Mono: where the main window's constituent hint (a tooltip) opens under the pointer, each
+                // mouse move re-shows it without end; a user's pointer is elsewhere, so it is parked in a corner.
+                Cursor.Position = new System.Drawing.Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1);
                 FreshStatics();
                 try { typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args }); }
                 finally { timer.Dispose(); }
