@@ -755,14 +755,14 @@ namespace Belrilin
                                     // see if current pair matches significance criteria
                                     if (strMenuChoice.Contains("issignificant"))
                                     {
-                                        if (st.paramWellSignificant(nodeConstituent.Text, nodeWell.Text))
+                                        if (st.paramWellSignificant(nodeConstituent.Text, nodeWell.Text.Split(' ')[0]))
                                         {
                                             nodeWell.Checked = bSelect;
 
                                             if (bSelect) nodeConstituent.Checked = true;
                                         }
                                     }
-                                    else if (st.paramWellNotSignificant(nodeConstituent.Text, nodeWell.Text))
+                                    else if (st.paramWellNotSignificant(nodeConstituent.Text, nodeWell.Text.Split(' ')[0]))
                                     {
                                         nodeWell.Checked = bSelect;
 

@@ -107,6 +107,31 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void CheckWherePairIsSignificantInTheSummaryTableOfTheLastReport()
+        {
+            string[] significant = null;
+            TheProgram.Run(view =>
+            {
+                // background MW-1 (u); MW-3 (d) far above its prediction limit, MW-2 (d) within it
+                DataFile.Import(view, Header + string.Concat(new[] { ("MW-1", 'u', 10), ("MW-2", 'd', 10), ("MW-3", 'd', 20) }.SelectMany(w => new[] { 0, 1, 2, 1, -1, 0, 1, 2 }.Select((d, i) =>
+                    $"{w.Item1}\t{w.Item2}\t{new DateTime(2010, 1, 15).AddMonths(3 * i):MM/dd/yyyy}\tChloride\tmg/l\t{w.Item3 + d}\t\n"))));
+                Pick(view, "Chloride");
+                TheProgram.Item(view, "mnuInter_PredictionLimit").PerformClick();
+                TheProgram.Answer<DateRanges>(f =>
+                {
+                    Set(f, "Background", "01/15/2010", "[Most Recent]");
+                    Click(f, "otherMenuStrip_Uncheck_Everything");
+                    TheProgram.Press(f, "Other>>");
+                    View.findItems(Field<ContextMenuStrip>(f, "otherMenuStrip").Items, "otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable_PredictionLimit", true)[0].PerformClick();
+                    significant = Checked(f);
+                    f.Close();
+                });
+                TheProgram.Item(view, "mnuOptions_background").PerformClick();
+            });
+            Assert.Equal(new[] { "Chloride MW-3" }, significant);
+        }
+
+        [Fact]
         public void RangesSavedAsAnSsdFileLoadedBackAndPrinted()
         {
             string ssd = Path.Combine(DataFile.TempFolder(), "ranges.ssd"), written = null;
