@@ -241,10 +241,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
-                view.cmbxConstituent.DroppedDown = true;
-                Cursor.Current = Cursors.Default;
-                view.cmbxConstituent.SelectedItem = "Arsenic (mg/l)";
-                view.cmbxConstituent.DroppedDown = false;
+                TheProgram.Pick(view, "Arsenic");
                 view.clbWells.SetItemChecked(2, false);
                 TheProgram.AnswerFile(file);
                 Click(view, "mnuFile_ExportSelectedData");

@@ -197,9 +197,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
-                typeof(View).GetMethod("cmbxConstituent_DropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
-                Pick(view.cmbxConstituent, "Arsenic (mg/l)");
-                view.btnGetData_Click(null, null);
+                TheProgram.Pick(view, "Arsenic");
                 Func<string, int, int, int, int> obs = (mp, y, m, d) => Enumerable.Range(0, Program.viewDataSet.Count).First(i => Program.viewDataSet[i].MP.strNameNoGradient == mp && Program.viewDataSet[i].date == new DateTime(y, m, d));
                 view.clbObs.SelectedIndex = obs("MW-2", 2019, 9, 16);
                 TheProgram.Answer<EditObs>(e => { e.tbxValue.Text = "x"; TheProgram.Press(e, "OK"); e.tbxValue.Text = "0.03"; TheProgram.Press(e, "OK"); });

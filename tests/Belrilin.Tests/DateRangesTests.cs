@@ -194,10 +194,7 @@ namespace Belrilin.Tests
                 DataFile.Import(view, Header + string.Concat(new[] { 10, 11, 12, 13, 9, 10, 11, 12 }.Select((v, i) => $"MW-1\td\t{new DateTime(2010, 1, 15).AddMonths(3 * i):MM/dd/yyyy}\tChloride\tmg/l\t{v}\t\n")) + "MW-1\td\t01/15/2010\tArsenic\tmg/l\t<0.005\t\n");
                 TheProgram.Answer<DateRanges>(f => { Set(f, "Background", "01/15/2010", "01/15/2011"); TheProgram.Press(f, "Save"); f.Close(); });
                 TheProgram.Item(view, "mnuOptions_background").PerformClick();
-                view.cmbxConstituent.DroppedDown = true;
-                Cursor.Current = Cursors.Default;
-                view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().StartsWith("Chloride"));
-                view.cmbxConstituent.DroppedDown = false;
+                Pick(view, "Chloride");
                 TheProgram.Answer<IntraDates>(f =>
                 {
                     background = Items(f, "lbxBackground"); compliance = Items(f, "lbxCompliance");

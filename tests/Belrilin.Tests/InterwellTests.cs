@@ -30,10 +30,7 @@ namespace Belrilin.Tests
         {
             last.Clear();
             DataFile.Import(view, Quarterly(wells.ToArray()));
-            view.cmbxConstituent.Text = "- PLEASE SELECT CONSTITUENT -";
-            typeof(View).GetMethod("cmbxConstituent_DropDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
-            Cursor.Current = Cursors.Default;
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().Contains("Chloride"));
+            TheProgram.Pick(view, "Chloride");
             foreach (var (item, setUp) in runs)
             {
                 setUp?.Invoke(Program.optionsInUse);

@@ -26,16 +26,6 @@ namespace Belrilin.Tests
         /// <summary>Chloride as above, and Sulfate with 3 non-detects in 12 (background &lt;5 6 &lt;5 7 8 6, compliance 7 &lt;5 9 8 6 7).</summary>
         static string WithSulfate(double last) => Chloride(last) + Rows("Sulfate", Quarter, "<5", 6, "<5", 7, 8, 6, 7, "<5", 9, 8, 6, 7);
 
-        static void Select(View view, string constituent)
-        {
-            view.cmbxConstituent.Text = "- PLEASE SELECT CONSTITUENT -";
-            typeof(View).GetMethod("cmbxConstituent_DropDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; // what an idle moment between the two clicks does (View_Shown)
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(x => x.ToString().Contains(constituent));
-        }
-
-        static void SelectChloride(View view) => Select(view, "Chloride");
-
         /// <summary>Runs the analysis menu item (the background cutoff left as offered) and returns the summary table row it added.</summary>
         static Dictionary<string, string> Analyse(View view, string item)
         {
@@ -56,7 +46,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, Chloride(14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 TheProgram.Answer<IntraDates>(f => TheProgram.Press(f, "OK"));
                 TheProgram.Item(view, "mnuIntra_PredictionLimit").PerformClick();
                 report = ((Output)Program.oCurrentOutputWindow).Text;
@@ -74,7 +64,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, EveryFifthOfAYear(1, 2.5, 1, 1.5, 5, 2.5, 3, 5.5, 5));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 row = Analyse(view, "mnuIntra_Regression");
             });
             // 1 + x/2 + residuals 0 1 -1 -1 2 -1 -1 1 0 (x the sample number, 73 days apart): SSE 10, Sxx 60; t = 0.5 / sqrt(10 / 7 / 60)
@@ -92,7 +82,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, EveryFifthOfAYear(1, 2, 4, 3, 5, 6, 8, 7, 9));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 Program.optionsInUse.tr_cbxCIAroundTrendLine.Checked = true;
                 row = Analyse(view, "mnuIntra_SensSlope");
                 series = ((Output)Program.oCurrentOutputWindow).gsnwcTimeSeries.Chart.SeriesDrawingList.Count;
@@ -112,7 +102,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, Quarterly(10, 20, 15, 12, 11, 21, 16, 13, 12, 22, 17, 14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 row = Analyse(view, "mnuIntra_SeasonalKendall");
             });
             // each of 4 seasons: S = 3, var(S) = 3 * 2 * 11 / 18; Z = (12 - 1) / sqrt(4 var); slopes 1 a year (1/366 and 2/731 a day in the leap year)
@@ -128,9 +118,9 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, WithSulfate(18));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 chart = Analyse(view, "mnuIntra_ControlChart");
-                Select(view, "Sulfate");
+                TheProgram.Pick(view, "Sulfate");
                 Program.optionsInUse.cc_mtbxNPWhenNDsGreaterThan.Text = "20";
                 predictionLimit = Analyse(view, "mnuIntra_ControlChart");
                 Program.optionsInUse.cc_rbtnNPRankSum.Checked = true;
@@ -151,7 +141,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, Chloride(14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 var o = Program.optionsInUse;
                 o.pl_cbxPoissonWhenNDsGreaterThan.Checked = true; o.pl_mtbxPoissonWhenNDsGreaterThan.Text = "0";
                 poisson = Analyse(view, "mnuIntra_PredictionLimit");
@@ -181,7 +171,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, Chloride(14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 TheProgram.Answer<IntraDates>(f => { f.rbtnFirstValsBG.Checked = true; f.tbxFixedBackgroundN.Text = "6"; TheProgram.Press(f, "OK"); });
                 parametric = Analyse(view, "mnuIntra_ToleranceLimit");
                 Program.optionsInUse.tl_cbxAlwaysNP.Checked = true;
@@ -202,9 +192,9 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, WithSulfate(14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 welchs = Analyse(view, "mnuIntra_Welchs");
-                Select(view, "Sulfate");
+                TheProgram.Pick(view, "Sulfate");
                 Program.optionsInUse.we_mtbxNPWhenNDsGreaterThan.Text = "20";
                 mannWhitney = Analyse(view, "mnuIntra_Welchs");
             });
@@ -223,7 +213,7 @@ namespace Belrilin.Tests
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, Chloride(14));
-                SelectChloride(view);
+                TheProgram.Pick(view, "Chloride");
                 row = Analyse(view, "mnuIntra_RankSum");
             });
             // rank sums 33 and 45 of 12: mean ranks 5.5 and 7.5; H = 12/156 (33^2 + 45^2)/6 - 39 = 0.923, over 1 - 3 (3^3 - 3) / (12^3 - 12) for three triple ties

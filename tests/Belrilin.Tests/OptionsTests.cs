@@ -28,8 +28,7 @@ namespace Belrilin.Tests
 
         static Output Chart(View view, string constituent)
         {
-            typeof(View).GetMethod("cmbxConstituent_DropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
-            view.cmbxConstituent.SelectedIndex = view.cmbxConstituent.FindString(constituent);
+            TheProgram.Pick(view, constituent);
             Click(view, "mnuGraph_TimeSeries");
             return (Output)Program.oCurrentOutputWindow;
         }

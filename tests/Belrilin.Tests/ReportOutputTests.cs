@@ -16,10 +16,7 @@ namespace Belrilin.Tests
         static Output TimeSeriesOfChloride(View view)
         {
             DataFile.Import(view, DataFile.Sample);
-            view.cmbxConstituent.Text = "- PLEASE SELECT CONSTITUENT -";
-            typeof(View).GetMethod("cmbxConstituent_DropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
-            view.cmbxConstituent.SelectedItem = view.cmbxConstituent.Items.Cast<object>().First(i => i.ToString().StartsWith("Chloride"));
-            view.btnGetData_Click(null, null);
+            Pick(view, "Chloride");
             TheProgram.Item(view, "mnuGraph_TimeSeries").PerformClick();
             return (Output)Program.oCurrentOutputWindow;
         }
