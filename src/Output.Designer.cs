@@ -12,7 +12,6 @@ namespace Belrilin
         {
             bIntra = true;
 
-            MonitoringPoint mp = Program.gValues[0].MP;
             float alpha = 0.05f;
             if (Program.optionsInUse.ot_cbxUseModifiedAlpha.Checked)
             {
@@ -24,13 +23,9 @@ namespace Belrilin
             string strRejectAlphaText = "";
             float fTable = float.NaN;
 
-            strTitleSecondLine = mp.strName;
-            Log.log("Running Rank Von Neumann, " + Program.currentConstituent + ", " + mp.strName, Log.LogPriority.e_alsoBatchLogWithBlankLineBefore);
             bUseCombinedDataPage = !Program.optionsInUse.cbxShowDeselectedValuesDataPages.Checked;
 
             gsnwcTimeSeries.Chart.ChartEventsToEnable.EnableMarkerMouseClickEvent = true;
-
-            Series pSeries = new Series(mp.strName);
 
             if (Program.gValues.selectedMPIndices().Count > 1)
             {
@@ -42,6 +37,10 @@ namespace Belrilin
                     return;
                 }
             }
+            MonitoringPoint mp = Program.gValues[0].MP;
+            strTitleSecondLine = mp.strName;
+            Log.log("Running Rank Von Neumann, " + Program.currentConstituent + ", " + mp.strName, Log.LogPriority.e_alsoBatchLogWithBlankLineBefore);
+            Series pSeries = new Series(mp.strName);
             if (Program.gValues.Count < 4)
             {
                 Log.log("REPORT NOT PRODUCED: insufficient data (minimum is 4, yours is " + Program.gValues.Count.ToString() + ")", Log.LogPriority.f_alsoBatchLogOrDialog);

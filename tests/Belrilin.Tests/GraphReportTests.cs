@@ -149,6 +149,18 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void RankVonNeumannNamesTheWellChosen()
+        {
+            Report("mnuGraph_RankVonNeumann", (view, report) =>
+            {
+                Assert.Equal("MW-3", SummaryRows().Single()[1]);
+                Assert.Equal("MW-3", SeriesNames(report).Single());
+                Assert.Equal("MW-3", ChartOf(report).AnnotationList.GetAnnotation("title second line").Text);
+                Assert.Contains("Running Rank Von Neumann, Chloride, MW-3", StatsLog());
+            }, answers: () => TheProgram.Answer<GetUserChoice>(g => { g.lbxMain.SelectedIndex = 2; TheProgram.Press(g, "OK"); }));
+        }
+
+        [Fact]
         public void SeasonalityCombinedGivesKruskalWallisAndOneWellIsTooSmallForIt()
         {
             Report("mnuGraph_SeasonalityCombined", (view, report) =>
