@@ -19,6 +19,21 @@ namespace Belrilin
         {
             DataStore ds1 = Program.gValues.clone();
 
+            bIntra = intra;
+            if (bIntra)
+            {
+                // strIntraWellName stays "n/a" until the first removal, so later calls on this
+                // instance skip adjustDataForIntra.
+                if (strIntraWellName == "n/a") // don't re-remove if already removed
+                {
+                    strIntraWellName = Program.adjustDataForIntra(ref ds1);
+                }
+
+                if (ds1.Count == 0)
+                    return false;
+
+                bUseCombinedDataPage = !Program.optionsInUse.cbxShowDeselectedValuesDataPages.Checked;
+            }
             ds1.sort(DataPointComparer.SortOrder.MP);
             
             int i = 0;
@@ -42,21 +57,6 @@ namespace Belrilin
             foreach (DataPoint ddp in ds1)
                 ddp.fTransformedVal = Math.Abs(ddp.ToDouble());
 
-            bIntra = intra;
-            if (bIntra)
-            {
-                // strIntraWellName stays "n/a" until the first removal, so later calls on this
-                // instance skip adjustDataForIntra.
-                if (strIntraWellName == "n/a") // don't re-remove if already removed
-                {
-                    strIntraWellName = Program.adjustDataForIntra(ref ds1);
-                }
-
-                if (ds1.Count == 0)
-                    return false;
-
-                bUseCombinedDataPage = !Program.optionsInUse.cbxShowDeselectedValuesDataPages.Checked;
-            }
             Log.log("Running Levene's, " + Program.currentConstituent + ((bIntra) ? ", " + intraWellName : ""), Log.LogPriority.e_alsoBatchLogWithBlankLineBefore);
             Program.header = "Levene's Equality of Variance";
             ds1.logMe("absolute residuals");

@@ -212,6 +212,17 @@ namespace Belrilin.Tests
                 answers: () => TheProgram.Answer<GetUserChoice>(g => { g.lbxMain.SelectedIndex = 2; TheProgram.Press(g, "OK"); }));
         }
 
+        [Fact]
+        public void LevenesIntrawellTakesEachGroupsDeviationsFromItsOwnMean()
+        {
+            // MW-3 30..44: background 30..38 (mean 34, deviations 4 2 0 2 4), compliance 40 42 44 (mean 42, 2 0 2): F = (32/15) / (208/90)
+            Report("mnuGraph_LevenesIntrawell", (view, report) => Assert.Equal(12 / 13.0, double.Parse(SummaryRows().Single()[9]), 3), answers: () =>
+            {
+                TheProgram.Answer<GetUserChoice>(g => { g.lbxMain.SelectedIndex = 2; TheProgram.Press(g, "OK"); });
+                TheProgram.Answer<IntraDates>(f => { f.rbtnFirstValsBG.Checked = true; f.tbxFixedBackgroundN.Text = "5"; TheProgram.Press(f, "OK"); });
+            });
+        }
+
         // Two wells, two dates; each sample in meq/l: Na 1, K 1, Ca 2, Mg 2 (cations 6); Cl 1, SO4 2, HCO3 1, CO3 1 (anions 5).
         static string Ions()
         {
