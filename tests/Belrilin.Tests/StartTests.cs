@@ -19,5 +19,15 @@ namespace Belrilin.Tests
             Assert.True(Program.bDVersion);
             Assert.NotNull(Program.optionsInUse);
         }
+
+        [Fact]
+        public void ADataFileGivenAsTheArgumentIsOpenedOnAFirstStart()
+        {
+            string site = null, first = null, opened = null;
+            TheProgram.Run(view => { first = view.Text; site = DataFile.Import(view, DataFile.Sample); });
+            TheProgram.Run(view => opened = Program.currentDataFile + " " + DataFile.Rows("SELECT * FROM data").Count, site);
+            Assert.Contains("No data file selected", first);
+            Assert.Equal("Site 18", opened);
+        }
     }
 }
