@@ -124,7 +124,7 @@ namespace Belrilin
                         foreach (DataPoint dp in Program.viewDataSet.alstMyData)
                         {
                             string val = dp.ToStringNoFlags();
-                            string constituent = cmbxConstituent.Text.Split('(')[0];
+                            string constituent = cmbxConstituent.Text.Split('(')[0].Trim();
                             swExport.WriteLine(dp.MP.strNameNoGradient + "\t" + dp.MP.strGradient + "\t"
                                 + constituent + "\t" + Util.getUnits(constituent) + "\t"
                                 + dp.date.ToString("M/d/yy", DateTimeFormatInfo.InvariantInfo) + "\t"
