@@ -320,7 +320,7 @@ namespace Belrilin
             // The existing .Belrilin file is overwritten only on an explicit Continue.
             if (System.IO.File.Exists(Program.strOriginalFileName))
                 if (Util.request("Overwrite " + ofd.FileName.Remove(ofd.FileName.LastIndexOf('.')) + ".Belrilin?", MessageBoxIcon.Exclamation, new string[] { "Cancel", "Continue" }) != "Continue")
-                    return;
+                    { setNoDataFile(); return; }
 
             // FlatFile.loadFile() looks for strSourceFile and loads it into working.MDB
             string strContents = Application.StartupPath + @"\tmp\import.txt";
@@ -491,7 +491,7 @@ namespace Belrilin
                 strSourceFile = strContents.Remove(strContents.LastIndexOf(".")) + ".t" + "~p";
             else if (Program.genericObject != null)
                 if (Util.request("Not a DumpStat export, or format not recognized.", MessageBoxIcon.Exclamation, new string[] { "Stop", "Continue" }) != "Continue")
-                    return;
+                    { setNoDataFile(); return; }
 
             if (copyInEmptyMDB() == "")  // copies in empty.mdb because MDBio class uses efficient append queries rather than writting using OleDbCommands
                 return;
@@ -502,7 +502,7 @@ namespace Belrilin
 
             if (System.IO.File.Exists(Program.strOriginalFileName))
                 if (Util.request("Overwrite " + ofd.FileName.Remove(ofd.FileName.LastIndexOf('.')) + ".Belrilin?", MessageBoxIcon.Exclamation, new string[] { "Cancel", "Continue" }) != "Continue")
-                    return;
+                    { setNoDataFile(); return; }
 
             // Events stay off while the dialog runs and are turned back on before the result is
             // checked.
@@ -631,7 +631,7 @@ namespace Belrilin
 
             if (System.IO.File.Exists(Program.strOriginalFileName))
                 if (Util.request("Overwrite " + Program.strOriginalFileName + "?", MessageBoxIcon.Exclamation, new string[] { "Cancel", "Continue" }) != "Continue")
-                    return;
+                    { setNoDataFile(); return; }
 
             string strContents = Application.StartupPath + @"\tmp\import.txt";
             System.IO.File.Copy(ofd.FileName, strContents, true);

@@ -119,6 +119,23 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void CancelAtOverwriteOnImportLeavesTheDataFileAsItWasAndNoFileOpen()
+        {
+            string site = null, title = null;
+            TheProgram.Run(view =>
+            {
+                site = DataFile.Import(view, DataFile.Sample);
+                TheProgram.AnswerFile(Path.ChangeExtension(site, ".txt"));
+                TheProgram.Answer("Overwrite", "Cancel");
+                Click(view, "mnuFile_Import_FlatFile");
+                title = view.Text;
+                Click(view, "mnuFile_Exit");
+            });
+            Assert.Contains("No data file selected", title);
+            Assert.Equal(18, DataFile.RowsIn(site, "SELECT * FROM data").Count);
+        }
+
+        [Fact]
         public void CreateEmptyClosesTheOpenFileAndMakesAnEmptyOne()
         {
             string site = null, made = Path.Combine(DataFile.TempFolder(), "New.mdb");
