@@ -462,21 +462,28 @@ namespace Belrilin
                 Util.error("Check the file name: file name root must not end in a space.");
                 return;
             }
-            // The lowercase extension is added back, so "Data.MDB" opens as "Data.mdb".
-            strNewDataFile = strNewDataFile + ".mdb";
+            // The new data file takes the .Belrilin extension, so "Data.MDB" makes "Data.Belrilin".
+            strNewDataFile = strNewDataFile + ".Belrilin";
 
             Program.closeThisFile();
+            // The new file is named first, so that empty.mdb goes into its own folder under util.
+            Program.strOriginalFileName = strNewDataFile;
+            Directory.CreateDirectory(Application.StartupPath + @"\util\" + Program.currentDataFile);
+            Util.deleteAllFilesInFolder(Application.StartupPath + @"\util\" + Program.currentDataFile);
             // An empty return means no empty database was copied in, so nothing is opened.
             if (copyInEmptyMDB() == "")
             {
                 return;
             }
+            Program.createDotBelrilinFile(true);
 
+            // Events stay off while the file opens, and the view is not initialized: with no
+            // dates it would close the file as empty. Data are added through File->Edit.
             bEvents = false;
             Program.openThisFile(strNewDataFile);
             bEvents = true;
 
-            initializeView();
+            setViewTitle(false);
         }
 
         //----------------------

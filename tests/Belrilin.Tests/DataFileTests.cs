@@ -136,18 +136,36 @@ namespace Belrilin.Tests
         }
 
         [Fact]
-        public void CreateEmptyClosesTheOpenFileAndMakesAnEmptyOne()
+        public void CreateEmptyClosesTheOpenFileAndLeavesAnEmptyOneOpenToEdit()
         {
-            string site = null, made = Path.Combine(DataFile.TempFolder(), "New.mdb");
+            string site = null, made = Path.Combine(DataFile.TempFolder(), "New.mdb"), title = null;
+            string[] rows = null;
             TheProgram.Run(view =>
             {
                 site = DataFile.Import(view, DataFile.Sample);
                 TheProgram.AnswerFile(made);
-                TheProgram.Answer("Your file has been converted", "Okay");
                 Click(view, "mnuFile_CreateEmpty");
+                title = view.Text;
+                TheProgram.Answer<DB>(db =>
+                {
+                    void New(string tab, string button)
+                    {
+                        TheProgram.All(db).OfType<TabControl>().First().SelectedTab = TheProgram.All(db).OfType<TabPage>().First(t => t.Name == tab);
+                        TheProgram.All(db).OfType<Button>().First(b => b.Name == button).PerformClick();
+                    }
+                    TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW-9"; m.rbtnDownGradient.Checked = true; TheProgram.Press(m, "Save"); });
+                    New("tabPageMPs", "btnNewMP");
+                    TheProgram.Answer<EditDBConst>(c => { c.tbxName.Text = "Lead"; c.tbxUnits.Text = "mg/l"; TheProgram.Press(c, "Save"); });
+                    New("tabPageConstituents", "btnNewConstituent");
+                    TheProgram.Answer<EditDBRecord>(r => { r.cmbxMP.SelectedIndex = 0; r.cmbxConstituent.SelectedIndex = 0; r.tbxDate.Text = "05/01/2020"; r.rbtnDetect.Checked = true; r.tbxObserved.Text = "0.01"; TheProgram.Press(r, "Save"); });
+                    New("tabPageData", "btnNewRecord");
+                    db.Close();
+                });
+                Click(view, "mnuFile_Edit");
+                rows = Lines(DataFile.Rows(AllRows));
             });
-            Assert.Empty(DataFile.RowsIn(Path.ChangeExtension(made, ".Belrilin"), "SELECT * FROM data"));
-            Assert.Contains(TheProgram.Dialogs, d => d.Contains("New.Belrilin appears to be empty"));
+            Assert.Contains("Data: New", title);
+            Assert.Equal(new[] { "MW-9,d,Lead,mg/l,0.01,-999," }, rows);
             Assert.Equal(18, DataFile.RowsIn(site, "SELECT * FROM data").Count);
         }
 
