@@ -88,6 +88,33 @@ namespace Belrilin
          catch (Exception exc1) { Util.error("Unable to launch " + strIni + "\n" + exc1.Message); }
          }
 
+      /// <summary>The Stiff/Piper constituent names that Output getConstID reads.</summary>
+      private void ot_btnEditConstDefFile_Click(object sender, EventArgs e)
+         {
+         string strConsts = '"' + Application.StartupPath + @"\util\stiff-piper consts.txt" + '"';
+         try { Process.Start(strConsts); }
+         catch (Exception exc1) { Util.error("Unable to launch " + strConsts + "\n" + exc1.Message); }
+         }
+
+      /// <summary>Puts back the current standard's settings, as choosing the standard again does.</summary>
+      private void btnDefaults_Click(object sender, EventArgs e)
+         {
+         readSavedSettings(Application.StartupPath + "\\util\\" + Program.strStandards + ".std", true);
+         }
+
+      /// <summary>A printer other than the system default is kept in util\nondefp.txt, which the constructor reads.</summary>
+      private void btnPrinter_Click(object sender, EventArgs e)
+         {
+         PrintDialog dialog = new PrintDialog();
+         if (dialog.ShowDialog() != DialogResult.OK)
+            return;
+         cmbxPrinter.Text = dialog.PrinterSettings.PrinterName;
+         if (dialog.PrinterSettings.IsDefaultPrinter)
+            File.Delete(Application.StartupPath + "\\util\\nondefp.txt");
+         else
+            File.WriteAllText(Application.StartupPath + "\\util\\nondefp.txt", cmbxPrinter.Text + Environment.NewLine);
+         }
+
 
       /// <summary>
       /// Exclusivity is set by hand on MouseUp. Month and season grouping only apply to the mean

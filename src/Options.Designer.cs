@@ -1036,6 +1036,7 @@ namespace Belrilin
 			this.btnDefaults.Size = new System.Drawing.Size(90, 27);
 			this.btnDefaults.Text = "Defaults";
 			this.btnDefaults.UseVisualStyleBackColor = true;
+			this.btnDefaults.Click += new System.EventHandler(this.btnDefaults_Click);
 			// 
 			// OtherTests
 			// 
@@ -4297,6 +4298,7 @@ namespace Belrilin
 			this.ot_btnEditConstDefFile.Size = new System.Drawing.Size(296, 21);
 			this.ot_btnEditConstDefFile.Text = "Edit...";
 			this.ot_btnEditConstDefFile.UseVisualStyleBackColor = true;
+			this.ot_btnEditConstDefFile.Click += new System.EventHandler(this.ot_btnEditConstDefFile_Click);
 			// 
 			// cbxGraphTitleIsConstName
 			// 
@@ -4359,6 +4361,7 @@ namespace Belrilin
 			this.btnPrinter.Size = new System.Drawing.Size(296, 21);
 			this.btnPrinter.Text = "Printer...";
 			this.btnPrinter.UseVisualStyleBackColor = true;
+			this.btnPrinter.Click += new System.EventHandler(this.btnPrinter_Click);
 			// 
 			// cbxShowDeselectedValuesTS
 			// 
