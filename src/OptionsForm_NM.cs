@@ -592,6 +592,7 @@ namespace Belrilin
                 pl_gbxFacility.ForeColor = SystemColors.ControlText; // possibly changed by various procs
 
             pl_gbxFacility.Visible = !bEPA;
+            pl_btnViewResultingAlphaLevels.Enabled = !bEPA;
             pl_cbxUseModifiedAlpha.Enabled = bEPA;
             pl_cbxUseModifiedAlpha.Visible = bEPA;
             // The handlers are called directly with null sender and args to bring dependent
