@@ -15,17 +15,36 @@ namespace Belrilin
         /// <summary>
         /// This prints one tab page per printed page, captured as a bitmap at screen size and
         /// placed at the top-left corner of the margin. It is not scaled, so a large tab may be
-        /// clipped.
+        /// clipped. The page is selected first, so that its controls count as visible.
         /// </summary>
         private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             Rectangle area = e.MarginBounds;
             TabPage tp = this.tabControl1.TabPages[currentPageIndex];
+            this.tabControl1.SelectedTab = tp;
             Bitmap bm = new Bitmap(tp.Width, tp.Height);
             tp.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
+            drawControls(tp, bm, Point.Empty);
             e.Graphics.DrawImage(bm, area.Location);
             currentPageIndex++;
             e.HasMorePages = currentPageIndex < this.tabControl1.TabPages.Count;
+        }
+
+        /// <summary>
+        /// Mono's DrawToBitmap draws a control without the controls on it, so each visible child
+        /// is drawn over its parent at <paramref name="at"/> plus its location, the back-most first.
+        /// </summary>
+        private static void drawControls(Control parent, Bitmap bm, Point at)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control c = parent.Controls[i];
+                if (!c.Visible)
+                    continue;
+                Rectangle r = new Rectangle(at.X + c.Left, at.Y + c.Top, c.Width, c.Height);
+                c.DrawToBitmap(bm, r);
+                drawControls(c, bm, r.Location);
+            }
         }
 
         private void printButton_Click(object sender, System.EventArgs e)
@@ -33,12 +52,14 @@ namespace Belrilin
             // This must be reset before every print, because PrintPage advances the index and uses
             // it to decide HasMorePages.
             currentPageIndex = 0;
+            TabPage shown = this.tabControl1.SelectedTab;
             PrintDialog dialog = new PrintDialog();
             dialog.Document = printDocument;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 printDocument.Print();
             }
+            this.tabControl1.SelectedTab = shown;
         }
         public string strMainOptionsFN
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -234,8 +235,8 @@ namespace Belrilin.Tests
             Assert.DoesNotContain("SIZE OF OPTIONS WINDOW", batch);
         }
 
-        [Fact]
-        public void PrintSendsEachTabToThePrinterAsAPage()
+        /// <summary>Presses Print in Options &gt; Configure; returns the PDF that the CUPS PDF queue made of it and the count of tabs.</summary>
+        static (string pdf, int tabs) Print()
         {
             string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), printed = null;
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -250,8 +251,27 @@ namespace Belrilin.Tests
             for (int i = 0; i < 60 && printed == null; i++, Thread.Sleep(500))
                 printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start && File.ReadAllText(f).Contains("%%EOF")) : null;
             Assert.NotNull(printed);
+            return (printed, tabs);
+        }
+
+        [Fact]
+        public void PrintSendsEachTabToThePrinterAsAPage()
+        {
+            var (printed, tabs) = Print();
             Assert.Equal(tabs, Regex.Matches(File.ReadAllText(printed), @"/Type\s*/Page\b").Count);
             File.Delete(printed);
+        }
+
+        [Fact]
+        public void EachPrintedPageShowsItsTabsControls()
+        {
+            string printed = Print().pdf, pages = DataFile.TempFolder();
+            Process.Start("pdftoppm", "-r 36 -png \"" + printed + "\" \"" + Path.Combine(pages, "page") + "\"").WaitForExit();
+            File.Delete(printed);
+            // a tab drawn without its controls is a plain light page: the controls' text and frames are its dark pixels
+            foreach (string page in Directory.GetFiles(pages, "*.png"))
+                using (var bm = new Bitmap(page))
+                    Assert.True(Enumerable.Range(0, bm.Width * bm.Height).Count(i => bm.GetPixel(i % bm.Width, i / bm.Width).GetBrightness() < 0.5f) > 100, page + " is blank");
         }
 
         [Fact]
