@@ -250,6 +250,11 @@ namespace Belrilin
                                 if (c != cmbxPrinter && ((ComboBox)c).Items.Count - 1 >= nSel)
                                     ((ComboBox)c).SelectedIndex = nSel;
                             }
+                            if (c is ListBox)
+                            {
+                                ((ListBox)c).Items.Clear();
+                                ((ListBox)c).Items.AddRange(reader.ReadLine().Split(new char[] { '\uFFFF' }, StringSplitOptions.RemoveEmptyEntries));
+                            }
                             if (c is PictureBox)
                                 ((PictureBox)c).Visible			= bool.Parse(reader.ReadLine());
                             if (c is GroupBox)
@@ -303,6 +308,7 @@ namespace Belrilin
                 toggleEPAvsUG(Program.strStandards != "UG");
                 pl_btnCA_Alpha.Visible = Program.strStandards == "CA";
                 pl_pictureBox1.Visible = pl_cbxAlwaysNP.Checked;
+                pl_lstbxViews.Visible = pl_cbxAlphaBasedOnViews.Checked;
                 tl_pictureBox1.Visible = tl_cbxAlwaysNP.Checked;
                 conf_pictureBox1.Visible = conf_cbxAlwaysNP.Checked;
                 an_pictureBox1.Visible = an_cbxAlwaysNP.Checked;
@@ -423,6 +429,8 @@ namespace Belrilin
                             {
                                 Log.log("non-default " + ((ComboBox)c).Name + " on tab " + tabControl1.TabPages[name].Text + " = " + ((ComboBox)c).Text);
                             }
+                            if (c is ListBox)
+                                reader.ReadLine();
                             if (c is GroupBox)
                             {
                                 while (reader.Peek() != '!')

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Collections;
+using System.Linq;
 using System.IO.Compression;
 
 namespace Belrilin
@@ -718,6 +719,10 @@ namespace Belrilin
                   // items changes the meaning of saved files.
                   if (control is ComboBox)
                      sw.WriteLine(((ComboBox)control).SelectedIndex);
+
+                  // A ListBox stores its items on one line, separated by U+FFFF as in the View files.
+                  if (control is ListBox)
+                     sw.WriteLine(string.Join("\uFFFF", ((ListBox)control).Items.Cast<object>()));
 
                   // A PictureBox stores only whether it is Visible.
                   if (control is PictureBox)

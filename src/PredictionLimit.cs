@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 
 namespace Belrilin
@@ -55,6 +56,7 @@ namespace Belrilin
             string plan = o.RetestPlan.ToLower();
             int m = plan.StartsWith("1 of ") ? plan[5] - '0' : plan.StartsWith("2 of 4") ? 4 : 1, order = plan.Contains("order 3") ? 3 : plan.Contains("order 2") ? 2 : 1;
             int nE = Math.Max(1, Util.safeIntParse(o.pl_mtbxEvaluationsPerYear.Text, "evals per year", 1)), c = Math.Max(1, Util.safeIntParse(o.pl_mtbxNConstituents.Text, "n constituents", 1)), w = Math.Max(1, Util.safeIntParse(o.pl_mtbxNComplianceWells.Text, "n MPs", 1));
+            if (o.pl_cbxAlphaBasedOnViews.Checked) { nE = 1; c = viewReports(bIntra); w = 1; }
             double fpr = ini.STATS__ANNUAL_FPR > 0 ? ini.STATS__ANNUAL_FPR : 0.1;
             eventAlpha = 1 - Math.Pow(1 - fpr, 1.0 / nE);
             individualAlpha = 1 - Math.Pow(1 - eventAlpha, 1.0 / (c * (bIntra ? w : 1)));
@@ -79,6 +81,23 @@ namespace Belrilin
             double lo = 0, hi = 20;
             for (int it = 0; it < 50; it++) { double mid = (lo + hi) / 2; if (fail(mid) > individualAlpha) lo = mid; else hi = mid; }
             return (lo + hi) / 2;
+        }
+        /// <summary>Alpha Based On Views: the reports that the Views listed in Options select, entered as the Advanced text of View
+        /// Resulting Alpha Levels enters them (1 evaluation a year, 1 well, the reports as constituents; intrawell the same alpha as
+        /// the reports as wells). A View's .vi5 holds for each constituent a 1 when it is selected, then a 1 or 0 for each of its
+        /// wells (.vi9): interwell a report per selected constituent, intrawell one per selected constituent and well.</summary>
+        static int viewReports(bool bIntra)
+        {
+            int n = 0;
+            foreach (string view in o.pl_lstbxViews.Items)
+            {
+                string path = System.Windows.Forms.Application.StartupPath + @"\util\" + Program.currentDataFile + @"\" + view;
+                string s = File.ReadAllText(path + ".vi5");
+                int w = File.ReadAllLines(path + ".vi9").Length;
+                for (int i = 0; i + w < s.Length; i += w + 1)
+                    if (s[i] == '1') n += bIntra ? s.Substring(i + 1, w).Count(ch => ch == '1') : 1;
+            }
+            return Math.Max(1, n);
         }
         static double erfc(double x)
         {

@@ -274,6 +274,34 @@ namespace Belrilin.Tests
                     Assert.True(Enumerable.Range(0, bm.Width * bm.Height).Count(i => bm.GetPixel(i % bm.Width, i / bm.Width).GetBrightness() < 0.5f) > 100, page + " is blank");
         }
 
+        static string IndividualAlpha(View view)
+        {
+            TheProgram.Pick(view, "Chloride");
+            Click(view, "mnuInter_PredictionLimit");
+            return Regex.Match(((Output)Program.oCurrentOutputWindow).gsnwcTimeSeries.Chart.AnnotationList.GetAnnotation("explanatory").Text, @"Individual comparison alpha = ([0-9.]*[0-9])").Groups[1].Value;
+        }
+
+        [Fact]
+        public void AlphaBasedOnViewsCountsTheReportsOfTheTickedViewAfterARestart()
+        {
+            string facility = null, views = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample + "MW-1\tu\t03/15/2018\tChloride\tmg/l\t13\t\nMW-1\tu\t09/17/2018\tChloride\tmg/l\t12\t\n");   // 5 background values
+                Click(view, "mnuOptions_UG");
+                TheProgram.Type("Both", "Save");
+                Click(view, "mnuFile_SaveViewAs");
+                Configure(view, f => { f.pl_mtbxEvaluationsPerYear.Text = "2"; f.pl_mtbxNConstituents.Text = "10"; f.pl_mtbxNComplianceWells.Text = "1"; TheProgram.Press(f, "OK"); });
+                facility = IndividualAlpha(view);
+                TheProgram.Answer<PlAlphaViews>(f => { TheProgram.All(f).OfType<CheckedListBox>().First().SetItemChecked(0, true); TheProgram.Press(f, "OK"); });
+                Configure(view, f => { f.pl_cbxAlphaBasedOnViews.Checked = true; TheProgram.Press(f, "OK"); });
+            });
+            TheProgram.Again(view => views = IndividualAlpha(view));
+            // 2 evaluations a year of 10 constituents: 1 - 0.9^(1/20); the View selects both constituents, 2 interwell reports: 1 - 0.9^(1/2)
+            Assert.Equal(Util.autoFormat(1 - Math.Pow(0.9, 1 / 20.0)), facility);
+            Assert.Equal(Util.autoFormat(1 - Math.Pow(0.9, 1 / 2.0)), views);
+        }
+
         [Fact]
         public void ValueWrittenToTheDataFilesIniIsReadBack()
         {
