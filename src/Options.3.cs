@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Collections;
+using System.Linq;
 using System.IO.Compression;
 
 namespace Belrilin
@@ -86,6 +87,33 @@ namespace Belrilin
          string strIni = '"' + Application.StartupPath + @"\util\" + Program.currentDataFile + @"\Belrilin.ini" + '"';
          try { Process.Start(strIni); }
          catch (Exception exc1) { Util.error("Unable to launch " + strIni + "\n" + exc1.Message); }
+         }
+
+      /// <summary>The Stiff/Piper constituent names that Output getConstID reads.</summary>
+      private void ot_btnEditConstDefFile_Click(object sender, EventArgs e)
+         {
+         string strConsts = '"' + Application.StartupPath + @"\util\stiff-piper consts.txt" + '"';
+         try { Process.Start(strConsts); }
+         catch (Exception exc1) { Util.error("Unable to launch " + strConsts + "\n" + exc1.Message); }
+         }
+
+      /// <summary>Puts back the current standard's settings, as choosing the standard again does.</summary>
+      private void btnDefaults_Click(object sender, EventArgs e)
+         {
+         readSavedSettings(Application.StartupPath + "\\util\\" + Program.strStandards + ".std", true);
+         }
+
+      /// <summary>A printer other than the system default is kept in util\nondefp.txt, which the constructor reads.</summary>
+      private void btnPrinter_Click(object sender, EventArgs e)
+         {
+         PrintDialog dialog = new PrintDialog();
+         if (dialog.ShowDialog() != DialogResult.OK)
+            return;
+         cmbxPrinter.Text = dialog.PrinterSettings.PrinterName;
+         if (dialog.PrinterSettings.IsDefaultPrinter)
+            File.Delete(Application.StartupPath + "\\util\\nondefp.txt");
+         else
+            File.WriteAllText(Application.StartupPath + "\\util\\nondefp.txt", cmbxPrinter.Text + Environment.NewLine);
          }
 
 
@@ -691,6 +719,10 @@ namespace Belrilin
                   // items changes the meaning of saved files.
                   if (control is ComboBox)
                      sw.WriteLine(((ComboBox)control).SelectedIndex);
+
+                  // A ListBox stores its items on one line, separated by U+FFFF as in the View files.
+                  if (control is ListBox)
+                     sw.WriteLine(string.Join("\uFFFF", ((ListBox)control).Items.Cast<object>()));
 
                   // A PictureBox stores only whether it is Visible.
                   if (control is PictureBox)
