@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -253,23 +252,15 @@ namespace Belrilin.Tests
         }
 
         [Fact]
-        public void ShowInFolderStartsExplorerSelectingTheDataFile()
+        public void ShowDataFileInFolderOpensTheDataFilesFolder()
         {
-            string bin = DataFile.TempFolder(), called = Path.Combine(bin, "called.txt"), path = Environment.GetEnvironmentVariable("PATH"), site = null;
-            File.WriteAllText(Path.Combine(bin, "explorer.exe"), "#!/bin/sh\necho \"$@\" > '" + called + "'\n");
-            Process.Start("chmod", "+x " + Path.Combine(bin, "explorer.exe")).WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
+            string site = null;
+            TheProgram.Run(view =>
             {
-                TheProgram.Run(view =>
-                {
-                    site = DataFile.Import(view, DataFile.Sample);
-                    Click(view, "mnuFile_ShowDataFileInFolder");
-                });
-            }
-            finally { Environment.SetEnvironmentVariable("PATH", path); }
-            for (int i = 0; i < 50 && !File.Exists(called); i++) Thread.Sleep(100);
-            Assert.Equal("/select," + InUse(site), File.ReadAllText(called).Trim());
+                site = DataFile.Import(view, DataFile.Sample);
+                Click(view, "mnuFile_ShowDataFileInFolder");
+            });
+            Assert.Equal(new[] { Path.GetDirectoryName(site) }, TheProgram.Opened(1));
         }
     }
 }

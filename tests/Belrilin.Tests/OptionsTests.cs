@@ -199,7 +199,6 @@ namespace Belrilin.Tests
                 File.WriteAllText(Path.Combine(TheProgram.Folder, "Stats10.pdf"), "");
                 Click(view, "mnuHelp_Contents");
                 Click(view, "mnuHelp_ContextSensitive");
-                TheProgram.Answer("submit error details", "No");
                 Click(view, "mnuHelp_PrintableManual");
                 Click(view, "mnuHelp_StatisticalWriteUp");
                 Click(view, "aboutBelrilinToolStripMenuItem");
@@ -207,9 +206,8 @@ namespace Belrilin.Tests
                 Click(view, "mnuHelp_Startup");
                 startupMarker = File.Exists(Path.Combine(TheProgram.Folder, "util", "ssscr.bin"));
             });
-            string root = TheProgram.Folder + "\\";
-            foreach (string launched in new[] { @"http:\\www.vendor.example\help\san10\Default.htm", @"http:\\www.vendor.example\help\san10\TheViewWindow.htm", root + "San10.pdf", root + "Stats10.pdf" })
-                Assert.Contains(TheProgram.Dialogs, d => d.Contains("Unable to launch \"" + launched + "\""));
+            string root = TheProgram.Folder + "/";
+            Assert.Equal(new[] { root + "San10.pdf", root + "Stats10.pdf", "http://www.vendor.example/help/san10/Default.htm", "http://www.vendor.example/help/san10/TheViewWindow.htm" }, TheProgram.Opened(4).OrderBy(x => x));
             Assert.Contains(TheProgram.Dialogs, d => d.Contains("Do not show this screen at start-up"));
             Assert.False(startupMarker);
         }
@@ -263,8 +261,8 @@ namespace Belrilin.Tests
                 DataFile.Import(view, DataFile.Sample);
                 Configure(view, f => { TheProgram.Press(f, "Edit INI"); TheProgram.Press(f, "Cancel"); });
                 string iniPath = TheProgram.Folder + @"\util\" + Program.currentDataFile + @"\Belrilin.ini";
-                Assert.Contains(TheProgram.Dialogs, d => d.Contains("Unable to launch \"" + iniPath + "\""));
-                File.AppendAllText(iniPath, "\r\n[GENERAL]\r\nSAMPLING_LOCATION=Piezometer\r\n");
+                Assert.Equal(new[] { iniPath.Replace('\\', '/') }, TheProgram.Opened(1));
+                File.WriteAllText(iniPath, File.ReadAllText(iniPath).Replace("SAMPLING_LOCATION=Well", "SAMPLING_LOCATION=Piezometer"));
                 ini.readIniFile();
                 strMP = Program.strMP;
             });

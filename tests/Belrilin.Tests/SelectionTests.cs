@@ -145,7 +145,8 @@ namespace Belrilin.Tests
             {
                 DataFile.Import(view, DataFile.Sample);
                 hidden = view.btnReset.Visible;
-                System.IO.File.AppendAllText(System.IO.Path.Combine(TheProgram.Folder, "util", "Site", "Belrilin.ini"), "\r\n[GENERAL]\r\nSHOW_RESET_BUTTON_IN_VIEW=true\r\n");
+                string iniPath = System.IO.Path.Combine(TheProgram.Folder, "util", "Site", "Belrilin.ini");
+                System.IO.File.WriteAllText(iniPath, System.IO.File.ReadAllText(iniPath).Replace("SHOW_RESET_BUTTON_IN_VIEW=false", "SHOW_RESET_BUTTON_IN_VIEW=true"));
             });
             TheProgram.Again(view =>
             {

@@ -24,6 +24,9 @@ namespace Belrilin.Tests
         public static readonly List<string> Dialogs = new List<string>();
         static readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
 
+        /// <summary>The folder of the desktop's opener (xdg-open) that LayOut puts first on PATH: a script that records what the program hands it (Opened).</summary>
+        static readonly string opener = DataFile.TempFolder();
+
         /// <summary>Lays out a fresh program folder from the build's output (util\, empty.mdb, belrilin.ico).</summary>
         public static void LayOut()
         {
@@ -40,6 +43,18 @@ namespace Belrilin.Tests
                 File.Copy(f, to, true);
             }
             File.WriteAllText(Path.Combine(Folder, "util", "ssscr.bin"), "");
+            File.Delete(Path.Combine(opener, "opened.txt"));
+            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/opened.txt\"\n");
+            Mono.Unix.Native.Syscall.chmod(Path.Combine(opener, "xdg-open"), Mono.Unix.Native.FilePermissions.ACCESSPERMS);
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(opener)) Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>What the program handed the desktop's opener in this run, once <paramref name="count"/> things have come (it starts them without waiting).</summary>
+        public static string[] Opened(int count)
+        {
+            string file = Path.Combine(opener, "opened.txt");
+            for (int i = 0; i < 50 && (!File.Exists(file) || File.ReadAllLines(file).Length < count); i++) Thread.Sleep(100);
+            return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
         }
 
         /// <summary>The next dialog that <paramref name="handles"/> accepts is answered by it.</summary>
