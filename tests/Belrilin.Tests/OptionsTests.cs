@@ -1,3 +1,4 @@
+extern alias sys;
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -264,7 +265,7 @@ namespace Belrilin.Tests
         public void EachPrintedPageShowsItsTabsControls()
         {
             string printed = Print().pdf, pages = DataFile.TempFolder();
-            Process.Start("pdftoppm", "-r 36 -png \"" + printed + "\" \"" + Path.Combine(pages, "page") + "\"").WaitForExit();
+            sys::System.Diagnostics.Process.Start("pdftoppm", "-r 36 -png \"" + printed + "\" \"" + Path.Combine(pages, "page") + "\"").WaitForExit();
             File.Delete(printed);
             // a tab drawn without its controls is a plain light page: the controls' text and frames are its dark pixels
             foreach (string page in Directory.GetFiles(pages, "*.png"))
