@@ -99,7 +99,7 @@ namespace GraphicsServer.GSNet.Charting
 
         public SeriesDrawing GetSeriesDrawing(int index) => SeriesDrawingList.GetSeriesDrawing(index);
         public void RemoveAllSeries() { SeriesDrawingList.Items.Clear(); Changed(); }
-        public void RecalcLayout() => Changed();
+        public void RecalcLayout() { using (var b = new Bitmap(1, 1)) using (Graphics g = Graphics.FromImage(b)) FitTexts(g); Changed(); }
         public void ReconcileDataAndRecalcForCodeGen() => Changed();
         public object GetSelectedObject() => Selected;
 
@@ -241,6 +241,7 @@ namespace GraphicsServer.GSNet.Charting
             ranges.Clear();
             GraphicsState state = g.Save();
             g.SmoothingMode = SmoothingMode.AntiAlias;
+            FitTexts(g);
             DrawGrid(g);
             DrawLegend(g);
             foreach (TextBase t in Texts()) DrawText(g, t);
@@ -436,6 +437,19 @@ namespace GraphicsServer.GSNet.Charting
                     g.DrawString(d.SeriesName, f, tb, new RectangleF(rect.Left + 6 + 2 * box, y, Math.Max(1, rect.Width - 8 - 2 * box), h + 2));
                     y += h + 2;
                 }
+        }
+
+        // Text that sizes itself (AutoSizeText, the default) gets a font small enough to show it whole in its box.
+        void FitTexts(Graphics g)
+        {
+            foreach (TextBase t in Texts())
+            {
+                if (!t.AutoSizeText || string.IsNullOrEmpty(t.Text)) continue;
+                bool turned = t is Annotation a && a.Vertical;
+                float w = turned ? t.Size.Height : t.Size.Width, h = turned ? t.Size.Width : t.Size.Height;
+                for (SizeF need = g.MeasureString(t.Text, t.TextFormat.Font); (need.Width > w || need.Height > h) && t.TextFormat.FontEmSize > 1; need = g.MeasureString(t.Text, t.TextFormat.Font))
+                    t.TextFormat.FontEmSize *= Math.Max(0.1f, Math.Min(0.95f, Math.Min(w / need.Width, h / need.Height)));
+            }
         }
 
         static void DrawText(Graphics g, TextBase t)

@@ -245,6 +245,28 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void ConfidenceIntervalLimitLabelShowsItsWholeText()
+        {
+            Annotation label = null;
+            TheProgram.Run(view =>
+            {
+                string rows = "Well\tGradient\tDate\tConstituent\tUnits\tValue\tFlags\n";
+                for (int i = 0; i < 5; i++)
+                    rows += $"MW-1\td\t{new DateTime(2015, 1, 1).AddDays(91 * i):MM/dd/yyyy}\tSulfate\tmg/l\t{80 + 3 * i}\t\nMW-2\td\t{new DateTime(2015, 1, 1).AddDays(91 * i):MM/dd/yyyy}\tSulfate\tmg/l\t{110 + 2 * i}\t\n";
+                DataFile.Import(view, rows);
+                Pick(view, "Sulfate");
+                Type("100");
+                TheProgram.Item(view, "mnuComplianceLimits_ConfidenceInterval").PerformClick();
+                label = ((Output)Program.oCurrentOutputWindow).gsnwcTimeSeries.Chart.AnnotationList.GetAnnotation("limitText");
+            });
+            SizeF text;
+            using (var image = new Bitmap(1, 1)) using (Graphics g = Graphics.FromImage(image)) text = g.MeasureString(label.Text, label.TextFormat.Font);
+            Assert.Equal("Limit = 100", label.Text);
+            Assert.InRange(text.Width, 1, label.Size.Width); // the whole text fits its box on one line
+            Assert.InRange(text.Height, 1, label.Size.Height);
+        }
+
+        [Fact]
         public void FourPlotsPerPagePrintsTheStoredQuadrantsOnOnePage()
         {
             string secondWindow = null; int jobs = -1;
