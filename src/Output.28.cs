@@ -99,6 +99,10 @@ namespace Belrilin
 				seriesDrawing.Symbol.OutlineEnabled = false;
 				seriesDrawing.SymbolsOn = false;
 				seriesDrawing.DisplayInLegend = (label != "" && label != " ");
+				if (bManual)
+				{
+					this.alstUserLimitLines.Add(seriesDrawing);
+				}
 				if (Program.header.ToLower().Contains("sen's slope") || Program.header.ToLower().Contains("regression") || Program.header.ToLower().Contains("outlier"))
 				{
 					if (label != "" && label != " ")

@@ -280,16 +280,12 @@ namespace Belrilin
 
 				gsnwcTimeSeries.Chart.AddSeries(series[j]);
 				SeriesDrawing sd = gsnwcTimeSeries.Chart.GetSeriesDrawing(j);
-				// Fully transparent symbols keep the point out of view. On a plain line chart the
-				// line is masked as well.
+				// Fully transparent symbols and line keep the series out of view (its line, on by
+				// default, would show as a flat line at the first value).
 				sd.Symbol.Outline.Transparency = 100; //a5
 				sd.Symbol.Background.Transparency = 100; //a6
 				sd.DisplayInLegend = false;
-				//mask the line if using line chart as well:
-				if (gsnwcTimeSeries.Chart.ChartType == ChartType.LinearSingleLine)
-				{
-					sd.MarkerLine.Transparency = 100;
-				}
+				sd.MarkerLine.Transparency = 100;
 				j++;
 			}
 			// When every value is the same and below 0.01, an unseen point at 0 is added. For
@@ -509,6 +505,12 @@ namespace Belrilin
 			// the same ln transformation as the data.
 			if (!bUseLogAxis)	// addLimitFromDB checks for legit LimitsFromDB.
 				addLimitFromDB(new Stats.Transformation(Stats.Transformation.WhatTransformation.None)); 
+			// The limit lines the user added are drawn again, across the x range drawn now.
+			foreach (SeriesDrawing sdUserLimit in alstUserLimitLines)
+			{
+				sdUserLimit.GetSeries().BindComponent(SeriesComponent.XArray, new ArrayDataProvider(new double[] { gsnwcTimeSeries.Chart.Grid.AxisX.GetCalculatedMinValue(), gsnwcTimeSeries.Chart.Grid.AxisX.GetCalculatedMaxValue() }), string.Empty);
+				gsnwcTimeSeries.Chart.SeriesDrawingList.Add(sdUserLimit);
+			}
 			
 			if (bUseLogAxis) {
 				// The chart's own y labels would show ln values. They are hidden and replaced with

@@ -53,6 +53,8 @@ namespace Belrilin
         private bool bExceeds = false;
         public MonitoringPoint[] ampMPsCurrent = null;
         private ArrayList AlstGenericObjectClone;
+        // The limit lines the user adds (Add... > Limit Line), drawn again when timeSeries redraws the graph.
+        private ArrayList alstUserLimitLines = new ArrayList();
         private bool bDataHasBeenPrinted = false;
 
         public GraphicsServer.GSNet.Charting.GSNetWinChart gsnwcBarGraph;

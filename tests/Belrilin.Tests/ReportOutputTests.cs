@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GraphicsServer.GSNet.Charting;
+using GraphicsServer.GSNet.SeriesData;
 using Xunit;
 using static Belrilin.Tests.TheProgram;
 
@@ -28,6 +29,18 @@ namespace Belrilin.Tests
             var click = new MouseEventArgs(MouseButtons.Left, 1, area.X + area.Width / 2, area.Y + area.Height / 2, 0);
             foreach (string m in new[] { "OnMouseDown", "OnMouseClick" })
                 typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(output.gsnwcTimeSeries, new object[] { click });
+        }
+
+        /// <summary>Clicks the chart's grid and sets its Y scale in the Custom Scale dialog.</summary>
+        static void CustomScale(Output output, string yMin, string yMax)
+        {
+            TheProgram.Answer<CustomGraph>(g =>
+            {
+                TheProgram.All(g).OfType<TextBox>().First(t => t.Name == "tbxYMin").Text = yMin;
+                TheProgram.All(g).OfType<TextBox>().First(t => t.Name == "tbxYMax").Text = yMax;
+                TheProgram.Press(g, "OK");
+            });
+            ClickChart(output, output.gsnwcTimeSeries.Chart.Grid.Rectangle);
         }
 
         static ToolStripItem MenuOf(Output output, string field) => (ToolStripItem)typeof(Output).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(output);
@@ -218,13 +231,7 @@ namespace Belrilin.Tests
                 line = Enumerable.Range(0, 50).Select(i => chart.AnnotationList.GetAnnotation(i)).TakeWhile(a => a != null).Single(a => a.Vertical);
                 gridLeft = chart.Grid.Location.X + chart.Grid.MarginAxisLeft;
                 gridRight = chart.Grid.Location.X + chart.Grid.Size.Width - chart.Grid.MarginAxisRight;
-                TheProgram.Answer<CustomGraph>(g =>
-                {
-                    TheProgram.All(g).OfType<TextBox>().First(t => t.Name == "tbxYMin").Text = "0";
-                    TheProgram.All(g).OfType<TextBox>().First(t => t.Name == "tbxYMax").Text = "100";
-                    TheProgram.Press(g, "OK");
-                });
-                ClickChart(output, chart.Grid.Rectangle);
+                CustomScale(output, "0", "100");
                 yMin = ((AxisLinear)chart.Grid.AxisY).MinAxisValueUser;
                 yMax = ((AxisLinear)chart.Grid.AxisY).MaxAxisValueUser;
                 output.Close();
@@ -264,6 +271,30 @@ namespace Belrilin.Tests
             Assert.Equal("Limit = 100", label.Text);
             Assert.InRange(text.Width, 1, label.Size.Width); // the whole text fits its box on one line
             Assert.InRange(text.Height, 1, label.Size.Height);
+        }
+
+        [Fact]
+        public void CustomScaleRedrawsTheSameSeriesAndUserLimitLine()
+        {
+            string[] before = null, after = null; double yMax = 0;
+            TheProgram.Run(view =>
+            {
+                Output output = TimeSeriesOfChloride(view);
+                var chart = output.gsnwcTimeSeries.Chart;
+                Func<string[]> lines = () => Enumerable.Range(0, chart.SeriesDrawingList.Count).Select(chart.GetSeriesDrawing)
+                    .Where(d => d.LinesOn && d.MarkerLine.Transparency < 100 && d.GetSeries().DataPointCount(SeriesComponent.Y) > 1).Select(d => d.SeriesName).ToArray();
+                Type("GWPS");
+                Type("45");
+                TheProgram.Answer("Line color for GWPS", "Red");
+                MenuOf(output, "limitLineToolStripMenuItem").PerformClick();
+                before = lines();
+                CustomScale(output, "0", "100");
+                after = lines();
+                yMax = chart.Grid.AxisY.GetActiveMaxValue();
+            });
+            Assert.Equal(new[] { "MW-1 (Bg)", "MW-2", "MW-3", "GWPS = 45" }, before);
+            Assert.Equal(before, after); // the limit line kept, no other line shown
+            Assert.Equal(100, yMax);
         }
 
         [Fact]
