@@ -4,7 +4,8 @@ using System;
 namespace GraphicsServer.GSNet.Charting
 {
     public enum AxisMode { Value, Category, Date, Label, ArrayItem, ByCount, Categorical, ExtendedAutomatic, eCategory }
-    public enum AxisScaleType { Linear, LINEAR, eLinearAutoLinear, OrdinaryNumericScale, Log, Logarithmic, Scale48, User, UserDefined, UserScale, UserScaled, Manual }
+    // The code sets a user-set scale under one of these names and reads it back under another: they are one value.
+    public enum AxisScaleType { Linear, LINEAR, eLinearAutoLinear, OrdinaryNumericScale, Log, Logarithmic, Scale48, User, UserDefined = User, UserScale = User, UserScaled = User, Manual = User }
     [Flags] public enum GSAnchorStyles { Top = 1, Bottom = 2, Left = 4, Right = 8, RightBottom = Right | Bottom, eRightBottom = Right | Bottom, eRightTop = Right | Top }
     public enum ChartType
     {

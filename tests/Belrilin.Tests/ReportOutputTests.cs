@@ -276,7 +276,7 @@ namespace Belrilin.Tests
         [Fact]
         public void CustomScaleRedrawsTheSameSeriesAndUserLimitLine()
         {
-            string[] before = null, after = null; double yMax = 0;
+            string[] before = null, after = null; double yMax = 0; string again = null;
             TheProgram.Run(view =>
             {
                 Output output = TimeSeriesOfChloride(view);
@@ -291,10 +291,14 @@ namespace Belrilin.Tests
                 CustomScale(output, "0", "100");
                 after = lines();
                 yMax = chart.Grid.AxisY.GetActiveMaxValue();
+                // the dialog opens again on the user's scale, not the data's
+                TheProgram.Answer<CustomGraph>(g => { again = string.Join("-", new[] { "tbxYMin", "tbxYMax" }.Select(n => TheProgram.All(g).OfType<TextBox>().First(t => t.Name == n).Text)); TheProgram.Press(g, "Cancel"); });
+                ClickChart(output, chart.Grid.Rectangle);
             });
             Assert.Equal(new[] { "MW-1 (Bg)", "MW-2", "MW-3", "GWPS = 45" }, before);
             Assert.Equal(before, after); // the limit line kept, no other line shown
             Assert.Equal(100, yMax);
+            Assert.Equal("0-100", again);
         }
 
         [Fact]
