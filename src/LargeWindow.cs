@@ -135,8 +135,9 @@ namespace Belrilin
             if (!Program.vwCurrentView.treeviewGroup.Visible)
             {
                 // Data is refreshed only when treeviewGroup is hidden; the handler is called with
-                // null sender and args.
-                Program.vwCurrentView.btnGetData_Click(null, null);
+                // null sender and args once this window has closed (while it closes the View is
+                // still disabled, and a disabled View's lists are not refilled).
+                Program.vwCurrentView.BeginInvoke(new EventHandler(Program.vwCurrentView.btnGetData_Click), null, null);
             }
         }
 

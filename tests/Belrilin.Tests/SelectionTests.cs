@@ -256,10 +256,19 @@ namespace Belrilin.Tests
             Assert.Equal(new[] { "MW-1", "MW-3" }, benzeneAfterNonDetects);   // MW-1 has no Benzene data and is left as it was
         }
 
+        /// <summary>Answers the next Large Window: the user clicks the boxes of <paramref name="rows"/>, then closes it ("Save changed selections?" Yes).</summary>
+        static void Untick(params int[] rows) => TheProgram.Answer<LargeWindow>(f =>
+        {
+            var list = TheProgram.All(f).OfType<CheckedListBox>().First();
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            foreach (int row in rows) list.SetItemChecked(row, false);
+            f.Close();
+        });
+
         [Fact]
         public void ListMenusSortByValueLargeWindowAndBackgroundComplianceDates()
         {
-            string firstBySort = null; string[] wells = null; bool twoLists = false;
+            string firstBySort = null, observations = null; string[] wells = null; bool twoLists = false;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
@@ -267,15 +276,11 @@ namespace Belrilin.Tests
                 Click(view, "mnuObs_SortBy_Value");
                 firstBySort = string.Join(",", Program.viewDataSet.Cast<DataPoint>().Select(d => d.ToDouble()));
                 view.clbWells.SelectedIndex = 0;
-                TheProgram.Answer<LargeWindow>(f =>
-                {
-                    var list = TheProgram.All(f).OfType<CheckedListBox>().First();      // the user clicks MW-3's box, then closes: "Save changed selections?" Yes
-                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                    list.SetItemChecked(2, false);
-                    f.Close();
-                });
+                Untick(2);                                  // MW-3
                 Click(view, "mnuWell_LargeWindow");
+                Application.DoEvents();                     // the View re-reads the data once the window has closed
                 wells = view.clbWells.CheckedItems.Cast<string>().ToArray();
+                observations = view.clbObs.Items.Count + " " + view.lblSummaryStats.Text.Split('\n')[0];
                 view.clbDates.Focus();                      // right-click on the first date
                 view.clbDates.Tag = view.clbDates.SelectedIndex = 0;
                 Click(view, "mnuDate_backgroundCompliance");
@@ -283,6 +288,7 @@ namespace Belrilin.Tests
             });
             Assert.Equal("11,12,14,20,22,25,40,45,52", firstBySort);
             Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)" }, wells);
+            Assert.Equal("6 Observations = 6", observations);
             Assert.True(twoLists);
         }
 
