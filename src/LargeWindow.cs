@@ -120,15 +120,12 @@ namespace Belrilin
         /// </summary>
         private void saveChanges()
         {
-            // blow away what was there and load new values; note that we have
-            // to reset the "checked" ones also
-            clbExternal.Items.Clear();
-            clbExternal.Items.AddRange(chkdLstBx_main.Items);
-            // Indices line up because the items were re-added in the same order; AddRange does not
-            // carry over check states.
-            foreach (int i in chkdLstBx_main.CheckedIndices)
+            // Carry each row's check state back (the rows are the original's, in the same order);
+            // a changed state raises the original list's ItemCheck, which for the observations
+            // marks the data point (in)active.
+            for (int i = 0; i < chkdLstBx_main.Items.Count; i++)
             {
-                clbExternal.SetItemChecked(i, true);
+                clbExternal.SetItemChecked(i, chkdLstBx_main.GetItemChecked(i));
             }
 
             // do update...

@@ -314,5 +314,23 @@ namespace Belrilin.Tests
             Assert.True(made);
             Assert.True(deleted);
         }
+
+        [Fact]
+        public void ObservationsUntickedInTheLargeWindowDropOut()
+        {
+            int ticked = 0; string summary = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Pick(view, "Arsenic");
+                Untick(0, 1);                               // MW-1's first two
+                Click(view, "mnuObs_LargeWindow");
+                Application.DoEvents();
+                ticked = view.clbObs.CheckedItems.Count;
+                summary = view.lblSummaryStats.Text;
+            });
+            Assert.Equal(7, ticked);
+            Assert.Contains("Observations = 7 (2 deselected)", summary);
+        }
     }
 }
