@@ -148,11 +148,8 @@ namespace Belrilin
 			}
 			else if (menuChoice.Contains("inview"))
 			{
-				string text4 = menuChoice.Replace('?', ' ');
-				text4 = text4.Split(new string[1]
-				{
-					"view_"
-				}, StringSplitOptions.None)[1];
+				// The View's name as saved is the clicked item's text (menuChoice is its lowercased name).
+				string text4 = findItems(treeViewMenuStrip.Items, menuChoice, true)[0].Text;
 				text4 = Application.StartupPath + "\\util\\" + Program.currentDataFile + "\\" + text4 + ".vi5";
 				// The view is called out of date when it was last written no later than major.m~.
 				// The user must choose Continue to go on with it.
