@@ -59,17 +59,16 @@ namespace Belrilin
 			// The view file counts as stale when its last write time is not later than the
 			// minor-change marker. Saving rewrites the view file, which makes it newer than the
 			// marker, so this branch then stays quiet until the marker is touched again.
-			if ( File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\" + Program.currentViewName + @".vi2" ) <=
-				 File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\minor.m~" ) )
+			DateTime viewSaved = File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\" + Program.currentViewName + @".vi2" );
+			if ( viewSaved <= File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\minor.m~" ) )
 			{
 				updateView( true ); saveView();
 			}
 
-			// The view file's time is read again here, after any save above. The major-change
-			// branch runs only if the major marker is still at least as new as the view file. It
-			// rebuilds the view from scratch rather than updating it in place.
-			if ( File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\" + Program.currentViewName + @".vi2" ) <=
-				 File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\major.m~" ) )
+			// The view file's time from before any save above, so that a major change made in the
+			// same session as a minor one still rebuilds the view from scratch rather than
+			// updating it in place.
+			if ( viewSaved <= File.GetLastWriteTime( Application.StartupPath + @"\util\" + Program.currentDataFile + @"\major.m~" ) )
 			{
 				initializeView(); updateView( false ); saveView();
 			}

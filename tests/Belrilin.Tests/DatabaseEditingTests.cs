@@ -9,19 +9,19 @@ namespace Belrilin.Tests
 {
     public class DatabaseEditingTests
     {
-        static T Find<T>(Control form, string name) where T : Control => (T)TheProgram.All(form).First(c => c.Name == name);
+        internal static T Find<T>(Control form, string name) where T : Control => (T)TheProgram.All(form).First(c => c.Name == name);
 
-        static void Pick(ComboBox box, string item) => box.SelectedIndex = box.Items.IndexOf(item);
+        internal static void Pick(ComboBox box, string item) => box.SelectedIndex = box.Items.IndexOf(item);
 
         /// <summary>Clicks a cell of a grid as the mouse does: the grid raises its CellMouseClick.</summary>
-        static void ClickCell(DataGridView grid, Func<DataGridViewRow, bool> row, int column = 0) =>
+        internal static void ClickCell(DataGridView grid, Func<DataGridViewRow, bool> row, int column = 0) =>
             typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {
                 new DataGridViewCellMouseEventArgs(column, grid.Rows.Cast<DataGridViewRow>().First(row).Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
 
-        static Func<DataGridViewRow, bool> On(int year, int month, int day) => r => (DateTime)r.Cells[3].Value == new DateTime(year, month, day);
+        internal static Func<DataGridViewRow, bool> On(int year, int month, int day) => r => (DateTime)r.Cells[3].Value == new DateTime(year, month, day);
 
         /// <summary>File &gt; Edit, <paramref name="steps"/> in the database window, then closes it.</summary>
-        static void EditDatabase(View view, Action<DB> steps)
+        internal static void EditDatabase(View view, Action<DB> steps)
         {
             Exception failure = null;
             TheProgram.Answer<DB>(db => { try { steps(db); } catch (Exception ex) { failure = ex; } db.Close(); });

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Belrilin.Tests.TheProgram;
+using static Belrilin.Tests.DatabaseEditingTests;
 
 namespace Belrilin.Tests
 {
@@ -331,6 +332,31 @@ namespace Belrilin.Tests
             });
             Assert.Equal(7, ticked);
             Assert.Contains("Observations = 7 (2 deselected)", summary);
+        }
+
+        [Fact]
+        public void AnEditingSessionWithARecordEditedAndAWellRenamedRebuildsTheWells()
+        {
+            string[] wells = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Pick(view, "Arsenic");
+                EditDatabase(view, db =>
+                {
+                    Pick(Find<ComboBox>(db, "cmbxMP"), "MW-1 (u)");
+                    Pick(Find<ComboBox>(db, "cmbxConstituent"), "Arsenic (mg/l)");
+                    TheProgram.Answer<EditDBRecord>(r => { r.tbxObserved.Text = "0.015"; TheProgram.Press(r, "Save"); });     // a minor change
+                    ClickCell(Find<DataGridView>(db, "dataGridView1"), On(2019, 3, 15), 12);
+                    Find<TabControl>(db, "tabControl1").SelectedTab = Find<TabPage>(db, "tabPageMPs");
+                    TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW-3B"; TheProgram.Press(m, "Save"); });             // a major change
+                    ClickCell(Find<DataGridView>(db, "dataGridViewMPs"), r => (string)r.Cells[0].Value == "MW-3");
+                });
+                // Xvfb has no window manager to activate the main window again as the database window closes
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
+                wells = view.clbWells.Items.Cast<string>().ToArray();
+            });
+            Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)", "MW-3B (d)" }, wells);
         }
     }
 }
