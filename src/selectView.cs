@@ -87,7 +87,7 @@ namespace Belrilin
         }
 
         /// <summary>
-        /// The open view cannot be deleted. All five files sharing the name (.vi1 to .vi4 and .vj4)
+        /// The open view cannot be deleted. All the files sharing the name (.vi1 to .vi9 and .vj4)
         /// are removed when present. The list is then cleared and refilled by the load handler,
         /// which would otherwise add every name a second time.
         /// </summary>
@@ -113,6 +113,8 @@ namespace Belrilin
                 File.Delete(Application.StartupPath + "\\util\\" + Program.currentDataFile + "\\" + lbxMain.SelectedItem.ToString() + ".vi4");
             if (File.Exists(Application.StartupPath + "\\util\\" + Program.currentDataFile + "\\" + lbxMain.SelectedItem.ToString() + ".vj4"))
                 File.Delete(Application.StartupPath + "\\util\\" + Program.currentDataFile + "\\" + lbxMain.SelectedItem.ToString() + ".vj4");
+            foreach (string ext in new string[] { ".vi5", ".vi6", ".vi7", ".vi8", ".vi9" })
+                File.Delete(Application.StartupPath + "\\util\\" + Program.currentDataFile + "\\" + lbxMain.SelectedItem.ToString() + ext);
 
             lbxMain.Items.Clear();
             selectView_Load(sender, e);

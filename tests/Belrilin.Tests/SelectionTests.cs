@@ -358,5 +358,28 @@ namespace Belrilin.Tests
             });
             Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)", "MW-3B (d)" }, wells);
         }
+
+        [Fact]
+        public void ADeletedViewMadeAgainUnderItsNameHasEverythingSelected()
+        {
+            string[] deselected = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Type("Second");
+                Click(view, "mnuFile_NewView");
+                Pick(view, View.multConsts);
+                view.treeviewGroup.Nodes[0].Nodes[0].Checked = false;     // Arsenic at MW-1
+                Click(view, "mnuFile_SaveView");
+                Type("Third");
+                Click(view, "mnuFile_NewView");
+                TheProgram.Answer<SelectView>(f => { TheProgram.All(f).OfType<ListBox>().First().SelectedItem = "Second"; TheProgram.Press(f, "Delete..."); f.Close(); });
+                Click(view, "mnuFile_SelectView");
+                Type("Second");
+                Click(view, "mnuFile_NewView");
+                deselected = view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).Where(n => !n.Checked).Select(n => n.Text).ToArray();
+            });
+            Assert.Empty(deselected);
+        }
     }
 }
