@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Belrilin.Tests.TheProgram;
+using static Belrilin.Tests.DatabaseEditingTests;
 
 namespace Belrilin.Tests
 {
@@ -257,10 +258,19 @@ namespace Belrilin.Tests
             Assert.Equal(new[] { "MW-1", "MW-3" }, benzeneAfterNonDetects);   // MW-1 has no Benzene data and is left as it was
         }
 
+        /// <summary>Answers the next Large Window: the user clicks the boxes of <paramref name="rows"/>, then closes it ("Save changed selections?" Yes).</summary>
+        static void Untick(params int[] rows) => TheProgram.Answer<LargeWindow>(f =>
+        {
+            var list = TheProgram.All(f).OfType<CheckedListBox>().First();
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            foreach (int row in rows) list.SetItemChecked(row, false);
+            f.Close();
+        });
+
         [Fact]
         public void ListMenusSortByValueLargeWindowAndBackgroundComplianceDates()
         {
-            string firstBySort = null; string[] wells = null; bool twoLists = false;
+            string firstBySort = null, observations = null; string[] wells = null; bool twoLists = false;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
@@ -268,15 +278,11 @@ namespace Belrilin.Tests
                 Click(view, "mnuObs_SortBy_Value");
                 firstBySort = string.Join(",", Program.viewDataSet.Cast<DataPoint>().Select(d => d.ToDouble()));
                 view.clbWells.SelectedIndex = 0;
-                TheProgram.Answer<LargeWindow>(f =>
-                {
-                    var list = TheProgram.All(f).OfType<CheckedListBox>().First();      // the user clicks MW-3's box, then closes: "Save changed selections?" Yes
-                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                    list.SetItemChecked(2, false);
-                    f.Close();
-                });
+                Untick(2);                                  // MW-3
                 Click(view, "mnuWell_LargeWindow");
+                Application.DoEvents();                     // the View re-reads the data once the window has closed
                 wells = view.clbWells.CheckedItems.Cast<string>().ToArray();
+                observations = view.clbObs.Items.Count + " " + view.lblSummaryStats.Text.Split('\n')[0];
                 view.clbDates.Focus();                      // right-click on the first date
                 view.clbDates.Tag = view.clbDates.SelectedIndex = 0;
                 Click(view, "mnuDate_backgroundCompliance");
@@ -284,6 +290,7 @@ namespace Belrilin.Tests
             });
             Assert.Equal("11,12,14,20,22,25,40,45,52", firstBySort);
             Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)" }, wells);
+            Assert.Equal("6 Observations = 6", observations);
             Assert.True(twoLists);
         }
 
@@ -308,6 +315,72 @@ namespace Belrilin.Tests
             });
             Assert.True(made);
             Assert.True(deleted);
+        }
+
+        [Fact]
+        public void ObservationsUntickedInTheLargeWindowDropOut()
+        {
+            int ticked = 0; string summary = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Pick(view, "Arsenic");
+                Untick(0, 1);                               // MW-1's first two
+                Click(view, "mnuObs_LargeWindow");
+                Application.DoEvents();
+                ticked = view.clbObs.CheckedItems.Count;
+                summary = view.lblSummaryStats.Text;
+            });
+            Assert.Equal(7, ticked);
+            Assert.Contains("Observations = 7 (2 deselected)", summary);
+        }
+
+        [Fact]
+        public void AnEditingSessionWithARecordEditedAndAWellRenamedRebuildsTheWells()
+        {
+            string[] wells = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Pick(view, "Arsenic");
+                EditDatabase(view, db =>
+                {
+                    Pick(Find<ComboBox>(db, "cmbxMP"), "MW-1 (u)");
+                    Pick(Find<ComboBox>(db, "cmbxConstituent"), "Arsenic (mg/l)");
+                    TheProgram.Answer<EditDBRecord>(r => { r.tbxObserved.Text = "0.015"; TheProgram.Press(r, "Save"); });     // a minor change
+                    ClickCell(Find<DataGridView>(db, "dataGridView1"), On(2019, 3, 15), 12);
+                    Find<TabControl>(db, "tabControl1").SelectedTab = Find<TabPage>(db, "tabPageMPs");
+                    TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW-3B"; TheProgram.Press(m, "Save"); });             // a major change
+                    ClickCell(Find<DataGridView>(db, "dataGridViewMPs"), r => (string)r.Cells[0].Value == "MW-3");
+                });
+                // Xvfb has no window manager to activate the main window again as the database window closes
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
+                wells = view.clbWells.Items.Cast<string>().ToArray();
+            });
+            Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)", "MW-3B (d)" }, wells);
+        }
+
+        [Fact]
+        public void ADeletedViewMadeAgainUnderItsNameHasEverythingSelected()
+        {
+            string[] deselected = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Type("Second");
+                Click(view, "mnuFile_NewView");
+                Pick(view, View.multConsts);
+                view.treeviewGroup.Nodes[0].Nodes[0].Checked = false;     // Arsenic at MW-1
+                Click(view, "mnuFile_SaveView");
+                Type("Third");
+                Click(view, "mnuFile_NewView");
+                TheProgram.Answer<SelectView>(f => { TheProgram.All(f).OfType<ListBox>().First().SelectedItem = "Second"; TheProgram.Press(f, "Delete..."); f.Close(); });
+                Click(view, "mnuFile_SelectView");
+                Type("Second");
+                Click(view, "mnuFile_NewView");
+                deselected = view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).Where(n => !n.Checked).Select(n => n.Text).ToArray();
+            });
+            Assert.Empty(deselected);
         }
     }
 }
