@@ -653,11 +653,9 @@ namespace Belrilin
             
             else if(strMenuChoice.Contains("inview")) // looking in .vi5 to determine what was selected
             {
-                // The view name is taken from the text after "view_" in the menu item name, with
-                // '?' replaced by a space. The file path is built from the startup folder and the
-                // current data file.
-                string strViewToCheck = strMenuChoice.Replace('?', ' ');
-                strViewToCheck = strViewToCheck.Split(new string[] { "view_" }, StringSplitOptions.None)[1];
+                // The view name as saved is the clicked item's text (strMenuChoice is its lowercased
+                // name). The file path is built from the startup folder and the current data file.
+                string strViewToCheck = View.findItems(otherMenuStrip.Items, strMenuChoice, true)[0].Text;
                 strViewToCheck = Application.StartupPath + @"\util\" + Program.currentDataFile + @"\" + strViewToCheck + ".vi5";
 
                 // If the view file is not newer than "major.m~", the list of wells and

@@ -106,6 +106,37 @@ namespace Belrilin.Tests
             Assert.Empty(notVoc);
         }
 
+        /// <summary>Opens Date Ranges, unchecks everything and checks by the Other&gt;&gt; menu's rule <paramref name="item"/> (its items for Views are added as the menu opens); the pairs then checked.</summary>
+        static string[] CheckOnlyWhere(View view, string item, Action<DateRanges> first = null)
+        {
+            string[] pairs = null;
+            TheProgram.Answer<DateRanges>(f =>
+            {
+                first?.Invoke(f);
+                Click(f, "otherMenuStrip_Uncheck_Everything");
+                TheProgram.Press(f, "Other>>");
+                View.findItems(Field<ContextMenuStrip>(f, "otherMenuStrip").Items, item, true)[0].PerformClick();
+                pairs = Checked(f);
+                f.Close();
+            });
+            TheProgram.Item(view, "mnuOptions_background").PerformClick();
+            return pairs;
+        }
+
+        [Fact]
+        public void CheckWherePairIsSelectedInAViewFindsTheViewSavedWithCapitals()
+        {
+            string[] inView = null;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                TheProgram.Type("ArsOnly", "Save");
+                TheProgram.Item(view, "mnuFile_SaveViewAs").PerformClick();
+                inView = CheckOnlyWhere(view, "otherMenuStrip_Check_Where_Pair_IsSelectedInView_ArsOnly");
+            });
+            Assert.Equal(6, inView.Length);   // ArsOnly.vi5 selects every pair
+        }
+
         [Fact]
         public void CheckWherePairIsSignificantInTheSummaryTableOfTheLastReport()
         {
@@ -117,16 +148,7 @@ namespace Belrilin.Tests
                     $"{w.Item1}\t{w.Item2}\t{new DateTime(2010, 1, 15).AddMonths(3 * i):MM/dd/yyyy}\tChloride\tmg/l\t{w.Item3 + d}\t\n"))));
                 Pick(view, "Chloride");
                 TheProgram.Item(view, "mnuInter_PredictionLimit").PerformClick();
-                TheProgram.Answer<DateRanges>(f =>
-                {
-                    Set(f, "Background", "01/15/2010", "[Most Recent]");
-                    Click(f, "otherMenuStrip_Uncheck_Everything");
-                    TheProgram.Press(f, "Other>>");
-                    View.findItems(Field<ContextMenuStrip>(f, "otherMenuStrip").Items, "otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable_PredictionLimit", true)[0].PerformClick();
-                    significant = Checked(f);
-                    f.Close();
-                });
-                TheProgram.Item(view, "mnuOptions_background").PerformClick();
+                significant = CheckOnlyWhere(view, "otherMenuStrip_Check_Where_Pair_IsSignificantInSummaryTable_PredictionLimit", f => Set(f, "Background", "01/15/2010", "[Most Recent]"));
             });
             Assert.Equal(new[] { "Chloride MW-3" }, significant);
         }
