@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -138,7 +139,7 @@ namespace Belrilin.Tests
         public void CreateEmptyClosesTheOpenFileAndLeavesAnEmptyOneOpenToEdit()
         {
             string site = null, made = Path.Combine(DataFile.TempFolder(), "New.mdb"), title = null;
-            string[] rows = null;
+            string[] rows = null, wells = null;
             TheProgram.Run(view =>
             {
                 site = DataFile.Import(view, DataFile.Sample);
@@ -162,8 +163,11 @@ namespace Belrilin.Tests
                 });
                 Click(view, "mnuFile_Edit");
                 rows = Lines(DataFile.Rows(AllRows));
+                typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
+                wells = view.clbWells.Items.Cast<string>().Concat(view.clbWells.CheckedItems.Cast<string>()).ToArray();
             });
             Assert.Contains("Data: New", title);
+            Assert.Equal(new[] { "MW-9 (d)", "MW-9 (d)" }, wells);   // the main window lists the new well, selected
             Assert.Equal(new[] { "MW-9,d,Lead,mg/l,0.01,-999," }, rows);
             Assert.Equal(18, DataFile.RowsIn(site, "SELECT * FROM data").Count);
         }
