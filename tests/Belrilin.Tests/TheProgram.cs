@@ -43,6 +43,10 @@ namespace Belrilin.Tests
                 File.Copy(f, to, true);
             }
             File.WriteAllText(Path.Combine(Folder, "util", "ssscr.bin"), "");
+            // Mono's file dialog opens in its last folder (~/.mono/mwf_config) and, where that folder is
+            // gone (a test's program folder or temp folder), in its Desktop folder; without ~/Desktop it
+            // then refuses a full path typed in its file name box.
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Desktop"));
             File.Delete(Path.Combine(opener, "opened.txt"));
             File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/opened.txt\"\n");
             Mono.Unix.Native.Syscall.chmod(Path.Combine(opener, "xdg-open"), Mono.Unix.Native.FilePermissions.ACCESSPERMS);
