@@ -1608,8 +1608,8 @@ namespace Belrilin
 				l.ShowDialog(owner);
 
 				// After the large list editor closes, group membership is re-synced from every
-				// check state in the well list.
-				if(owner.Name.ToLower().Contains("view") && clb.Name == "clbWells" && Program.vwCurrentView.treeviewGroup.Visible)
+				// check state in the well list, whether or not the tree shows (as a click does).
+				if(owner.Name.ToLower().Contains("view") && clb.Name == "clbWells")
 				{
 					Program.vwCurrentView.clbWells.Focus();
 

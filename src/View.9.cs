@@ -117,6 +117,8 @@ namespace Belrilin
             {
                 Program.optionsInUse.ARLWindow.restoreSettings(Application.StartupPath + @"\util\ARLDEFLT.dat");
             }
+            // Saved as the form's OK does, so its Cancel and the next start keep the standard's rules.
+            Program.optionsInUse.ARLWindow.save(null);
 
             // This must be set before setStandardsCheckmark, which checks the item named by
             // Program.strStandards.

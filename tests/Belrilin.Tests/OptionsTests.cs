@@ -192,6 +192,24 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void AStandardsNonDetectRuleHoldsAfterARestart()
+        {
+            bool halfRL = false;
+            TheProgram.Run(view =>
+            {
+                TheProgram.Answer<ARL>(a => { ((RadioButton)a.Controls.Find("rbtnNDMDL", true)[0]).Checked = true; TheProgram.Press(a, "OK"); });
+                Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+                Click(view, "mnuOptions_EPA");
+            });
+            TheProgram.Again(view =>
+            {
+                TheProgram.Answer<ARL>(a => { halfRL = ((RadioButton)a.Controls.Find("rbtnNDMDL2", true)[0]).Checked; TheProgram.Press(a, "Cancel"); });
+                Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+            });
+            Assert.True(halfRL); // EPA's rule: RL/2
+        }
+
+        [Fact]
         public void HelpHandsItsAddressesAndPathsOnAndGoesOn()
         {
             bool startupMarker = true;

@@ -270,7 +270,7 @@ namespace Belrilin.Tests
         [Fact]
         public void ListMenusSortByValueLargeWindowAndBackgroundComplianceDates()
         {
-            string firstBySort = null, observations = null; string[] wells = null; bool twoLists = false;
+            string firstBySort = null, observations = null; string[] wells = null, afterReport = null; bool twoLists = false;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
@@ -287,9 +287,12 @@ namespace Belrilin.Tests
                 view.clbDates.Tag = view.clbDates.SelectedIndex = 0;
                 Click(view, "mnuDate_backgroundCompliance");
                 twoLists = view.clbDates2.Visible;
+                Click(view, "mnuGraph_TimeSeries");         // a report rebuilds the wells list from the View's tree
+                afterReport = view.clbWells.CheckedItems.Cast<string>().ToArray();
             });
             Assert.Equal("11,12,14,20,22,25,40,45,52", firstBySort);
             Assert.Equal(new[] { "MW-1 (u)", "MW-2 (d)" }, wells);
+            Assert.Equal(wells, afterReport);
             Assert.Equal("6 Observations = 6", observations);
             Assert.True(twoLists);
         }
