@@ -149,12 +149,16 @@ namespace Belrilin
 				iPrintRow = 0;
 			}
 			Graphics g = ev.Graphics;
+			// A printer's page is laid out in points (k converts the margins' hundredths of an inch):
+			// Mono's printer places text in points whatever the page unit. The preview draws in pixels.
+			float k = 1f;
+			if (g.PageUnit == GraphicsUnit.Display) { g.PageUnit = GraphicsUnit.Point; k = .72f; }
 			RectangleF page = g.VisibleClipBounds;
 			g.DrawString(Program.finePrint, new Font(ini.fontFamText, 4f), Brushes.Black, new PointF(1f, 1f));
 			if (Program.strDraft != null && Program.strDraft != "")
 				g.DrawString(Program.strDraft, new Font(FontFamily.GenericSerif, 40, FontStyle.Bold | FontStyle.Italic), Brushes.Gray, new Point((int)(page.Width * .5 - Program.strDraft.Length * 12), (int)(page.Height * .5)));
 
-			float left = ev.MarginBounds.Left, top = ev.MarginBounds.Top, width = ev.MarginBounds.Width;
+			float left = ev.MarginBounds.Left * k, top = ev.MarginBounds.Top * k, width = ev.MarginBounds.Width * k;
 			Font fontTitle = new Font(ini.fontFamText, 10f, FontStyle.Bold);
 			g.DrawString(Util.expand(st.ReportType.ToString()) + " Summary Table", fontTitle, Brushes.Black, left, top);
 			top += fontTitle.GetHeight(g);
@@ -178,15 +182,15 @@ namespace Belrilin
 			float lineHeight = font.GetHeight(g) * 1.2f;
 			float x = left;
 			for (int c = 0; c < cols.Length; x += w[c], c++)
-				g.DrawString(headers[c], fontHdr, Brushes.Black, new RectangleF(x, top, w[c], lineHeight));
+				g.DrawString(headers[c], fontHdr, Brushes.Black, x, top);
 			top += lineHeight;
 			g.DrawLine(Pens.Black, left, top, x, top);
-			for (; iPrintRow < alPrintRows.Count && top + lineHeight < ev.MarginBounds.Bottom; iPrintRow++, top += lineHeight)
+			for (; iPrintRow < alPrintRows.Count && top + lineHeight < ev.MarginBounds.Bottom * k; iPrintRow++, top += lineHeight)
 			{
 				object[] row = (object[])alPrintRows[iPrintRow];
 				x = left;
 				for (int c = 0; c < cols.Length; x += w[c], c++)
-					g.DrawString((string)row[c], font, Brushes.Black, new RectangleF(x, top, w[c], lineHeight));
+					g.DrawString((string)row[c], font, Brushes.Black, x, top);
 			}
 			ev.HasMorePages = iPrintRow < alPrintRows.Count;
 			if (!ev.HasMorePages)

@@ -1443,6 +1443,9 @@ namespace Belrilin
 			Program.bBatchMode = false;
 			// Releases anything waiting on bMessageReceived, since the batch will not pause again.
 			Program.bMessageReceived = true;
+			// The progress window closes on its next tick; the log is shown once it has (under Mono
+			// the two windows' threads would otherwise wait on each other).
+			while (t.IsAlive) { Application.DoEvents(); Thread.Sleep(10); }
 
             //Flash the window    2-24-2005
             FLASHWINFO f = new FLASHWINFO();

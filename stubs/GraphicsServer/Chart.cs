@@ -124,6 +124,7 @@ namespace GraphicsServer.GSNet.Charting
         // Writes the chart as an image file; a metafile where GDI+ can record one, else a bitmap.
         public void Export(string path, ImageFormat format)
         {
+            path = path.Replace('\\', System.IO.Path.DirectorySeparatorChar); // native GDI+ takes the path literally (no MONO_IOMAP)
             int w = Math.Max(1, size.Width), h = Math.Max(1, size.Height);
             if (format.Guid == ImageFormat.Wmf.Guid || format.Guid == ImageFormat.Emf.Guid)
             {
@@ -410,7 +411,7 @@ namespace GraphicsServer.GSNet.Charting
                 var box = new RectangleF(p.X - r, p.Y - r, 2 * r, 2 * r);
                 if (sym.Shape == SymbolShape.Cross)
                 {
-                    using (var cp = new Pen(Fill.Alpha(sym.Background.Color, 0), 1.5f)) { g.DrawLine(cp, box.Left, box.Top, box.Right, box.Bottom); g.DrawLine(cp, box.Left, box.Bottom, box.Right, box.Top); }
+                    using (var cp = new Pen(Fill.Alpha(sym.Background.Color, sym.Background.Transparency), 1.5f)) { g.DrawLine(cp, box.Left, box.Top, box.Right, box.Bottom); g.DrawLine(cp, box.Left, box.Bottom, box.Right, box.Top); }
                     return;
                 }
                 if (pts != null) { g.FillPolygon(b, pts); if (pen != null) g.DrawPolygon(pen, pts); }

@@ -255,7 +255,6 @@ namespace Belrilin.Tests
         /// <summary>Presses Print in Options &gt; Configure; returns the PDF that the CUPS PDF queue made of it and the count of tabs.</summary>
         static (string pdf, int tabs) Print()
         {
-            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), printed = null;
             DateTime start = DateTime.Now.AddSeconds(-1);
             int tabs = 0;
             TheProgram.Run(view =>
@@ -264,11 +263,7 @@ namespace Belrilin.Tests
                 Configure(view, f => { tabs = TheProgram.All(f).OfType<TabControl>().First().TabPages.Count; TheProgram.Press(f, "Print"); TheProgram.Press(f, "Cancel"); });
             });
             Assert.Contains(TheProgram.Dialogs, d => d.StartsWith("Print Printer"));
-            // cups-pdf writes the job to ~/PDF a moment after the program hands it over
-            for (int i = 0; i < 60 && printed == null; i++, Thread.Sleep(500))
-                printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start && File.ReadAllText(f).Contains("%%EOF")) : null;
-            Assert.NotNull(printed);
-            return (printed, tabs);
+            return (TheProgram.Printed(start), tabs);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+extern alias sys;
 using System;
 using System.Drawing;
 using System.IO;
@@ -58,6 +59,24 @@ namespace Belrilin.Tests
             });
             Assert.Equal(1, pages);
             Assert.Contains(TheProgram.Dialogs, d => d.Contains("Added to Stored Print Jobs."));
+        }
+
+        [Fact]
+        public void ShiftClickOnPrintGraphCopiesTheGraphToTheClipboard()
+        {
+            bool copied = false;
+            TheProgram.Run(view =>
+            {
+                Output output = TimeSeriesOfChloride(view);
+                // Mono keeps the keys held down in its X11 keyboard's state table: Shift (0x10) is held there
+                object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+                byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+                keys[0x10] = 0x80;
+                try { TheProgram.Press(output, "Print Graph"); } finally { keys[0x10] = 0; }
+                copied = Clipboard.ContainsImage();   // Mono serves it to other programs as an X pixmap
+            });
+            Assert.Contains(TheProgram.Dialogs, d => d.Contains("Image written to clipboard."));
+            Assert.True(copied);
         }
 
         [Fact]
@@ -130,9 +149,29 @@ namespace Belrilin.Tests
         }
 
         [Fact]
+        public void BatchRunWithoutPrintingEndsWithTheLogWindow()
+        {
+            string logWindow = null; bool bothOpen = false, ended = false;
+            TheProgram.Run(view =>
+            {
+                DataFile.Import(view, DataFile.Sample);
+                Pick(view, View.multConsts);
+                TheProgram.Answer<BatchStart>(b => { b.cbxPrintGraph.Checked = false; b.mtbxMaxWells.Text = "1"; TheProgram.Press(b, "OK"); });
+                TheProgram.Answer<Log>(l => { logWindow = TheProgram.TextOf(l); TheProgram.Press(l, "Close"); });
+                // under Mono the Log window froze where it opened while the Progress window was still open
+                new System.Threading.Thread(() => { while (!ended) { bothOpen |= Program.status != null && Program.status.Visible && Application.OpenForms.OfType<Log>().Any(l => l.Visible); System.Threading.Thread.Sleep(1); } }).Start();
+                TheProgram.Item(view, "mnuGraph_BoxPlot").PerformClick();
+                ended = true;
+            });
+            Assert.Contains("Batch job finished normally", logWindow);
+            Assert.False(bothOpen);
+        }
+
+        [Fact]
         public void BoxPlotSummaryTableIsViewedDeselectedPrintedAndExported()
         {
             string[] rows = null; bool[] keptFromOptionsMenu = null; int pages = -1; string logWindow = null;
+            DateTime start = DateTime.Now.AddSeconds(-1);
             string csv = Path.Combine(DataFile.TempFolder(), "boxplot.csv");
             TheProgram.Run(view =>
             {
@@ -145,7 +184,7 @@ namespace Belrilin.Tests
                     CheckedListBox list = TheProgram.All(st).OfType<CheckedListBox>().First();
                     rows = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     list.SetItemChecked(1, false); // MW-2
-                    TheProgram.Answer<CoolPrintPreviewDialog>(p => { pages = p._preview.PageCount; p.Close(); });
+                    TheProgram.Answer<CoolPrintPreviewDialog>(p => { pages = p._preview.PageCount; TheProgram.All(p).OfType<ToolStrip>().First().Items["btnPrint"].PerformClick(); p.Close(); });
                     TheProgram.Press(st, "Print...");
                     TheProgram.AnswerFile(csv);
                     TheProgram.Press(st, "Export...");
@@ -176,6 +215,12 @@ namespace Belrilin.Tests
             Assert.Equal(4, lines.Length); // title, header, MW-1 and MW-3
             Assert.StartsWith("Chloride,MW-1 (Bg),3,12.33,", lines[2]);
             Assert.StartsWith("Chloride,MW-3,3,22.33,", lines[3]);
+            var pdftotext = sys::System.Diagnostics.Process.Start(new sys::System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + TheProgram.Printed(start) + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string[] printed = pdftotext.StandardOutput.ReadToEnd().Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).ToArray();
+            Assert.Contains(printed, l => l.StartsWith("Constituent Monitoring Point N Mean"));
+            Assert.Contains(printed, l => l.StartsWith("Chloride MW-1 (Bg) 3 12.33 "));
+            Assert.Contains(printed, l => l.StartsWith("Chloride MW-3 3 22.33 "));
+            Assert.DoesNotContain(printed, l => l.Contains("MW-2"));
         }
 
         [Fact]

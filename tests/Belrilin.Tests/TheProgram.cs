@@ -61,6 +61,17 @@ namespace Belrilin.Tests
             return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
         }
 
+        /// <summary>The PDF that the CUPS PDF queue (~/PDF) made of the first job printed after <paramref name="since"/>.</summary>
+        public static string Printed(DateTime since)
+        {
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), printed = null;
+            // cups-pdf writes the job a moment after the program hands it over
+            for (int i = 0; i < 60 && printed == null; i++, Thread.Sleep(500))
+                printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > since && File.ReadAllText(f).Contains("%%EOF")) : null;
+            Assert.NotNull(printed);
+            return printed;
+        }
+
         /// <summary>The next dialog that <paramref name="handles"/> accepts is answered by it.</summary>
         public static void Answer(Func<Form, bool> handles) { lock (answers) answers.Add(handles); }
 
