@@ -158,8 +158,14 @@ namespace Belrilin.Tests
                 Pick(view, View.multConsts);
                 TheProgram.Answer<BatchStart>(b => { b.cbxPrintGraph.Checked = false; b.mtbxMaxWells.Text = "1"; TheProgram.Press(b, "OK"); });
                 TheProgram.Answer<Log>(l => { logWindow = TheProgram.TextOf(l); TheProgram.Press(l, "Close"); });
-                // under Mono the Log window froze where it opened while the Progress window was still open
-                new System.Threading.Thread(() => { while (!ended) { bothOpen |= Program.status != null && Program.status.Visible && Application.OpenForms.OfType<Log>().Any(l => l.Visible); System.Threading.Thread.Sleep(1); } }).Start();
+                // under Mono the Log window froze where it opened while the Progress window was still open:
+                // a watcher notes whether the two are ever open at once
+                new System.Threading.Thread(() =>
+                {
+                    for (; !ended; System.Threading.Thread.Sleep(1))
+                        try { Status status = Program.status; bothOpen |= status != null && status.Visible && Application.OpenForms.OfType<Log>().Any(l => l.Visible); }
+                        catch (InvalidOperationException) { } // the list of open forms changed while it was read
+                }) { IsBackground = true }.Start();
                 TheProgram.Item(view, "mnuGraph_BoxPlot").PerformClick();
                 ended = true;
             });
