@@ -23,6 +23,13 @@ namespace Belrilin.Tests
             Click(view, "mnuOptionsConfigureBelrilin");
         }
 
+        /// <summary>Opens Options &gt; Configure &gt; Data &gt; ND / Trace Handling...; <paramref name="act"/> works that form and presses its button.</summary>
+        static void TraceHandling(View view, Action<ARL> act)
+        {
+            TheProgram.Answer<ARL>(act);
+            Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+        }
+
         static string[] Saved() => File.ReadAllLines(Program.optionsInUse.strMainOptionsFN);
 
         /// <summary>The value line saved for a control on a tab page (name, Enabled, value).</summary>
@@ -178,8 +185,7 @@ namespace Belrilin.Tests
                 DataFile.Import(view, DataFile.Sample);
                 foreach (string rule in new[] { "RL", "RL/2" })
                 {
-                    TheProgram.Answer<ARL>(a => { ((RadioButton)a.Controls.Find(rule == "RL" ? "rbtnNDMDL" : "rbtnNDMDL2", true)[0]).Checked = true; TheProgram.Press(a, "OK"); });
-                    Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+                    TraceHandling(view, a => { ((RadioButton)a.Controls.Find(rule == "RL" ? "rbtnNDMDL" : "rbtnNDMDL2", true)[0]).Checked = true; TheProgram.Press(a, "OK"); });
                     Chart(view, "Arsenic");
                     double min = Program.gValues.Cast<DataPoint>().Min(d => d.ToDouble(false, false));
                     if (rule == "RL") rl = min; else half = min;
@@ -197,14 +203,12 @@ namespace Belrilin.Tests
             bool halfRL = false;
             TheProgram.Run(view =>
             {
-                TheProgram.Answer<ARL>(a => { ((RadioButton)a.Controls.Find("rbtnNDMDL", true)[0]).Checked = true; TheProgram.Press(a, "OK"); });
-                Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+                TraceHandling(view, a => { ((RadioButton)a.Controls.Find("rbtnNDMDL", true)[0]).Checked = true; TheProgram.Press(a, "OK"); });
                 Click(view, "mnuOptions_EPA");
             });
             TheProgram.Again(view =>
             {
-                TheProgram.Answer<ARL>(a => { halfRL = ((RadioButton)a.Controls.Find("rbtnNDMDL2", true)[0]).Checked; TheProgram.Press(a, "Cancel"); });
-                Configure(view, f => { f.tabControl1.SelectedTab = f.tabControl1.TabPages["Data"]; TheProgram.Press(f, "ND / Trace Handling..."); TheProgram.Press(f, "OK"); });
+                TraceHandling(view, a => { halfRL = ((RadioButton)a.Controls.Find("rbtnNDMDL2", true)[0]).Checked; TheProgram.Press(a, "Cancel"); });
             });
             Assert.True(halfRL); // EPA's rule: RL/2
         }
