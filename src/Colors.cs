@@ -166,6 +166,7 @@ namespace Belrilin
 				{
 					MonitoringPoint.ampMPs[i].strSymbol = strarrPossibilities[iPos];
 					MonitoringPoint.ampMPs[i].ssSymbol = ssarrPossibilities[iPos];
+					MonitoringPoint.ampMPs[i].bHollowSymbol = iPos > 4 && strarrPossibilities[iPos] != "";
 					MonitoringPoint.ampMPs[i].bShowSymbol = strarrPossibilities[iPos] != "";
 				}
 			
@@ -249,7 +250,7 @@ namespace Belrilin
 							((Label)o).Text = strarrPossibilities[i + 1].ToString();
 							MonitoringPoint.ampMPs[iPos].strSymbol = strarrPossibilities[i + 1];
 							MonitoringPoint.ampMPs[iPos].ssSymbol = ssarrPossibilities[i + 1];
-							MonitoringPoint.ampMPs[iPos].bHollowSymbol = i > 4;
+							MonitoringPoint.ampMPs[iPos].bHollowSymbol = i + 1 > 4 && strarrPossibilities[i + 1] != "";
 							MonitoringPoint.ampMPs[iPos].bShowSymbol = strarrPossibilities[i + 1] != "";
 						}
 						return;
