@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -258,9 +259,9 @@ namespace Belrilin
 
 							OleDbCommand cmdd = mainConn.CreateCommand();
 
-							// date is the short date string from above, placed between #
-							// delimiters as a date literal.
-							cmdd.CommandText = "SELECT observed, mdl, pql, userflags, systemflags, constituentID FROM data WHERE monitoringPointID = " + iID.ToString() + " AND sampleDate = #" + date + "#";
+							// date is the short date string from above, rewritten month-first
+							// and placed between # delimiters as a date literal.
+							cmdd.CommandText = "SELECT observed, mdl, pql, userflags, systemflags, constituentID FROM data WHERE monitoringPointID = " + iID.ToString() + " AND sampleDate = #" + DateTime.Parse(date).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#";
 
 							using (OleDbDataReader rdrr = cmdd.ExecuteReader())
 							{
@@ -516,7 +517,7 @@ namespace Belrilin
 								observed = rdr.GetDouble(6).ToString();
 							else if (rdr.GetByte(10) == 1)
 							{
-								if (flags.Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && flags.Contains(str))
+								if (Convert.ToString(rdr.GetValue(9)).Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && Convert.ToString(rdr.GetValue(9)).Contains(str))
 								{
 									pql = mdl;
 									mdl = "n/a";
@@ -689,7 +690,7 @@ namespace Belrilin
 						{
 							// List items hold a date and a time, so only the part before the first
 							// space goes into the literal.
-							query2 += "#" + d.Split(' ')[0] + "#,";
+							query2 += "#" + DateTime.Parse(d.Split(' ')[0]).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#,";
 						}
 						query3 = " AND sampledate NOT IN (";
 						int count = Program.vwCurrentView.clbDates.Items.Count;
@@ -698,7 +699,7 @@ namespace Belrilin
 							if (!Program.vwCurrentView.clbDates.GetItemChecked(i))
 							{
 								// Program.vwCurrentView.clbDates.Items[i] is a string like this: "3/14/1996 2:00:00 PM", so we just want the first element after the split.
-								query3 += "#" + ((string)Program.vwCurrentView.clbDates.Items[i]).Split(' ')[0] + "#,";
+								query3 += "#" + DateTime.Parse(((string)Program.vwCurrentView.clbDates.Items[i]).Split(' ')[0]).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#,";
 							}
 						}
 						if ( query3.Length > query2.Length)
@@ -748,7 +749,7 @@ namespace Belrilin
 									observed = rdr.GetDouble(6).ToString();
 								else if (rdr.GetByte(10) == 1)
 								{
-									if (flags.Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && flags.Contains(str))
+									if (Convert.ToString(rdr.GetValue(9)).Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && Convert.ToString(rdr.GetValue(9)).Contains(str))
 									{
 										pql = mdl;
 										mdl = "n/a";

@@ -327,10 +327,10 @@ namespace Belrilin
                 // These dates are written inline as Access/Jet #date# literals in the local
                 // short-date format, not passed as parameters.
                 if (strMenuChoice.Contains("excludemostrecent")) // >= and < (most recent sampling event)
-                    strDateSQL = strDateSQL + " AND data.sampleDate < #" + dtMostRecentDate.ToShortDateString() + "#";
+                    strDateSQL = strDateSQL + " AND data.sampleDate < #" + dtMostRecentDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
 
                 else // >= (most recent sampling event)
-                    strDateSQL = strDateSQL + " AND data.sampleDate >= #" + dtMostRecentDate.ToShortDateString() + "#";
+                    strDateSQL = strDateSQL + " AND data.sampleDate >= #" + dtMostRecentDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
             }
 
             // OK, we're ready to perform the selects
@@ -618,8 +618,8 @@ namespace Belrilin
                                 cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID " +
                                                   "AND constituent.constituentid = data.constituentid " +
                                                   "AND constituent.name = ? AND monitoringpoint.name = ?" + 
-                                                  " AND data.sampleDate >= #" + (dateMostRecent - tsRange).ToShortDateString() + "# AND data.sampleDate <= #" +
-                                                  (dateMostRecent + tsRange).ToShortDateString() + "#";
+                                                  " AND data.sampleDate >= #" + (dateMostRecent - tsRange).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# AND data.sampleDate <= #" +
+                                                  (dateMostRecent + tsRange).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
 
                                 if ((int)cmd.ExecuteScalar() < 1)
                                 {

@@ -320,7 +320,7 @@ namespace Belrilin
                 {
                     if (Util.request("Because the most recent date is deselected, you will be using " + d.ToShortDateString() + " as the 'most recent date' in this operation.", MessageBoxIcon.Information, new string[] { "Continue", "Cancel" }) != "Continue")
                     { treeviewGroup.EndUpdate(); treeviewGroup.UseWaitCursor = false; return; }
-                    strWhereMR = strWhereMR + " AND data.sampleDate <= #" + d.ToShortDateString() + "#";
+                    strWhereMR = strWhereMR + " AND data.sampleDate <= #" + d.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                 }
                 // When no preceding date was found, dPreceeding stays MinValue, so the gap is
                 // large and this prompt is skipped.
@@ -346,8 +346,8 @@ namespace Belrilin
                 // The range reaches back iStart days from the most recent date. With 0, only that
                 // date and later dates match.
                 d = d.Subtract(new TimeSpan(iStart, 0, 0, 0));
-                if (strClicked.Contains("excludemostrecent")) { strWhereMR = strWhereMR + " AND data.sampleDate < #" + d.ToShortDateString() + "#"; }
-                else { strWhereMR = strWhereMR + " AND data.sampleDate >= #" + d.ToShortDateString() + "#"; }
+                if (strClicked.Contains("excludemostrecent")) { strWhereMR = strWhereMR + " AND data.sampleDate < #" + d.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#"; }
+                else { strWhereMR = strWhereMR + " AND data.sampleDate >= #" + d.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#"; }
             }
             Cursor.Current = Cursors.WaitCursor;
             if (strClicked.Contains("_pair_"))
