@@ -323,8 +323,8 @@ namespace Belrilin
                 {
                     DataPoint dp = Program.gValues[i];
                     // Fields are: date, the name up to its last space, the name after it, the
-                    // value without flags, and the user flags. "W1 Lead" splits into "W1" and
-                    // "Lead".
+                    // value without flags, and the user flags. "W1,Lead (mg/l)" splits into
+                    // "W1,Lead" and "(mg/l)", so well, constituent and units fill three fields.
                     sw.WriteLine(dp.date.ToShortDateString() + "," +
                      dp.MP.strName.Remove(dp.MP.strName.LastIndexOf(" ")) + ","+
 
@@ -500,6 +500,11 @@ namespace Belrilin
                             return;
                         }
                     }
+                }
+                if (Program.gValues.Count == 0)
+                {
+                    alstConstituents = new ArrayList();
+                    return;
                 }
                 // The first value's date titles the page, since all values belong to one event.
                 DateTime dateSam = Program.gValues[0].date;
