@@ -359,7 +359,7 @@ namespace Belrilin
                                 // sorted store, so that each value is centred on its own group
                                 // mean.
                                 int j = 0;		//index into second dataset
-                                foreach (int MPIndex in dsCurrent.selectedMPIndices())
+                                foreach (int MPIndex in dsCurrent.selectedMPIndices(true))
                                 {
                                     double[] data = dsCurrent.getThisMP(MPIndex).toDoubleArray(false);
                                     double avg = Stats.average(data);
@@ -641,6 +641,10 @@ namespace Belrilin
                                     Normality.fTabulatedResult = 1.0d;
                                     Normality.fCalculatedResult = Stats.standardDeviation(dsWithResiduals.toDoubleArray(false)) / Stats.average(dsWithResiduals.toDoubleArray(false));
                                     Log.log("Coefficient of Variation = " + Normality.fCalculatedResult.ToString());
+                                    break;
+                                case Normality.NormalityTest.MultipleGroupShapiroWilk:
+                                    Normality.fCalculatedResult = Normality.multipleWellShapiro(dsWithResiduals);
+                                    Normality.fTabulatedResult = -1.0d * Stats.getZ(1.0f - Normality.Alpha);
                                     break;
                             }
 
