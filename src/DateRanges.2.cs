@@ -185,9 +185,15 @@ namespace Belrilin
                     return;
                 }
 
-                // The input is not validated. Text that is not a number throws here instead of
-                // being rejected.
-                fCutoffPercentage = float.Parse(strSignificant);
+                // Text that is not a number is rejected.
+                if (!float.TryParse(strSignificant, out fCutoffPercentage))
+                {
+                    Util.error("Invalid.");
+                    treeviewGroup.EndUpdate();
+                    treeviewGroup.UseWaitCursor = false;
+
+                    return;
+                }
             }
 
             if (strMenuChoice.Contains("lessthan"))
@@ -203,7 +209,14 @@ namespace Belrilin
                     return;
                 }
 
-                fCutoffPercentage = float.Parse(strSignificant);
+                if (!float.TryParse(strSignificant, out fCutoffPercentage))
+                {
+                    Util.error("Invalid.");
+                    treeviewGroup.EndUpdate();
+                    treeviewGroup.UseWaitCursor = false;
+
+                    return;
+                }
             }
 
             // The cutoff must be between 0 and 100 inclusive because it is compared with a
@@ -270,14 +283,23 @@ namespace Belrilin
             {
                 int iRange = 0;
                 // The last two entries in the date list are used as the most recent and second
-                // most recent dates. This assumes the list is sorted in ascending order and has at
-                // least two items, or the indexing throws.
+                // most recent dates. This assumes the list is sorted in ascending order. With a
+                // single date there is no second date to compare.
+                if (Program.vwCurrentView.clbDates.Items.Count < 1)
+                {
+                    Util.error("No dates available.");
+                    treeviewGroup.EndUpdate();
+                    treeviewGroup.UseWaitCursor = false;
+
+                    return;
+                }
+
                 DateTime dtMostRecentDate = DateTime.Parse(Program.vwCurrentView.clbDates.Items[Program.vwCurrentView.clbDates.Items.Count - 1].ToString());
 
                 // When the two most recent dates are less than 14 days apart, they may belong to
                 // one sampling event. In that case the user chooses between a single date and a
                 // range.
-                if ((dtMostRecentDate - DateTime.Parse(Program.vwCurrentView.clbDates.Items[Program.vwCurrentView.clbDates.Items.Count - 2].ToString())).Days < 14)
+                if (Program.vwCurrentView.clbDates.Items.Count > 1 && (dtMostRecentDate - DateTime.Parse(Program.vwCurrentView.clbDates.Items[Program.vwCurrentView.clbDates.Items.Count - 2].ToString())).Days < 14)
                 {
                     string strTest = Util.request("Multiple recent dates found.  Would you like to match only the most recent date (" + dtMostRecentDate.ToShortDateString() + ") or a range?",
                                             MessageBoxIcon.Question, new string[] { "Range", dtMostRecentDate.ToShortDateString(), "Cancel" });
@@ -308,7 +330,13 @@ namespace Belrilin
                         if (strTest == "")
                             strTest = "0";
 
-                        iRange = int.Parse(strTest);
+                        if (!int.TryParse(strTest, out iRange)) {
+                            Util.error("Invalid.");
+                            treeviewGroup.EndUpdate();
+                            treeviewGroup.UseWaitCursor = false;
+
+                            return;
+                        }
 
                         if (iRange < 0 || iRange > 99) {
                             Util.error("Must be between 0 and 99.");
@@ -974,8 +1002,15 @@ namespace Belrilin
 
             bool bRemoveBeforeAfter = cmbxStartDate.Text == "[Remove]" || strEndDate == "[Remove]";
 
-            // The dates are compared only when no "[Remove]" choice is made. In that case the
-            // start date must be a parseable date, or DateTime.Parse throws.
+            if (!bRemoveBeforeAfter && cmbxStartDate.Text == "")
+            {
+                Util.error("You must select a Start Date.");
+
+                return;
+            }
+
+            // The dates are compared only when no "[Remove]" choice is made; an empty start date
+            // was rejected above.
             if (!bRemoveBeforeAfter && DateTime.Parse(strEndDate) <= DateTime.Parse(cmbxStartDate.Text))
             {
                 Util.error("Start date must be earlier than end date.");

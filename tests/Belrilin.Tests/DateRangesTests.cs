@@ -43,6 +43,7 @@ namespace Belrilin.Tests
             string saved = null;
             InDateRanges(f =>
             {
+                Set(f, "Background", null, "09/16/2019");                 // no start date: refused
                 Set(f, "Background", "03/15/2019", "09/16/2019");
                 f.treeviewGroup.Nodes[1].Checked = false;                 // Chloride and its wells
                 Set(f, "Overall", "03/15/2019", "[Most Recent]");
@@ -61,6 +62,7 @@ namespace Belrilin.Tests
                 " MW-1 background:03/15/2019-09/16/2019, overall:03/15/2019-09/16/2019",
                 " MW-2 background:03/15/2019-09/16/2019",
                 " MW-3 background:03/15/2019-09/16/2019", "", ""), saved);
+            Assert.Contains(TheProgram.Dialogs, d => d.Contains("You must select a Start Date."));
         }
 
         [Fact]
