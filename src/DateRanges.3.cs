@@ -55,6 +55,12 @@ namespace Belrilin
             // and nothing is appended.
             bool bRemoveRange = (cmbxStartDate.Text == "[Remove]" || strEnd == "[Remove]");
 
+            if (!bRemoveRange && cmbxStartDate.Text == "")
+            {
+                Util.error("You must select a Start Date.");
+                return;
+            }
+
             if (!bRemoveRange && DateTime.Parse(strEnd) <= DateTime.Parse(cmbxStartDate.Text))
             {
                 Util.error("Start date must be earlier than end date.");
@@ -106,6 +112,10 @@ namespace Belrilin
                                         if (Util.request(tn.Text + " " + tn2.Text + " has a background start date prior to the overall start date you are attempting to set.  Background should be part of the overall date range.", MessageBoxIcon.Warning, new string[] { "Stop", "Continue" }) != "Continue")
                                         {
                                             treeviewGroup.EndUpdate();
+                                            foreach (TreeNode tnU in treeviewGroup.Nodes)
+                                                foreach (TreeNode tnU2 in tnU.Nodes)
+                                                    tnU2.Text = tnU2.Text.Split(new char[] { ' ' })[0];
+                                            readSavedDateRanges(strTempFileName);
                                             return;
                                         }
                                     // The background end may be followed by a comma in the node
@@ -114,6 +124,10 @@ namespace Belrilin
                                         if (Util.request(tn.Text + " " + tn2.Text + " has a background end date after the overall start date you are attempting to set.  Background should be part of the overall date range.", MessageBoxIcon.Warning, new string[] { "Stop", "Continue" }) != "Continue")
                                         {
                                             treeviewGroup.EndUpdate();
+                                            foreach (TreeNode tnU in treeviewGroup.Nodes)
+                                                foreach (TreeNode tnU2 in tnU.Nodes)
+                                                    tnU2.Text = tnU2.Text.Split(new char[] { ' ' })[0];
+                                            readSavedDateRanges(strTempFileName);
                                             return;
                                         }
                                     // With a background range present, the overall range is
@@ -679,7 +693,7 @@ namespace Belrilin
                             if(bDifferentDates_ThisGroup)
                             {
                                 foreach (TreeNode tn in tngroup.Nodes)
-                                    if (tn.Text.Contains(" "))
+                                    if ((tn.Checked || bIncludeUnselected) && tn.Text.Contains(" "))
                                             ((ArrayList)Program.genericObject).Add("\t" + tn.Text.Replace("12/31/2099", "[Most Recent]"));
                             }
                             else
