@@ -2,6 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Drawing.Printing;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Belrilin
@@ -206,11 +207,12 @@ namespace Belrilin
 								// The count is per node, not per occurrence. The replacement below
 								// changes every match in the text, start and end alike, in the
 								// current culture's short date format.
-								if (pointNode.Text.Contains(findDate.ToShortDateString()))
+								string findPattern = "(?<!\\d)" + Regex.Escape(findDate.ToShortDateString()) + "(?!\\d)";
+								if (Regex.IsMatch(pointNode.Text, findPattern))
 								{
 									modifiedCount++;
 								}
-								pointNode.Text = pointNode.Text.Replace(findDate.ToShortDateString(), replaceDate.ToShortDateString());
+								pointNode.Text = Regex.Replace(pointNode.Text, findPattern, replaceDate.ToShortDateString().Replace("$", "$$"));
 							}
 						}
 						this.treeviewGroup.EndUpdate();
