@@ -142,6 +142,17 @@ namespace Belrilin
 						// something changed.
 						if (this.tbxName.Text != this.dgvrOrigRow.Cells[0].Value.ToString())
 						{
+							cmd.CommandText = "SELECT COUNT(*) FROM monitoringPoint WHERE name = ? AND monitoringPointID <> ?";
+							cmd.Parameters.AddWithValue("?", this.tbxName.Text);
+							cmd.Parameters.AddWithValue("?", this.dgvrOrigRow.Cells[2].Value);
+							int nSameName = Convert.ToInt32( cmd.ExecuteScalar() );
+							cmd.Parameters.Clear();
+							if (nSameName > 0)
+							{
+								Util.request("This " + Program.strMP.ToLower() + " name is already in the database.");
+								return;
+							}
+
 							cmd.CommandText = "UPDATE monitoringPoint SET name = '" + this.tbxName.Text + "' WHERE monitoringPointID = " + this.dgvrOrigRow.Cells[2].Value;
 							cmd.ExecuteNonQuery();
 							changed = true;

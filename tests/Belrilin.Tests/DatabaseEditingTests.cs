@@ -114,7 +114,7 @@ namespace Belrilin.Tests
                 EditDatabase(view, db =>
                 {
                     Find<TabControl>(db, "tabControl1").SelectedTab = Find<TabPage>(db, "tabPageMPs");
-                    TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW 3"; TheProgram.Press(m, "Save"); m.tbxName.Text = "MW-3B"; m.rbtnUpGradient.Checked = true; TheProgram.Press(m, "Save"); });
+                    TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW-1"; TheProgram.Press(m, "Save"); m.tbxName.Text = "MW 3"; TheProgram.Press(m, "Save"); m.tbxName.Text = "MW-3B"; m.rbtnUpGradient.Checked = true; TheProgram.Press(m, "Save"); });
                     ClickCell(Find<DataGridView>(db, "dataGridViewMPs"), r => (string)r.Cells[0].Value == "MW-3");
                     TheProgram.Answer<EditDBMP>(m => { m.tbxName.Text = "MW-4"; m.rbtnDownGradient.Checked = true; TheProgram.Press(m, "Save"); });
                     Find<Button>(db, "btnNewMP").PerformClick();
@@ -122,6 +122,7 @@ namespace Belrilin.Tests
                 Assert.Equal(new[] { "0,MW-1,u", "1,MW-2,d", "2,MW-3B,u", "3,MW-4,d" }, Rows("SELECT * FROM monitoringPoint ORDER BY monitoringPointID"));
             });
             Assert.Contains(TheProgram.Dialogs, d => d.Contains("Name cannot contain spaces"));
+            Assert.Contains(TheProgram.Dialogs, d => d.Contains("name is already in the database"));
         }
 
         [Fact]
