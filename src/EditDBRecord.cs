@@ -45,6 +45,7 @@ namespace Belrilin
             //passed row will be null if we are trying to add a new record instead of editing an existing record
 
             bool bExistingRow = true;
+            bool bShownAsLTPQL = false;
 
             InitializeComponent();
 
@@ -123,6 +124,7 @@ namespace Belrilin
                     {
                         rbtnNDPQL.Checked = true;
                         bReallyLTMDLbutShownAsLTPQL = true;
+                        bShownAsLTPQL = true;
                     }
                 }
             }
@@ -152,11 +154,13 @@ namespace Belrilin
                 // Replace drops every '-' in the text, not only a leading one.
                 tbxMDL.Text = tbxMDL.Text.Replace("-", "");//remove possible neg sign.  It's really a positive value.
                 rbtnNDPQL.Checked = true;
+                bShownAsLTPQL = false; // already stored as <PQL: save negates the MDL again
             }
 
             // Set last because the text and selection assignments above raise somethingChanged,
             // which disables delete. An unrecognised system flag also leaves delete off.
             btnDelete.Enabled = bExistingRow;
+            bReallyLTMDLbutShownAsLTPQL = bShownAsLTPQL;
 
             // PQL is editable only for <MDL+PQL values.
             tbxPQL.Enabled = rbtnTrace.Checked;
@@ -292,6 +296,7 @@ namespace Belrilin
                 catch (Exception ex)
                 {
                     Util.errorWithEmailOption("Unable to get constituent id: " + ex.Message);
+                    return;
                 }
                 // The command object is reused. OleDb binds '?' by position, so old parameters
                 // must go before the next query.
