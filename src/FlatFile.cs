@@ -1226,7 +1226,7 @@ namespace Belrilin
 
                 // ExecuteScalar gives null only when data has no rows. So this flag means the
                 // target already holds data. It turns on the duplicate check, the new-point
-                // prompt, the added-constituent note and the flag reset in the finally block.
+                // prompt and the added-constituent note.
                 cmd.CommandText = "SELECT systemFlags FROM data";
                 if (cmd.ExecuteScalar() != null)
                     blThisFileContainsExistingFile = true;
@@ -1956,7 +1956,7 @@ namespace Belrilin
                             // The Observed cell is read for detected rows, and for long-form
                             // traces only when it holds a number.
                             if (strST == "0" || (rbtnTraceLongForm.Checked && strST == "2"
-                            && Stats.isNumber(astrParse[iObserved].Trim())))
+                            && astrParse.Length > iObserved && Stats.isNumber(astrParse[iObserved].Trim())))
                             {
                                 strSD = astrParse[iObserved].Trim().Replace(",", "");
                                 if (!Stats.isNumber(strSD))
@@ -2047,10 +2047,10 @@ namespace Belrilin
                             // Duplicates are looked up in data_backup, the snapshot taken before
                             // this run. Rows inserted earlier from this same file are therefore
                             // never reported as duplicates. The date is matched as a #...# literal
-                            // built from the current culture's short date.
+                            // built in month/day/year order.
                             OleDbCommand cmdimp = conn.CreateCommand();
                             if (blThisFileContainsExistingFile)
-                                cmdimp.CommandText = "SELECT systemFlags FROM data_backup WHERE constituentID = " + iConstituentID + " AND monitoringPointID = " + iMPID + " AND sampledate = #" + dtDate.ToShortDateString() + "#";
+                                cmdimp.CommandText = "SELECT systemFlags FROM data_backup WHERE constituentID = " + iConstituentID + " AND monitoringPointID = " + iMPID + " AND sampledate = #" + dtDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                             if (!blThisFileContainsExistingFile || cmdimp.ExecuteScalar() == null)
                             {
                                 blThisFileContainsObservedData = true; //at least one record gets inserted
@@ -2059,7 +2059,7 @@ namespace Belrilin
                                 // it takes the limit chosen above, which may be negated.
                                 // systemflags is strST plus 10, so 10, 11 or 12, which marks every
                                 // row written by this run until the closing update lowers it.
-                                cmdimp.CommandText = "INSERT INTO data (constituentID, monitoringPointID, mdl, pql, observed, sampledate, userflags, systemflags) values ("+iConstituentID+","+iMPID+","+(strST!="1"?strOriginalMDL:strMDL)+","+strPQL+","+strSD+",'"+dtDate.ToShortDateString() + "',?," + (int.Parse(strST) + 10) + ")";
+                                cmdimp.CommandText = "INSERT INTO data (constituentID, monitoringPointID, mdl, pql, observed, sampledate, userflags, systemflags) values ("+iConstituentID+","+iMPID+","+(strST!="1"?strOriginalMDL:strMDL)+","+strPQL+","+strSD+",'"+dtDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',?," + (int.Parse(strST) + 10) + ")";
                                 cmdimp.Parameters.AddWithValue("?", strFlags);
                                 cmdimp.ExecuteNonQuery();
                             }
@@ -2089,11 +2089,11 @@ namespace Belrilin
                                     // rows that existed before this run. A value added earlier
                                     // from this file for the same constituent, point and date
                                     // stays beside the new one.
-                                    cmdimp.CommandText = "DELETE FROM data WHERE constituentID = "+iConstituentID+" AND monitoringPointID = "+iMPID+" AND sampledate = #"+dtDate.ToShortDateString()+ "# AND systemFlags < 10";
+                                    cmdimp.CommandText = "DELETE FROM data WHERE constituentID = "+iConstituentID+" AND monitoringPointID = "+iMPID+" AND sampledate = #"+dtDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)+ "# AND systemFlags < 10";
                                     cmdimp.ExecuteNonQuery();
                                 }
                                 blThisFileContainsObservedData = true;
-                                cmdimp.CommandText = "INSERT INTO data (constituentID, monitoringPointID, mdl, pql, observed, sampledate, userflags, systemflags) values (" + iConstituentID + "," + iMPID + "," + (strST != "1" ? strOriginalMDL : strMDL) + "," + strPQL + "," + strSD + ",'" + dtDate.ToShortDateString() + "',?," + (int.Parse(strST) + 10) + ")";
+                                cmdimp.CommandText = "INSERT INTO data (constituentID, monitoringPointID, mdl, pql, observed, sampledate, userflags, systemflags) values (" + iConstituentID + "," + iMPID + "," + (strST != "1" ? strOriginalMDL : strMDL) + "," + strPQL + "," + strSD + ",'" + dtDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "',?," + (int.Parse(strST) + 10) + ")";
                                 cmdimp.Parameters.AddWithValue("?", strFlags);
                                 cmdimp.ExecuteNonQuery();
                             }
@@ -2122,7 +2122,7 @@ namespace Belrilin
 
                     OleDbCommand cmdf = conn.CreateCommand();
                     // Lowers the +10 marker on this run's rows back to 0, 1 or 2. The finally
-                    // block repeats this when appending. Once this statement has run, no row of
+                    // block repeats this. Once this statement has run, no row of
                     // this run is above 9, so the repeat only matters when the loop was left
                     // early.
                     cmdf.CommandText = "UPDATE data SET systemFlags = (systemFlags - 10) WHERE systemFlags > 9";
@@ -2165,7 +2165,7 @@ namespace Belrilin
                 Program.bBatchMode = false; //stop worker thread
                 Program.bMessageReceived = true;
                 
-                if (blThisFileContainsExistingFile) //undo temp system flag changes
+                //undo temp system flag changes
                     using (OleDbConnection conn = new OleDbConnection(Program.dbConnectString))//ADO.NET connection
                     {
                         conn.Open();
@@ -2306,7 +2306,8 @@ namespace Belrilin
                 // The result field splits on spaces: the first token is the observed value and the
                 // second non-empty token the MDL. ND in the result adds an ND flag, and a "*"
                 // between the bounds adds O.
-                outStream.WriteLine(strbuf + "\t" + strbuf2 + "\t" + strbuf3 + "\t" + strbuf4.Split(new char[1] { ' ' })[0] + "\t" + strbuf5 + "\t" + strbuf4.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1] + "\t" + strbuf6);
+                string[] astrResult = strbuf4.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                outStream.WriteLine(strbuf + "\t" + strbuf2 + "\t" + strbuf3 + "\t" + strbuf4.Split(new char[1] { ' ' })[0] + "\t" + strbuf5 + "\t" + (astrResult.Length > 1 ? astrResult[1] : "") + "\t" + strbuf6);
             }
             outStream.Close();
             inStream.Close();
