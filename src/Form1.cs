@@ -566,7 +566,7 @@ namespace Belrilin
                                                             if (strTemp.EndsWith("*")) strTemp = strTemp.Substring(0, strTemp.Length - 1);
                                                             if (!Stats.isNumber(strTemp)) { Util.error("Invalid PQL value: " + strTemp); return false; }
 
-                                                            PQL = (double.Parse(strTemp) * -1).ToString();
+                                                            PQL = (double.Parse(strTemp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture) * -1).ToString(CultureInfo.InvariantCulture);
                                                         }
                                                     }//if not + sign or e+
                                                 }//if number begins with <
