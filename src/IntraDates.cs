@@ -96,18 +96,20 @@ namespace Belrilin
                     // If earliest data date > stored starting date, offer to drop data prior to the stored starting date
                     DateTime dtLastGValuesDate = DateTime.MaxValue;
                     DateTime dtStoredEnd = DateTime.MaxValue;
-                    // On a failed parse, TryParse sets the value to DateTime.MinValue. Execution
-                    // continues after the error message.
+                    bool bStoredDatesValid = true;
+                    // On a failed parse the error is shown and the stored range is ignored: no
+                    // data are dropped and complianceN keeps its earlier value.
                     if (!DateTime.TryParse(sEnd, out dtStoredEnd) ||
                         !DateTime.TryParse(sBegin, out dtLastGValuesDate)) // dtLastGValuesDate was earliest date for this if
                     {
                         Util.errorWithEmailOption("Invalid date(s) found in stored background date ranges!");
+                        bStoredDatesValid = false;
                     }
                     Log.log("Background date range (from stored background date ranges window): " + sBegin + "-" + sEnd);
 
                     // gValues[0] is taken as the earliest date. The drop is offered only when the
                     // stored begin date is later.
-                    if (dtLastGValuesDate > Program.gValues[0].date)
+                    if (bStoredDatesValid && dtLastGValuesDate > Program.gValues[0].date)
                     {
                         if (Util.request("Do you want to drop data before " + sBegin + " to match the stored background date range " +
                                   "for this constituent/" + Program.strMP.ToLower() + "?", MessageBoxIcon.Question, new string[2] { "Yes", "No" }) == "Yes")
@@ -126,10 +128,11 @@ namespace Belrilin
 
                     // Only values dated strictly after the stored end are compliance. A value on
                     // the end date stays background.
-                    complianceN = 0; // we want to base this new count on the dtStoredEnd
+                    if (bStoredDatesValid)
+                        complianceN = 0; // we want to base this new count on the dtStoredEnd
                     foreach (DataPoint gValuesPoint in Program.gValues)
                     {
-                        if (gValuesPoint.date > dtStoredEnd)
+                        if (bStoredDatesValid && gValuesPoint.date > dtStoredEnd)
                             complianceN++;
                     }
                 }

@@ -2171,6 +2171,7 @@ namespace Belrilin
                     if (!DateTime.TryParse(s, out d) || !DateTime.TryParse(text2, out maxValue))
                     {
                         Util.errorWithEmailOption("Invalid date(s) found in stored background date ranges!");
+                        maxValue = DateTime.MinValue; d = Program.dtLastBackgroundDate;
                     }
                     Log.log("Using background date range " + text2 + "-" + s);
                     for (int i = p.Count; i > 0; i--)
