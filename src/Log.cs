@@ -95,20 +95,20 @@ namespace Belrilin
 			try
 			{
 				System.IO.File.Copy (Application.StartupPath + "\\util\\archive\\stats2.txt",
-					Application.StartupPath + @"\util\archive\stats3.txt");
+					Application.StartupPath + @"\util\archive\stats3.txt", true);
 			}
 			catch (Exception){}
 			try
 			{
 				System.IO.File.Copy (Application.StartupPath + "\\util\\archive\\stats1.txt",
-										Application.StartupPath + @"\util\archive\stats2.txt");
+										Application.StartupPath + @"\util\archive\stats2.txt", true);
 			}
 			catch (Exception){}
 
 			try
 			{
 				System.IO.File.Copy (Application.StartupPath + @"\util\statslog.txt", 
-										Application.StartupPath + @"\util\archive\stats1.txt");
+										Application.StartupPath + @"\util\archive\stats1.txt", true);
 			}
 			catch (Exception){}
 
