@@ -96,6 +96,7 @@ namespace Belrilin
 			for (int i = 0; i < Math.Min(scrollingListBox1.Height / scrollingListBox1.ItemHeight,MonitoringPoint.ampMPs.Length); i++)
 			{
 				if (i > 8) break;
+				if (MonitoringPoint.ampMPs[i + iStart] == null) continue;
 				// Row i shows point TopIndex + i, so this must run again after every scroll or
 				// reset.
 				Controls["color" + i.ToString()].BackColor = MonitoringPoint.ampMPs[i+iStart].color;
@@ -164,6 +165,7 @@ namespace Belrilin
 				
 				for (int i = 0; i < MonitoringPoint.ampMPs.Length; i++)
 				{
+					if (MonitoringPoint.ampMPs[i] == null) continue;
 					MonitoringPoint.ampMPs[i].strSymbol = strarrPossibilities[iPos];
 					MonitoringPoint.ampMPs[i].ssSymbol = ssarrPossibilities[iPos];
 					MonitoringPoint.ampMPs[i].bHollowSymbol = iPos > 4 && strarrPossibilities[iPos] != "";
@@ -183,6 +185,7 @@ namespace Belrilin
 				}
 				for (int i = 0; i < MonitoringPoint.ampMPs.Length; i++)
 				{
+					if (MonitoringPoint.ampMPs[i] == null) continue;
 					MonitoringPoint.ampMPs[i].color = colorDialog1.Color;
 				}
 				}
@@ -199,6 +202,7 @@ namespace Belrilin
 				}
 				for (int i = 0; i < MonitoringPoint.ampMPs.Length; i++)
 				{
+					if (MonitoringPoint.ampMPs[i] == null) continue;
 					MonitoringPoint.ampMPs[i].iLineThickness = newFont.Bold ? 2 : 1;
 				}
 			}
@@ -219,7 +223,7 @@ namespace Belrilin
 
 			// A label below the last monitoring point has no point behind it, so a click on it
 			// does nothing.
-			if (iPos >= scrollingListBox1.Items.Count) return;
+			if (iPos >= scrollingListBox1.Items.Count || MonitoringPoint.ampMPs[iPos] == null) return;
 
 			if (strID.StartsWith("symbol"))
 			{

@@ -150,7 +150,7 @@ namespace Belrilin
                     {
                         for (int j = 0; j < MonitoringPoint.ampMPs.Length; j++)
                         {
-                            if (MonitoringPoint.ampMPs[j] != null && mpar[i].strName == MonitoringPoint.ampMPs[j].strName)
+                            if (MonitoringPoint.ampMPs[j] != null && mpar[i] != null && mpar[i].strName == MonitoringPoint.ampMPs[j].strName)
                             {
                                 MonitoringPoint.ampMPs[j] = mpar[i].Clone();
                                 break;
@@ -376,7 +376,7 @@ namespace Belrilin
         {
             object[] arr = new object[ampMPs.Length];
             for (int i = 0; i < ampMPs.Length; i++)
-                arr[i] = (object)ampMPs[i].strName;
+                arr[i] = (object)(ampMPs[i] == null ? "" : ampMPs[i].strName);
             return arr;
         }
 
