@@ -966,7 +966,7 @@ namespace Belrilin
 					ds2Copy.sort(DataPointComparer.SortOrder.FinalValue);
                     // Needs at least two values; with the top at 50 and the next at 4, 50 exceeds
                     // 40 and the top is flagged.
-                    if (ds2Copy[cTotalCount - 1].ToDouble() > (ds2Copy[cTotalCount - 2].ToDouble() * 10))
+                    if (cTotalCount >= 2 && ds2Copy[cTotalCount - 1].ToDouble() > (ds2Copy[cTotalCount - 2].ToDouble() * 10))
                     {
                         Log.log("The highest value (" + ds2Copy[ds2Copy.Count - 1] + ") exceeds the second highest value (" + ds2Copy[ds2Copy.Count - 2] + ") by an order of magnitude; Ohio rule applies.");
                         Outliers.bAtLeastOneOhioOutlier = true;
@@ -1952,9 +1952,10 @@ namespace Belrilin
 						return new DataStore();
 					}
 				}
-				// Only the sets used in the ratios and output are transformed; temp1 is not.
+				// The sets used in the ratios and output are transformed, along with the removed suspects.
 				if (!trans.nonTransform)
 				{
+					temp1.transform(trans, true);
 					datastore3.transform(trans, true);
 					datastore2.transform(trans, true);
 					temp2.transform(trans, true);
