@@ -415,8 +415,8 @@ namespace Belrilin
 						}
 
 						// When "compare all points" is off, only the most recent point is tested.
-						// When it is on, every point from index 1 onward is tested.
-						for (int j = Program.optionsInUse.tl_cbxCompareAllPoints.Checked ? 1 : dataThisMP.Count - 1; j < dataThisMP.Count; j++)
+						// When it is on, every point is tested.
+						for (int j = Program.optionsInUse.tl_cbxCompareAllPoints.Checked ? 0 : dataThisMP.Count - 1; j < dataThisMP.Count; j++)
 						{
 							// The date and value columns show the single compared date and value.
 							// They collapse to "multiple" as soon as two compared points differ.
