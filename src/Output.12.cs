@@ -116,11 +116,13 @@ namespace Belrilin
 			dataSums[0]=0;
 			dataLabels[0]="n/a";
 			int nDisplayed=0;															// number of rows above (not necessarily one per well)
+			bool bAnyExceeds=false;
 			// Each selected monitoring point fills one slot in turn, overwriting the placeholder
 			// in slot 0; nDataRows is at least 1, so an empty selection leaves that placeholder
 			// bar for an empty chart.
 			foreach (int k33 in Program.gValues.complianceDataSharedMemory().selectedMPIndices())
 			{
+				bExceeds=false;
 				string xLabel=MonitoringPoint.MPNameFromIndex(k33);
 				values[nDisplayed]=nDisplayed;
 				dataSums[nDisplayed]=PredictionLimit.poissonComplianceSum(Program.gValues.getThisMPSharedMemory(k33),k,ref strSelectedValuesPlus);
@@ -132,9 +134,8 @@ namespace Belrilin
 					dataLabels[nDisplayed]=xLabel+"\nTk* = "+Util.autoFormat(dataSums[nDisplayed]);
 				if (dataSums[nDisplayed]>poissonLimit)
 				{
-					// bExceeds is never reset inside the loop, so once one point exceeds, later
-					// points also show "Yes" in the control-chart row and the note below reports
-					// an exceedance.
+					// bExceeds is set per point; any exceedance is kept in bAnyExceeds so the
+					// note below reports it.
 					bExceeds=true;
 					dataLabels[nDisplayed]+="†";
 				}
@@ -177,8 +178,11 @@ namespace Belrilin
                         "','" + Util.autoFormat(PredictionLimit.wellAlpha) +
                         "','Poisson "+ (bIntra ? "Intra" : "Inter")+" "+shortExplanation+"',' ',true");
 
+				bAnyExceeds|=bExceeds;
 				nDisplayed++;
 			}
+			if (bAnyExceeds)
+				bExceeds=true;
 
 			// With no compliance data the loop adds no summary row, so one row is added here from
 			// the placeholder slot 0, whose sum is 0.
