@@ -239,6 +239,11 @@ namespace Belrilin
                 // statistics come from dsbkg, and the chart then shows just compliance series plus
                 // the derived series.
                 ds = ds.complianceData();
+                if (ds.Count == 0)
+                {
+                    Log.log("REPORT NOT PRODUCED: no compliance data", Log.LogPriority.d_alsoBatchLog);
+                    return false;
+                }
                 users += "Control stats constructed using data from " + dsbkg.selectedMPNamesCommaDelimited(24).Replace(",", ", ") + ".  ";
                 cur_mp = ds[0].MP;
             }
@@ -387,6 +392,7 @@ namespace Belrilin
                 if (iBkgDataCount < Util.safeIntParse(Program.optionsInUse.cc_mtbxSCLCutoffN.Text, "SCL cutoff n", 12))
                     maxValue = -1 * Util.safeDoubleParse(Program.optionsInUse.cc_mtbxSCL.Text, "SCL", 4.5);
                 else maxValue = -1 * Util.safeDoubleParse(Program.optionsInUse.cc_mtbxSCL2.Text, "SCL", 4.5);
+                if (Program.strStandards == "CA") maxValue = -1 * scl;
                 Log.log("Low h = " + (-1 * h).ToString() + ", Low SCL = " + (-1 * scl).ToString());
             }
 
