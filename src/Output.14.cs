@@ -486,11 +486,10 @@ namespace Belrilin
                 if (transform == null)
                 {
                     // check if this rarest of cases.. ANOVA requires 3 samples per group except for CA, which has 9
-                    if (Program.strStandards == "CA")
+                    if (Program.strStandards == "CA" && Program.gValues.minGroupSize() < 9)
                     {
-                        // With a CA minimum group size of 9 or more, no branch here returns and
-                        // transform stays null. Execution then continues with untransformed
-                        // parametric ANOVA and no added explanation.
+                        // With a CA minimum group size of 9 or more, the non-parametric
+                        // substitution below is used instead of this branch.
                         if (Program.gValues.minGroupSize() < 9)
                         {
                             string sRemove = "Remove";
