@@ -267,7 +267,7 @@ namespace Belrilin
 		Log.log ("SDW = Math.Sqrt((tie factor) * m * n * (N + 1) / 12) = Math.Sqrt("+tiex.ToString()+" * "+n.ToString()+" * "+m.ToString()+" * ("+N.ToString()+" + 1) / 12)");
 		// The 0.5 is a continuity correction. A positive Z means compliance ranks higher than
 		// background.
-		Double Z = (U - EW - 0.5)/SDW;
+		Double Z = (U - EW - (bUseTwoTail ? 0.5*Math.Sign (U - EW) : 0.5))/SDW;
 		Log.log ("W = "+U.ToString()+", EW = "+EW.ToString()+", SDW = "+SDW.ToString()+", Z = "+Z.ToString());
 		
 		// Series are drawn in date order, and the 3D labels read the first and last dates.
