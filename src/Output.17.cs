@@ -354,6 +354,7 @@ namespace Belrilin
 				Log.log("REPORT NOT PRODUCED: maximum of " + iMaxMPs + " " + Program.strMP.ToLower() + 
 					"s exceeded.", Log.LogPriority.f_alsoBatchLogOrDialog);
 				Program.header = "";
+				if(!tran.nonTransform) {Program.gValues = gOriginal;}
 				return false;
 			}
 
@@ -743,10 +744,10 @@ namespace Belrilin
 			// add summary table row
 			Program.currentSummaryTable.AddOneRow((mp.strName.Contains("Combined ") ? "Combined" : mp.strName),
 				"'" + Util.autoFormat(t) +
-				"','" + ((t > Stats.welchs_table(df, alphaList[0]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[0])) ? "Yes" : "No") + 
-				"','" + ((t > Stats.welchs_table(df, alphaList[1]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[1])) ? "Yes" : "No") +
-				"','" + ((t > Stats.welchs_table(df, alphaList[2]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[2])) ? "Yes" : "No") +
-				"','" + ((t > Stats.welchs_table(df, alphaList[3]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[3])) ? "Yes" : "No") +
+				"','" + ((Stats.welchs_table(df, alphaList[0]) != -1 && (t > Stats.welchs_table(df, alphaList[0]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[0]))) ? "Yes" : "No") + 
+				"','" + ((Stats.welchs_table(df, alphaList[1]) != -1 && (t > Stats.welchs_table(df, alphaList[1]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[1]))) ? "Yes" : "No") +
+				"','" + ((Stats.welchs_table(df, alphaList[2]) != -1 && (t > Stats.welchs_table(df, alphaList[2]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[2]))) ? "Yes" : "No") +
+				"','" + ((Stats.welchs_table(df, alphaList[3]) != -1 && (t > Stats.welchs_table(df, alphaList[3]) || g_tail && Math.Abs(t) > Stats.welchs_table(df, alphaList[3]))) ? "Yes" : "No") +
 					"','" + alphaUsed + "','" +
 					(bExceeds ? "Yes" : "No") + "','" +
 					(bIntra ? "(intra" + Program.strMP.ToLower() + ")" : bkgd.selectedMPNamesCommaDelimited(45)) +
