@@ -156,7 +156,7 @@ namespace Belrilin
             // Both the 2D and 3D X axes show dates as month/day/two-digit year.
             chartControl.Chart.Grid.AxisX.AxisMode = AxisMode.Date;
             chartControl.Chart.Grid.AxisX.LabelFormatMask = "M/d/yy";
-            ((AxisLinear)chartControl.Chart.Grid.AxisX).AxisScale = AxisScaleType.Log;
+            ((AxisLinear)chartControl.Chart.Grid.AxisX).AxisScale = AxisScaleType.Linear;
             ((AxisLinear)chartControl.Chart.Grid.AxisX).TickMode = TickMode.Manual;
             ((AxisLinear)chartControl.Chart.Grid.AxisY).TickMode = TickMode.Manual;
             ((AxisLinear)chartControl.Chart.Grid.AxisX).MajorTickCount = 5;
@@ -164,7 +164,7 @@ namespace Belrilin
             ((AxisLinear)chartControl.Chart.Grid.Axis3DX).MajorTickCount = 1;
             chartControl.Chart.Grid.Axis3DX.AxisMode = AxisMode.Date;
             chartControl.Chart.Grid.Axis3DX.LabelFormatMask = "M/d/yy";
-            ((AxisLinear)chartControl.Chart.Grid.Axis3DX).AxisScale = AxisScaleType.Log;
+            ((AxisLinear)chartControl.Chart.Grid.Axis3DX).AxisScale = AxisScaleType.Linear;
             ((AxisLinear)chartControl.Chart.Grid.Axis3DX).TickMode = TickMode.Manual;
             // Small fixed cage rotation for when the chart is shown in 3D.
             chartControl.Chart.Grid.Cage.Rotation.XAxisRotation = 3.0F;
