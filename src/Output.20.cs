@@ -76,6 +76,7 @@ namespace Belrilin
             if (iCount < 2)
             {
                 Log.log("REPORT NOT PRODUCED: insufficient data (minimum is 2)", Log.LogPriority.d_alsoBatchLog);
+                Program.gValues = dsGValuesBackupBeforeFilter;
                 Program.header = "";
                 return false;
             }
