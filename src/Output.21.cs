@@ -18,7 +18,7 @@ namespace Belrilin {
 			Program.processGValuesForTrendTest();
 			// The snapshot is taken after trend-test processing but before filtering to active
 			// data, and it is restored at the end so later callers see the unfiltered set. Early
-			// returns after this line leave Program.gValues as the filtered data.
+			// returns after this line restore the snapshot as well.
 			DataStore dsSave = Program.gValues.clone();
 			Program.gValues = Program.gValues.getActiveData();
 			// getActiveData can return null when nothing is active; the header is cleared so no
@@ -42,6 +42,7 @@ namespace Belrilin {
 			// set would fail there first.
 			if (iCount < 2) {
 				Log.log("REPORT NOT PRODUCED: insufficient data (<2)", Log.LogPriority.d_alsoBatchLog);
+				Program.gValues = dsSave;
 				Program.header = "";
 				return false;
 			}
@@ -97,6 +98,7 @@ namespace Belrilin {
 			TheilSlope = 365.0 * Stats.seasonalSlope(Program.gValues);
 			if (double.IsNaN(TheilSlope)) {
 				Log.log("REPORT NOT PRODUCED: insufficient data", Log.LogPriority.d_alsoBatchLog);
+				Program.gValues = dsSave;
 				Program.header = "";
 				return false;
 			}
