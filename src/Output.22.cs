@@ -229,7 +229,7 @@ namespace Belrilin
 			Annotation a = new Annotation("Skewness");
 			// Skewness text is cut to its first four characters rather than rounded, so a negative
 			// value shows only two decimals.
-			a.Text = "Skewness = " + Environment.NewLine + (skewness == 0.0 ? "0.0" : skewness.ToString().Substring(0, Math.Min(skewness.ToString().Length, 4)));
+			a.Text = "Skewness = " + Environment.NewLine + (skewness == 0.0 ? "0.0" : skewness.ToString("0.##########").Substring(0, Math.Min(skewness.ToString("0.##########").Length, 4)));
 			a.Size = new Size((int)(120.0f * Program.optionsInUse.fFontScale), (int)(28.0f * Program.optionsInUse.fFontScale));
 			a.Location = new Point(this.gsnwcTimeSeries.Chart.Grid.Size.Width + this.gsnwcTimeSeries.Chart.Grid.Location.X, 200);
 			a.TextFormat.Font = new Font(ini.fontFamGraph, 6f * Program.optionsInUse.fFontScale);
