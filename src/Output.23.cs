@@ -188,6 +188,9 @@ namespace Belrilin
                 // perform anova
                 if (dsSeasonalData == null)
                 {
+                    // No test runs, so statistics left by an earlier run are cleared for the summary row.
+                    npanova.hPrime = npanova.chi_square = 0;
+                    npanova.df_aka_nGroups_minus_1 = 0;
                     summaryText.Text = "Data set is of insufficient size to test for seasonality " +
                                        "(non-parametric ANOVA requires a minimum of three observations per group, i.e. season).";
                     Log.log(summaryText.Text);
@@ -258,13 +261,13 @@ namespace Belrilin
             double[] low = { Stats.upperQuartile(xx), Stats.upperQuartile(xd) };
             double[] end = { Stats.max(xx), Stats.max(xd) };
             double[] x = { 1, 2, 3 };
-                pro = new ArrayDataProvider(y);
+                pro = new ArrayDataProvider(end);
                 seriesOriginalBox.BindComponent(SeriesComponent.eHighValue, pro, string.Empty);
-                pro = new ArrayDataProvider(low);
+                pro = new ArrayDataProvider(y);
                 seriesOriginalBox.BindComponent(SeriesComponent.eLowValue, pro, string.Empty);
                 pro = new ArrayDataProvider(high);
                 seriesOriginalBox.BindComponent(SeriesComponent.eOpenValue, pro, string.Empty);
-                pro = new ArrayDataProvider(end);
+                pro = new ArrayDataProvider(low);
                 seriesOriginalBox.BindComponent(SeriesComponent.eCloseValue, pro, string.Empty);
                 pro = new ArrayDataProvider(x);
                 seriesOriginalBox.BindComponent(SeriesComponent.eXValuesAsDateTime, pro, string.Empty);
