@@ -147,8 +147,16 @@ namespace Belrilin
 					Log.log("Lower compliance limit found in database: " + sCLB);
 				}
 
-				// Unlike the upper limit, this prompt is skipped in batch mode. A missing lower
-				// limit still prompts, even in batch.
+				// Batch mode cannot prompt, so a constituent with no lower limit is skipped, as for
+				// the upper limit.
+				if (sCLB == "n/a" && Program.bBatchMode)
+				{
+					Log.log("No lower compliance limit: skipping " + Program.currentConstituent);
+					Program.header = "";
+					return true;
+				}
+
+				// The always-prompt option is skipped in batch mode.
 				if (sCLB == "n/a" || (Program.optionsInUse.conf_cbxAlwaysPromptForCL.Checked && iMPGroup == 0 && !Program.bBatchMode))
 				{
 					sCL = Util.ask("Enter the LOWER Compliance Limit for " + Program.currentConstituent + ":", (sCLB == "n/a" ? "" : sCLB), true);
