@@ -148,8 +148,8 @@ namespace Belrilin
             drawing.MarkerLine.Color = Program.optionsInUse.cbxBlackAndWhiteOutput.Checked ? Color.Black : Color.MidnightBlue;
             drawing.ColorCloseLower = Program.optionsInUse.cbxBlackAndWhiteOutput.Checked ? Color.White : Program.clrBarColor;
             // index was already advanced past the trailing blank entry, so the hidden point is the
-            // slot after it. That slot holds the zero defaults of the 0x100-long arrays.
-            drawing.HideDataPoint(index);
+            // slot just before it, which holds the zeroed blank entry.
+            drawing.HideDataPoint(index - 1);
             gsnwcTimeSeries.Chart.Grid.AxisX.AxisMode = AxisMode.Label;
             gsnwcTimeSeries.Chart.Grid.AxisX.MajorTickCount = 1;
             gsnwcTimeSeries.Chart.Grid.AxisX.LabelProperties.TextTransparency = 0x64;
