@@ -491,13 +491,15 @@ namespace Belrilin
 					}) != "Yes")
 					{
 						this.Cursor = Cursors.Default;
+						MonitoringPoint.ampMPs = array;
 						return;
 					}
 				}
 				this.saveDataForCombinedDataPage();
 				if (Program.dsCombinedDataPages.Count > 0)
 				{
-					Program.gValues = Program.dsCombinedDataPages;
+					Program.gValues = new DataStore();
+					Program.gValues.AddRange(Program.dsCombinedDataPages);
 					Program.gValues.AddRange(Program.dsCombinedDataPagesDeselected);
 					MonitoringPoint.ampMPs = Program.awMPsForCombinedDataPages;
 					Program.header = Program.strTestForCombinedDataPage;
@@ -555,11 +557,14 @@ namespace Belrilin
 			}
 			if (Program.optionsInUse.cbxShowDeselectedValuesDataPages.Checked)
 			{
-				if (this.bIntra)
+				if (this.bIntra && Program.dsInactiveData != null)
 				{
 					Program.dsInactiveData = Program.dsInactiveData.getThisMP(Program.gValues[0].MPIndex);
 				}
-				Program.gValues.AddRange(Program.dsInactiveData);
+				if (Program.dsInactiveData != null)
+				{
+					Program.gValues.AddRange(Program.dsInactiveData);
+				}
 			}
 			if (Program.gOutliers.Count > 0)
 			{

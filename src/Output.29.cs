@@ -45,7 +45,8 @@ namespace Belrilin
             if (Program.header.ToLower().Contains("background/compliance"))
             {
                 dsOrig = Program.gValues.clone();
-                Program.gValues = (DataStore)Program.genericObject;
+                Program.gValues = new DataStore();
+                Program.gValues.AddRange((DataStore)Program.genericObject);
                 if (Program.optionsInUse.cbxShowDeselectedValuesDataPages.Checked)
                     Program.gValues.AddRange(Program.dsInactiveData);
             }
