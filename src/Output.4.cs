@@ -349,6 +349,7 @@ namespace Belrilin
                     Log.log("Report cannot be produced. [insufficient data]", Log.LogPriority.d_alsoBatchLog);
                     return false;
                 }
+                strDatapointName = ((piperConstituentData)alstSodiumData[i]).name;
                 // Lists must line up by position: row i of every ion must carry the same sample
                 // name as sodium's row i.
                 if ((string)((piperConstituentData)alstKData[i]).name != strDatapointName ||
@@ -479,7 +480,7 @@ namespace Belrilin
             if (((ArrayList)Program.genericObject).Count > 216)
             {
                 Util.error("Maximum 72 groups exceeded.  Truncating to 72 groups.");
-                ((ArrayList)Program.genericObject).RemoveRange(213, ((ArrayList)Program.genericObject).Count - 216);
+                ((ArrayList)Program.genericObject).RemoveRange(216, ((ArrayList)Program.genericObject).Count - 216);
             }
 
             // Sorting is on by default. Any setting other than "false" (case-insensitive) sorts
