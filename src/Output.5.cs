@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -199,12 +200,12 @@ public partial class Output : Form
             {
                 strStiffUserOverrides =
                     "DON'T PROMPT, WE GOT THIS"; //Dang I wish variables that are only supposed to be set once were allowed to be ReadOnly
-                strStiffUserOverrides = Util.ask("L,R,Scale:", dbOtherMax.ToString() + "," + dbMax + "," + (dbBatchDifferenceSize).ToString());
+                strStiffUserOverrides = Util.ask("L,R,Scale:", dbOtherMax.ToString(CultureInfo.InvariantCulture) + "," + dbMax.ToString(CultureInfo.InvariantCulture) + "," + (dbBatchDifferenceSize).ToString(CultureInfo.InvariantCulture));
 
                 // An empty answer is replaced by the computed defaults. That keeps the field
                 // non-empty, so the prompt does not come back on the next paint.
                 if (strStiffUserOverrides == "")
-                    strStiffUserOverrides = dbOtherMax.ToString() + "," + dbMax + "," + (dbBatchDifferenceSize);
+                    strStiffUserOverrides = dbOtherMax.ToString(CultureInfo.InvariantCulture) + "," + dbMax.ToString(CultureInfo.InvariantCulture) + "," + (dbBatchDifferenceSize).ToString(CultureInfo.InvariantCulture);
                 if (strStiffUserOverrides.Split(',').Length < 3)
                     Log.log("Invalid user scale in Stiff:" + strStiffUserOverrides, Log.LogPriority.d_alsoBatchLog);
             }
@@ -215,9 +216,9 @@ public partial class Output : Form
                 // already parsed.
                 try
                 {
-                    dbOtherMax = double.Parse(strStiffUserOverrides.Split(',')[0]);
-                    dbMax = double.Parse(strStiffUserOverrides.Split(',')[1]);
-                    dbBatchDifferenceSize = double.Parse(strStiffUserOverrides.Split(',')[2]);
+                    dbOtherMax = double.Parse(strStiffUserOverrides.Split(',')[0], CultureInfo.InvariantCulture);
+                    dbMax = double.Parse(strStiffUserOverrides.Split(',')[1], CultureInfo.InvariantCulture);
+                    dbBatchDifferenceSize = double.Parse(strStiffUserOverrides.Split(',')[2], CultureInfo.InvariantCulture);
                 }
                 catch (Exception e2)
                 {
