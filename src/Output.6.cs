@@ -241,15 +241,15 @@ namespace Belrilin
 				// sorted, and nulls it in sortedData so it is not picked again.
 				for (int i = 0; i < sortedData.Count; i++) //number of points sorted
 				{
-					if (sortedData[i] != null) {
-						earliestDateTime = DateTime.Parse(((stiffData) sortedData[i]).name);
+					{
+						earliestDateTime = DateTime.MaxValue;
 
-						int earliestIndex = i;
+						int earliestIndex = -1;
 						bool foundEarliest = false;
 						for (int j = 0; j < sortedData.Count; j++) { //comparison list
 							if (sortedData[j] != null) {
 								foundEarliest = true;
-								if (DateTime.Parse(((stiffData) sortedData[j]).name) < earliestDateTime) {
+								if (earliestIndex < 0 || DateTime.Parse(((stiffData) sortedData[j]).name) < earliestDateTime) {
 									earliestIndex = j;
 									earliestDateTime = DateTime.Parse(((stiffData) sortedData[j]).name);
 								}
@@ -367,10 +367,13 @@ namespace Belrilin
 							Util.errorWithEmailOption("Corrupt constituent definition file.  Please do not attempt to repair: contact tech support for a replacement.");
 						}
 						// This is a prefix match, so the loop stops at the first line that starts
-						// with pAbbrev. If nothing matches, s keeps the last line read.
+						// with pAbbrev. If nothing matches, the caller's default name is used.
 						if (s.StartsWith(pAbbrev)) {
 							break;
 						}
+					}
+					if (s != null && !s.StartsWith(pAbbrev)) {
+						s = pAbbrev + " = \"" + pConstName + "\"";
 					}
 					if (s == null || s == "") {
 						Log.log("formatting error in stiff-piper consts.txt", Log.LogPriority.f_alsoBatchLogOrDialog);
