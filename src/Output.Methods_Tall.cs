@@ -47,9 +47,11 @@ namespace Belrilin
 			gsnwcTimeSeries.Chart.ChartEventsToEnable.EnableMarkerMouseClickEvent = true;
 
 			Boolean bHasHollowSymbols = false;
-			// There are 512 slots for at most 256 points because each point can add a solid series
-			// and a hollow censored-value overlay.
-			Series[] series = new Series[512];
+			// There are two slots for each selected point, and for each shown deselected point,
+			// because each can add a solid series and a hollow censored-value overlay. Two more
+			// slots hold the unseen helper series.
+			Series[] series = new Series[2 * Program.gValues.selectedMPIndices().Count + 2 +
+				(Program.optionsInUse.cbxShowDeselectedValuesTS.Checked && Program.dsInactiveData != null ? 2 * Program.dsInactiveData.selectedMPIndices(true).Count : 0)];
 
 			if (Program.gValues.selectedMPIndices().Count > 256)
 			{
