@@ -73,9 +73,9 @@ namespace Belrilin
                 Outliers.autoFlagOutliers();
                 if (Outliers.bUserCanceled) return false;
                 Outliers.autoRemoveOutliers();
-                // Outlier removal works on Program.gValues, so ds is re-cloned and N recounted; ds
-                // is not filtered through getActiveData again.
-                ds = Program.gValues.clone();
+                // Outlier removal works on Program.gValues, so ds is re-cloned, filtered through
+                // getActiveData again and N recounted.
+                ds = Program.gValues.clone().getActiveData();
                 N = ds.Count;
             }
             Stats.Transformation transThatPassedForBestW = new Stats.Transformation(Stats.Transformation.WhatTransformation.None);
@@ -372,8 +372,8 @@ namespace Belrilin
                         // the band formula restores the plain sum.
                         dSumX /= (dN - 1);
                         // The entered percent is converted to a per-tail fraction, e.g. 95 gives
-                        // 0.05; that value is passed to the F quantile, and the log line shows it
-                        // doubled.
+                        // 0.05; it is passed doubled to the F quantile, which takes a two-tailed
+                        // level, and the log line shows it doubled.
                         double dPerTailPercentConfidence = (100.0 - Util.safeDoubleParse(Program.optionsInUse.tr_mtbxPercentCI.Text, "percent confidence interval around slope", 95.0)) / 100;
                         Log.log("Adding confidence interval at per-tail alpha = " + dPerTailPercentConfidence * 2);
                         Title title = gsnwcTimeSeries.Chart.ChartTitle;
