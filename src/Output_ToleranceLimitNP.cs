@@ -328,7 +328,7 @@ namespace Belrilin
                             sd.Symbol.Background.Color = MP.color;
                         sd.Symbol.Outline.Color = MP.color;
                     }
-                    sd.MarkerLine.Color = (MonitoringPoint.bColorsApplyToAllReports || !bIntra) ? MP.color : Program.clrDefaultIntraColor;
+                    sd.MarkerLine.Color = Program.optionsInUse.cbxBlackAndWhiteOutput.Checked ? System.Drawing.Color.Black : ((MonitoringPoint.bColorsApplyToAllReports || !bIntra) ? MP.color : Program.clrDefaultIntraColor);
                     sd.MarkerLine.Thickness = (MonitoringPoint.bColorsApplyToAllReports || !bIntra) ? MP.iLineThickness : (Program.optionsInUse.cbxThickPlotLines.Checked ? 2 : 1);
                     // j is advanced before the hollow overlay, so the overlay gets the next slot.
                     j++;
