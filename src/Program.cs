@@ -276,6 +276,7 @@ namespace Belrilin
                     value = value.Remove(value.Length - 1);
                 }
                 Program.strCurrentConstituent = value;
+                Program.numSigDigits = 0;
                 try
                 {
                     using (OleDbConnection oleDbConnection = new OleDbConnection(Program.dbConnectString))
@@ -1051,6 +1052,7 @@ namespace Belrilin
                         OleDbCommand oleDbCommand = oleDbConnection.CreateCommand();
                         oleDbCommand.CommandText = "Select alternatePQL from constituent where name = ?";
                         oleDbCommand.Parameters.AddWithValue("?", Program.strCurrentConstituent);
+                        num = (float)oleDbCommand.ExecuteScalar();
                     }
                 }
                 catch (Exception ex)
@@ -1086,6 +1088,7 @@ namespace Belrilin
             {
                 foreach (int num2 in Program.gValues.selectedMPIndices())
                 {
+                    num = -999f;
                     MonitoringPoint monitoringPoint = MonitoringPoint.ampMPs[num2];
                     Log.log("Processing " + monitoringPoint.strName + " for PQL replacement.");
                     DataStore dataStore = Program.gValues.getThisMP(num2);
@@ -1289,8 +1292,8 @@ namespace Belrilin
                         Log.log("First sample for " + strName + " is a resample?  Resample processing for this constituent cancelled.");
                         return;
                     }
-                    bool bTwoResamples = i < Program.gValues.Count - 2 && Program.isResampleOf(i + 1, num2);
-                    bool bThreeResamples = bTwoResamples && Program.isResampleOf(i + 2, num2);
+                    bool bTwoResamples = i < Program.gValues.Count - 1 && Program.isResampleOf(i + 1, num2);
+                    bool bThreeResamples = bTwoResamples && i < Program.gValues.Count - 2 && Program.isResampleOf(i + 2, num2);
                     bool bFourResamples = i < Program.gValues.Count - 3 && Program.isResampleOf(i + 1, num2) && Program.isResampleOf(i + 2, num2) && Program.isResampleOf(i + 3, num2);
                     string text = Program.optionsInUse.dat_tbxRetest.Text;
                     switch (text)
@@ -1555,6 +1558,7 @@ namespace Belrilin
                             Log.log("cmd.Connection.CommandText = " + oleDbCommand.CommandText);
                             throw new Exception("Code 8A12", new Exception(""));
                         }
+                        return dataStore;
                     }
                     oleDbCommand.Parameters.Clear();
                 }
