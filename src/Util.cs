@@ -798,6 +798,8 @@ namespace Belrilin
 
 			string line = sr.ReadLine();
 			sr.Close();
+			if(String.IsNullOrEmpty(line))
+				return false;
 			// U+FFFD is the replacement character the reader produces for bytes it cannot decode,
 			// so the file is taken as binary.
 			if(Char.ConvertToUtf32(line, 0) == 65533)
