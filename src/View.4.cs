@@ -1416,6 +1416,7 @@ namespace Belrilin
                         }
                     }
                 }
+                restoreTempView();
             }
         }
     }
