@@ -231,6 +231,7 @@ namespace Belrilin
 									treeviewGroup.EndUpdate();
 									treeviewGroup.UseWaitCursor = false;
 									// Cancel restores the tree saved before the menu action.
+									streamReader.Close();
 									restoreTempView();
 									return;
 								}
