@@ -185,6 +185,7 @@ namespace Belrilin
                         if (flowIDObject == null)
                         {
                             Util.error("No constituent named flow.  Cannot continue.");
+                            Program.bUsingAltValues = bSavedUsingAltValues;
                             return;
                         }
                         int flowID = (int)flowIDObject;
@@ -209,6 +210,7 @@ namespace Belrilin
                                         {
                                             con.Close();
                                         }
+                                        Program.bUsingAltValues = bSavedUsingAltValues;
                                         return;
                                     }
                                     // Flows are matched to observations by exact date, so a flow
@@ -241,6 +243,7 @@ namespace Belrilin
                                                 {
                                                     con.Close();
                                                 }
+                                                Program.bUsingAltValues = bSavedUsingAltValues;
                                                 return;
                                             }
                                         }
@@ -571,7 +574,7 @@ namespace Belrilin
                     // is a combination of several records, which can't be edited as a single
                     // record.
                     comm.CommandText = "SELECT COUNT(*) FROM data WHERE constituentID = " + Program.constID +
-                        " AND sampledate = #" + clickedObservation.date.ToShortDateString() + "# AND monitoringPointID = " + clickedObservation.MPIndex;
+                        " AND sampledate = #" + clickedObservation.date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# AND monitoringPointID = " + clickedObservation.MPIndex;
                     if ((int)comm.ExecuteScalar() > 1)
                     {
                         Util.error("This observation is a composite of more than one underlying database record.  " +
@@ -630,13 +633,13 @@ namespace Belrilin
                     {
                         con.Open();
                         OleDbCommand comm = con.CreateCommand();
-                        // The date is built into the SQL text as an Access #date# literal, so it
-                        // depends on the current culture's date format. The names are passed as
+                        // The date is built into the SQL text as an Access #date# literal, written
+                        // in invariant month/day/year form. The names are passed as
                         // positional ? parameters, in the order they are added below.
                         comm.CommandText = "Delete from data where monitoringPointID = (select monitoringPointID from monitoringPoint where name = ?"
                             + ") AND constituentID = (select constituentID from constituent where name = ?"
                             + " AND units = ?"
-                            + ") AND sampledate = #" + clickedObservation.date + "#";
+                            + ") AND sampledate = #" + clickedObservation.date.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
                         comm.Parameters.AddWithValue("@mpName", clickedObservation.MP.strNameNoGradient);
                         comm.Parameters.AddWithValue("@constName", Program.vwCurrentView.Controls["cmbxConstituent"].Text.Split('(')[0].Trim());
                         // Expects the combo text to look like "name (units)". Text without "("
