@@ -100,7 +100,7 @@ namespace Belrilin {
 				if (Stats.isNumber(altval)) return Convert.ToDouble(altval);
 				DataPoint dp;
 				processVal(altval, out dp);
-				return dp.ToDouble();
+				if (dp != null) return dp.ToDouble();
 			}
 			return dObserved;
 		}
