@@ -365,6 +365,11 @@ namespace Belrilin
 				return false;
 			}
 			
+			if (df_aka_nCompWells == 0)
+			{
+				Log.log("no compliance data");
+				return false;
+			}
 			// The value 999 selects automatic alpha: the table entry is chosen by the number of
 			// compliance wells, capped at 5. A fixed value of 0.01 always uses entry 5.
 			if (alpha == 0.01f)
@@ -380,8 +385,10 @@ namespace Belrilin
 			else 
 			{
 				Log.log("Contrast alpha = " + alpha + " per comparison");
-				// zalpha returns -100 when 1-alpha falls outside 0.8..0.998.
+				// zalpha returns -100 when 1-alpha falls outside 0.8..0.998; the normal quantile is used then.
 				zAlpha = zalpha(1-alpha);
+				if (zAlpha == -100.0)
+					zAlpha = Stats.getZ(1 - alpha);
 			}
 			crit_values = new double[SelectedMPIndices.Count];
 			monitoring_points = new string[SelectedMPIndices.Count];
