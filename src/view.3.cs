@@ -1392,6 +1392,12 @@ namespace Belrilin
 				&& Program.alstQuadrants.Count > 0
 				&& Program.bBatchMode)
 			{
+				if (theOutputFormBatch == null)
+				{
+					// No report ran in this batch: the kept quadrants print through the last of them.
+					theOutputFormBatch = (Output)Program.alstQuadrants[Program.alstQuadrants.Count - 1];
+					Program.oCurrentOutputWindow = theOutputFormBatch;
+				}
 				if (Program.bsMain.cbxPrintGraph.Checked)
 				{
 					theOutputFormBatch.btnPrintGraph_Click(new object(),new EventArgs());
