@@ -211,10 +211,10 @@ namespace Belrilin
                 int x = 0;
                 if (strClicked.Contains("_pair"))
                 {
-                    // The buffer is sized at two slots per node per well, with at least 3 wells,
+                    // The buffer is sized at two slots per node plus four per well, with at least 3 wells,
                     // and it is trimmed to the used length x afterwards. Each heading takes a slot
                     // plus a blank one.
-                    pwi = new string[2 * treeviewGroup.Nodes.Count * System.Math.Max(3, treeviewGroup.Nodes[0].Nodes.Count)];
+                    pwi = new string[(2 * treeviewGroup.Nodes.Count + 4) * System.Math.Max(3, treeviewGroup.Nodes[0].Nodes.Count)];
                     if (strClicked.Contains("bywell"))
                     {
                         for (int j = 0; j < treeviewGroup.Nodes[0].Nodes.Count; j++)

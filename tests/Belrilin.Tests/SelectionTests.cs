@@ -78,9 +78,9 @@ namespace Belrilin.Tests
         }
 
         [Fact]
-        public void ListOfSelectedPairsSortedByConstituent()
+        public void ListOfSelectedPairsSortedByConstituentAndByWell()
         {
-            string[] listed = null;
+            string[] listed = null, byWell = null;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample);
@@ -89,8 +89,12 @@ namespace Belrilin.Tests
                 TheProgram.Answer<CoolPrintPreviewDialog>(f => f.Close());
                 Click(view, "selectionsMenuStrip_Reports_Pairs_SortByConstituent");
                 listed = ((string[])Program.genericObject).Where(s => s != null).ToArray();
+                TheProgram.Answer<CoolPrintPreviewDialog>(f => f.Close());
+                Click(view, "selectionsMenuStrip_Reports_Pairs_SortByWell");
+                byWell = ((string[])Program.genericObject).Where(s => s != null).ToArray();
             });
             Assert.Equal(new[] { "Arsenic (mg/l)", "MW-1, MW-2, MW-3", "Chloride (mg/l)", "MW-1, MW-2" }, listed);
+            Assert.Equal(new[] { "MW-1", "Arsenic (mg/l), Chloride (mg/l)", "MW-2", "Arsenic (mg/l), Chloride (mg/l)", "MW-3", "Arsenic (mg/l)" }, byWell);
         }
 
         [Fact]
