@@ -112,10 +112,7 @@ namespace Belrilin
                                         if (Util.request(tn.Text + " " + tn2.Text + " has a background start date prior to the overall start date you are attempting to set.  Background should be part of the overall date range.", MessageBoxIcon.Warning, new string[] { "Stop", "Continue" }) != "Continue")
                                         {
                                             treeviewGroup.EndUpdate();
-                                            foreach (TreeNode tnU in treeviewGroup.Nodes)
-                                                foreach (TreeNode tnU2 in tnU.Nodes)
-                                                    tnU2.Text = tnU2.Text.Split(new char[] { ' ' })[0];
-                                            readSavedDateRanges(strTempFileName);
+                                            revertToSavedDateRanges();
                                             return;
                                         }
                                     // The background end may be followed by a comma in the node
@@ -124,10 +121,7 @@ namespace Belrilin
                                         if (Util.request(tn.Text + " " + tn2.Text + " has a background end date after the overall start date you are attempting to set.  Background should be part of the overall date range.", MessageBoxIcon.Warning, new string[] { "Stop", "Continue" }) != "Continue")
                                         {
                                             treeviewGroup.EndUpdate();
-                                            foreach (TreeNode tnU in treeviewGroup.Nodes)
-                                                foreach (TreeNode tnU2 in tnU.Nodes)
-                                                    tnU2.Text = tnU2.Text.Split(new char[] { ' ' })[0];
-                                            readSavedDateRanges(strTempFileName);
+                                            revertToSavedDateRanges();
                                             return;
                                         }
                                     // With a background range present, the overall range is
@@ -163,11 +157,7 @@ namespace Belrilin
             if (Util.request(iChanges.ToString() + " constituent/" + Program.strMP.ToLower() + " pairs modified." + (bOverallSet?Environment.NewLine + Environment.NewLine +"IMPORTANT: Data outside of Overall date ranges will be deselected in all Views! (This is unlike Background date ranges, which only apply to intrawell analyses and are confirmed before each use.)":""), MessageBoxIcon.Information, new string[] { "OK", "Cancel" }) != "OK")
             {
                 // Undone:
-                foreach (TreeNode tn in treeviewGroup.Nodes)
-                    foreach (TreeNode tn2 in tn.Nodes)
-                        tn2.Text = tn2.Text.Split(new char[] { ' ' })[0];
-
-                readSavedDateRanges(strTempFileName);
+                revertToSavedDateRanges();
                 return;
             }
             // Save is enabled only after the user accepts the change.
@@ -388,6 +378,19 @@ namespace Belrilin
             sr.Close();
             treeviewGroup.UseWaitCursor = false;
         }
+        /// <summary>
+        /// Undoes unsaved range changes: each pair node is cut back to its bare name, then the
+        /// temp file saved before the change reapplies the earlier ranges.
+        /// </summary>
+        private void revertToSavedDateRanges()
+        {
+            foreach (TreeNode tn in treeviewGroup.Nodes)
+                foreach (TreeNode tn2 in tn.Nodes)
+                    tn2.Text = tn2.Text.Split(new char[] { ' ' })[0];
+
+            readSavedDateRanges(strTempFileName);
+        }
+
         /// <summary>
         /// Overwrites the text of each matching pair node with the saved line, including its
         /// ranges. Pairs not listed in the file keep their current text.

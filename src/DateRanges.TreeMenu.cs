@@ -1110,11 +1110,7 @@ namespace Belrilin
 
             if (Util.request(iNumAffected.ToString() + " constituent/" + Program.strMP.ToLower() + " pairs modified.", MessageBoxIcon.Asterisk, new string[] { "OK", "Cancel" }) != "OK")
             {
-                foreach (TreeNode nodeConstituent in treeviewGroup.Nodes) // restore plain names
-                    foreach (TreeNode nodeWell in nodeConstituent.Nodes)
-                        nodeWell.Text = nodeWell.Text.Split(' ')[0];
-
-                readSavedDateRanges(strTempFileName);
+                revertToSavedDateRanges();
             }
 
             else // Set Background
