@@ -517,7 +517,8 @@ namespace Belrilin
 								observed = rdr.GetDouble(6).ToString();
 							else if (rdr.GetByte(10) == 1)
 							{
-								if (Convert.ToString(rdr.GetValue(9)).Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && Convert.ToString(rdr.GetValue(9)).Contains(str))
+								string userFlags = Convert.ToString(rdr.GetValue(9));
+								if (userFlags.Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && userFlags.Contains(str))
 								{
 									pql = mdl;
 									mdl = "n/a";
@@ -749,7 +750,8 @@ namespace Belrilin
 									observed = rdr.GetDouble(6).ToString();
 								else if (rdr.GetByte(10) == 1)
 								{
-									if (Convert.ToString(rdr.GetValue(9)).Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && Convert.ToString(rdr.GetValue(9)).Contains(str))
+									string userFlags = Convert.ToString(rdr.GetValue(9));
+									if (userFlags.Contains(strTR) || Program.optionsInUse.ARLWindow.rbtnJorTR.Checked && userFlags.Contains(str))
 									{
 										pql = mdl;
 										mdl = "n/a";

@@ -249,7 +249,7 @@ namespace Belrilin
 						for (int j = 0; j < sortedData.Count; j++) { //comparison list
 							if (sortedData[j] != null) {
 								foundEarliest = true;
-								if (earliestIndex < 0 || DateTime.Parse(((stiffData) sortedData[j]).name) < earliestDateTime) {
+								if (DateTime.Parse(((stiffData) sortedData[j]).name) < earliestDateTime) {
 									earliestIndex = j;
 									earliestDateTime = DateTime.Parse(((stiffData) sortedData[j]).name);
 								}
