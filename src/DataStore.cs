@@ -639,7 +639,7 @@ namespace Belrilin
                                     break;
                                 case Normality.NormalityTest.CoefficientOfVariation:
                                     Normality.fTabulatedResult = 1.0d;
-                                    Normality.fCalculatedResult = Stats.standardDeviation(dsWithResiduals.toDoubleArray(false)) / Stats.average(dsWithResiduals.toDoubleArray(false));
+                                    Normality.fCalculatedResult = Stats.standardDeviation(dsWithResiduals.toDoubleArray(false)) / Stats.average(dsCurrent.toDoubleArray(false));
                                     Log.log("Coefficient of Variation = " + Normality.fCalculatedResult.ToString());
                                     break;
                                 case Normality.NormalityTest.MultipleGroupShapiroWilk:

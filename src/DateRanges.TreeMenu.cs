@@ -372,8 +372,8 @@ namespace Belrilin
                 treeviewGroup.UseWaitCursor = true;
 
                 // Removing "excludemostrecent" also removes its "mostrecent" substring. This keeps
-                // selectByPair from running the most-recent test, although strDateSQL is still
-                // passed in.
+                // selectByPair from running the most-recent test; it applies strDateSQL to the
+                // percentages instead.
                 if (strMenuChoice.Contains("excludemostrecent"))  // shortcut to prevent double work in method to remove duplicate criteria
                     strMenuChoice = strMenuChoice.Replace("excludemostrecent", "");
 
@@ -824,7 +824,7 @@ namespace Belrilin
 
                                     cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID " +
                                                       "AND constituent.constituentid = data.constituentid " +
-                                                      "AND constituent.name = ? AND monitoringPoint.name = ?" + strExcludeCriteria;
+                                                      "AND constituent.name = ? AND monitoringPoint.name = ?" + (strMenuChoice.Contains("mostrecent") ? "" : strDateSQL) + strExcludeCriteria;
 
                                     int iCountOverall = (int)cmd.ExecuteScalar();
 
@@ -834,7 +834,7 @@ namespace Belrilin
                                         continue;
 
                                     cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID "
-                                                      + "AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + strExcludeCriteria;
+                                                      + "AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + (strMenuChoice.Contains("mostrecent") ? "" : strDateSQL) + strExcludeCriteria;
 
                                     if (strMenuChoice.Contains("isdetect"))
                                         cmd.CommandText += " AND data.systemFlags = 0";

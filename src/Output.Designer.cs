@@ -192,7 +192,7 @@ namespace Belrilin
                     {
                         knownTableValues.Text += Util.autoFormat(fZTable).PadRight(8) + "No";
                     }
-                    if (strRejectAlphaText == "" && float.Parse(astrSignificanceLevels[k], CultureInfo.InvariantCulture) > alpha) // for use in summary table
+                    if (strRejectAlphaText == "" && float.Parse(astrSignificanceLevels[k], CultureInfo.InvariantCulture) >= alpha) // for use in summary table
                     {
                         if (fZ < 0 && Math.Abs(fZ) >= fZTable)
                             bExceeds = true;

@@ -406,9 +406,9 @@ namespace Belrilin
 								 "\t" + Util.autoFormat(Stats.skewness( data )) );
 				}
 			}
-			// More pages are needed only if the loop stopped before the last location. Exactly 59
+			// More pages are needed only if the loop broke at a row past this page. Exactly 59
 			// locations fit on one page.
-			if ( i_row < Program.gValues.selectedMPIndices().Count ) { ev.HasMorePages = true; iPageNo++; }
+			if ( i_row > ( iPageNo + 1 ) * 59 ) { ev.HasMorePages = true; iPageNo++; }
 			else                                                     { iPageNo = iRowNo = 0; ev.HasMorePages = false; }
         }
 

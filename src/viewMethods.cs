@@ -353,7 +353,7 @@ namespace Belrilin
             if (strClicked.Contains("_pair_"))
             {
                 // "excludemostrecent" is removed so selectByPair does not treat it as a plain
-                // "mostrecent" match. The date filter is already in strWhereMR.
+                // "mostrecent" match. It applies the date filter in strWhereMR to the percentages.
                 if (strClicked.Contains("excludemostrecent")) { strClicked = strClicked.Replace("excludemostrecent", ""); }
                 treeviewGroup.UseWaitCursor = true;
                 selectByPair(strClicked, strWhereMR, bSelect, f);

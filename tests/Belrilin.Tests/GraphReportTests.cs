@@ -26,6 +26,10 @@ namespace Belrilin.Tests
             return t;
         }
 
+        /// <summary>Chloride 1..<paramref name="n"/> monthly from 01/15/2000 in each of <paramref name="wells"/> background wells W01, W02...</summary>
+        static string Rising(int n, int wells = 1) => "Well\tGradient\tDate\tConstituent\tUnits\tValue\tFlags\n" +
+            string.Concat(Enumerable.Range(1, wells).SelectMany(w => Enumerable.Range(0, n).Select(i => $"W{w:00}\tu\t{new DateTime(2000, 1, 15).AddMonths(i):MM/dd/yyyy}\tChloride\tmg/l\t{i + 1}\t\n")));
+
         /// <summary>Imports <paramref name="data"/>, picks the constituent, registers the answers, clicks the Analysis menu item and hands the report window (or null) to <paramref name="check"/>.</summary>
         static void Report(string item, Action<View, Form> check, string constituent = "Chloride", string data = null, Action answers = null)
         {
@@ -146,6 +150,9 @@ namespace Belrilin.Tests
                 Assert.Contains(Annotations(report), a => a.Contains("R(V) = 0.1667"));
             }, answers: () => TheProgram.Answer<GetUserChoice>(g => { g.lbxMain.SelectedIndex = 0; TheProgram.Press(g, "OK"); }));
             Report("mnuGraph_RankVonNeumann", (view, report) => Assert.Contains(TheProgram.Dialogs, d => d.Contains("insufficient data (minimum is 4, yours is 3)")), "Nitrate");
+            // over 100 values the normal approximation is read at the chosen alpha too
+            Report("mnuGraph_RankVonNeumann", (view, report) => Assert.Equal("0.050", SummaryRows().Single()[4]), data: Rising(101),
+                answers: () => TheProgram.Answer<GetUserChoice>(g => { g.lbxMain.SelectedIndex = 0; TheProgram.Press(g, "OK"); }));
         }
 
         [Fact]
@@ -189,6 +196,8 @@ namespace Belrilin.Tests
                 TheProgram.Item(view, "mnuGraph_NormalityCoefficientOfVariation").PerformClick();
                 Assert.Equal("None 0.2882 1 Yes", Lines()[2]); // sd 4.899 / mean 17
             }, answers: () => TheProgram.Answer("Ladder of Powers", "No"));
+            Report("mnuGraph_NormalityShapiroWilkAlpha001", (view, report) => Assert.Equal("0.946", Lines()[2].Split(' ')[2]), // Shapiro-Francia's table at n = 60
+                data: Rising(60), answers: () => TheProgram.Answer("Ladder of Powers", "No"));
         }
 
         [Fact]
@@ -201,6 +210,11 @@ namespace Belrilin.Tests
                 foreach (string s in new[] { "Observations = 24", "Wells = 3", "Minimum Value = 10", "Maximum Value = 44", "Mean Value = 27", "Median Value = 27", "Standard Deviation = 9.564" })
                     Assert.Contains(s, log);
             });
+            Report("mnuGraph_SummaryReport", (view, report) => // a page holds 59 wells: the 60th goes on a second page
+            {
+                for (int i = 0; i < 100 && !StatsLog().Contains("W60 (Bg)\t"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Contains("W60 (Bg)\t2\t0%", StatsLog());
+            }, data: Rising(2, 60));
         }
 
         [Fact]

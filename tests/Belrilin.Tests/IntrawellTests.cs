@@ -60,13 +60,19 @@ namespace Belrilin.Tests
         [Fact]
         public void LinearRegressionTrend()
         {
-            Dictionary<string, string> row = null;
+            Dictionary<string, string> row = null, byVariation = null; string log = null;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, EveryFifthOfAYear(1, 2.5, 1, 1.5, 5, 2.5, 3, 5.5, 5));
                 TheProgram.Pick(view, "Chloride");
                 row = Analyse(view, "mnuIntra_Regression");
+                Program.optionsInUse.tr_cmbxNormalityTest.Text = "Coefficient of Variation";
+                byVariation = Analyse(view, "mnuIntra_Regression");
+                log = System.IO.File.ReadAllText(Log.statsLogFilePath.Replace('\\', '/'));
             });
+            // the residuals' sd sqrt(10 / 8) over the values' mean 3
+            Assert.Contains("Coefficient of Variation = " + (Math.Sqrt(1.25) / 3).ToString().Substring(0, 6), log);
+            Assert.Equal(row["Statistic"], byVariation["Statistic"]);
             // 1 + x/2 + residuals 0 1 -1 -1 2 -1 -1 1 0 (x the sample number, 73 days apart): SSE 10, Sxx 60; t = 0.5 / sqrt(10 / 7 / 60)
             Assert.Equal(0.5 / 73 * 365.24, Number(row["Slope"]), 3);
             Assert.Equal(Math.Sqrt(42) / 2, Number(row["Statistic"]), 3);

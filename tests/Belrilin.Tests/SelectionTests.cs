@@ -238,7 +238,7 @@ namespace Belrilin.Tests
         [Fact]
         public void TreeRulesByVocMostRecentDetectAndAllNonDetectPairs()
         {
-            string[] voc = null, notVoc = null, recent = null; string[] benzeneAfterNonDetects = null;
+            string[] voc = null, notVoc = null, recent = null, caScope = null; string[] benzeneAfterNonDetects = null;
             TheProgram.Run(view =>
             {
                 DataFile.Import(view, DataFile.Sample + "MW-2\td\t03/15/2019\tBenzene\tug/l\t<1\t\nMW-2\td\t09/16/2019\tBenzene\tug/l\t<1\t\nMW-3\td\t09/16/2019\tBenzene\tug/l\t<1\t\nMW-3\td\t03/16/2020\tBenzene\tug/l\t2\t\n");
@@ -255,11 +255,19 @@ namespace Belrilin.Tests
                 Click(view, "treeViewMenuStrip_Select_Everything");
                 Click(view, "treeViewMenuStrip_Deselect100percentND");
                 benzeneAfterNonDetects = view.treeviewGroup.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("Benzene")).Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => w.Text).ToArray();
+                // CA's tree item (a right-click adds it) selects pairs under 10% detects before the most recent date
+                TheProgram.Answer<CAModAlpha>(f => { foreach (string box in new[] { "tbxWells", "tbxConstituents", "tbxEvals" }) f.Controls.Find(box, true)[0].Text = "2"; TheProgram.Press(f, "OK"); });
+                Click(view, "mnuOptions_CA");
+                var node = view.treeviewGroup.Nodes[0].Bounds;
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view.treeviewGroup, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.X + 2, node.Y + 2, 0) });
+                Click(view, "mnutreeView_CA");
+                caScope = view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => n.Text.Split(' ')[0] + " " + w.Text)).ToArray();
             });
             Assert.Equal(new[] { "Benzene (ug/l)" }, voc);
             Assert.Equal(new[] { "Arsenic (mg/l)", "Chloride (mg/l)" }, notVoc);
             Assert.Equal(new[] { "Benzene MW-3" }, recent);
             Assert.Equal(new[] { "MW-1", "MW-3" }, benzeneAfterNonDetects);   // MW-1 has no Benzene data and is left as it was
+            Assert.Equal(new[] { "Benzene MW-2", "Benzene MW-3" }, caScope);   // MW-3's one detect is on the most recent date
         }
 
         /// <summary>Answers the next Large Window: the user clicks the boxes of <paramref name="rows"/>, then closes it ("Save changed selections?" Yes).</summary>
