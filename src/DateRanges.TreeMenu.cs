@@ -769,6 +769,8 @@ namespace Belrilin
                     conn.Open();
 
                     OleDbCommand cmd = conn.CreateCommand();
+                    // Outside the most-recent rules, strDateSQL (an excluded most recent event) narrows the percentages.
+                    string strPercentDateSQL = strMenuChoice.Contains("mostrecent") ? "" : strDateSQL;
 
                     foreach (TreeNode nodeConstituent in treeviewGroup.Nodes)
                     {
@@ -824,7 +826,7 @@ namespace Belrilin
 
                                     cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID " +
                                                       "AND constituent.constituentid = data.constituentid " +
-                                                      "AND constituent.name = ? AND monitoringPoint.name = ?" + (strMenuChoice.Contains("mostrecent") ? "" : strDateSQL) + strExcludeCriteria;
+                                                      "AND constituent.name = ? AND monitoringPoint.name = ?" + strPercentDateSQL + strExcludeCriteria;
 
                                     int iCountOverall = (int)cmd.ExecuteScalar();
 
@@ -834,7 +836,7 @@ namespace Belrilin
                                         continue;
 
                                     cmd.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID "
-                                                      + "AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + (strMenuChoice.Contains("mostrecent") ? "" : strDateSQL) + strExcludeCriteria;
+                                                      + "AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + strPercentDateSQL + strExcludeCriteria;
 
                                     if (strMenuChoice.Contains("isdetect"))
                                         cmd.CommandText += " AND data.systemFlags = 0";

@@ -278,6 +278,8 @@ namespace Belrilin
 				{
 					searchC.Open();
 					OleDbCommand oleDbCommand3 = searchC.CreateCommand();
+					// Outside the most-recent rules, DateSQL (an excluded most recent event) narrows the percentages.
+					string percentDateSQL = menuChoice.Contains("mostrecent") ? "" : DateSQL;
 					foreach (TreeNode node5 in treeviewGroup.Nodes)
 					{
 						foreach (TreeNode node6 in node5.Nodes)
@@ -394,7 +396,7 @@ namespace Belrilin
 								}
 							}
 							string constituentName = node5.Text.Split('(')[0].Trim();
-							oleDbCommand3.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + (menuChoice.Contains("mostrecent") ? "" : DateSQL) + text5;
+							oleDbCommand3.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + percentDateSQL + text5;
 							setPairParameters(oleDbCommand3, constituentName, node6.Text, filterValues);
 							int num2 = (int)oleDbCommand3.ExecuteScalar();
 							// Pairs with no rows under the current filters are left unchanged.
@@ -403,7 +405,7 @@ namespace Belrilin
 							{
 								continue;
 							}
-							oleDbCommand3.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + (menuChoice.Contains("mostrecent") ? "" : DateSQL) + text5;
+							oleDbCommand3.CommandText = "SELECT COUNT(*) FROM data, constituent, monitoringPoint WHERE monitoringPoint.monitoringPointID = data.monitoringPointID AND constituent.constituentid = data.constituentid AND constituent.name = ? AND monitoringPoint.name = ?" + percentDateSQL + text5;
 							if (menuChoice.Contains("isdetect"))
 							{
 								oleDbCommand3.CommandText += " AND data.systemFlags = 0";

@@ -241,6 +241,7 @@ namespace Belrilin.Tests
             string[] voc = null, notVoc = null, recent = null, caScope = null; string[] benzeneAfterNonDetects = null;
             TheProgram.Run(view =>
             {
+                string[] CheckedPairs() => view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => n.Text.Split(' ')[0] + " " + w.Text)).ToArray();
                 DataFile.Import(view, DataFile.Sample + "MW-2\td\t03/15/2019\tBenzene\tug/l\t<1\t\nMW-2\td\t09/16/2019\tBenzene\tug/l\t<1\t\nMW-3\td\t09/16/2019\tBenzene\tug/l\t<1\t\nMW-3\td\t03/16/2020\tBenzene\tug/l\t2\t\n");
                 Pick(view, View.multConsts);
                 Click(view, "treeViewMenuStrip_DeSelect_Everything");
@@ -251,7 +252,7 @@ namespace Belrilin.Tests
                 notVoc = Checked(view.treeviewGroup);
                 Click(view, "treeViewMenuStrip_DeSelect_Everything");
                 Click(view, "treeViewMenuStrip_Select_Where_Pair_IsDetect_InMostRecentSampleAndNotPreviously"); // sampleDate >= #03/16/2020#
-                recent = view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => n.Text.Split(' ')[0] + " " + w.Text)).ToArray();
+                recent = CheckedPairs();
                 Click(view, "treeViewMenuStrip_Select_Everything");
                 Click(view, "treeViewMenuStrip_Deselect100percentND");
                 benzeneAfterNonDetects = view.treeviewGroup.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("Benzene")).Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => w.Text).ToArray();
@@ -261,7 +262,7 @@ namespace Belrilin.Tests
                 var node = view.treeviewGroup.Nodes[0].Bounds;
                 typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view.treeviewGroup, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.X + 2, node.Y + 2, 0) });
                 Click(view, "mnutreeView_CA");
-                caScope = view.treeviewGroup.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Where(w => w.Checked).Select(w => n.Text.Split(' ')[0] + " " + w.Text)).ToArray();
+                caScope = CheckedPairs();
             });
             Assert.Equal(new[] { "Benzene (ug/l)" }, voc);
             Assert.Equal(new[] { "Arsenic (mg/l)", "Chloride (mg/l)" }, notVoc);
